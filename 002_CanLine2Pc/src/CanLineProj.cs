@@ -9,7 +9,7 @@ using System.IO;
 using System.Globalization;
 
 using CanLine2_NET;
-using CanLine2_NET.CLN2;
+using static CanLine2_NET.CLN2;
 
 namespace CanLine2Pc
 {

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using CanLine2_NET;
-using CanLine2_NET.CLN2;
+using static CanLine2_NET.CLN2;
 
 namespace CanLine2Pc
 {

@@ -7,7 +7,7 @@ using System.IO;
 using System.Text;
 using System.Linq;
 using CanLine2_NET;
-using CanLine2_NET.CLN2;
+using static CanLine2_NET.CLN2;
 using System.Drawing;
 
 namespace CanLine2Pc
