@@ -256,9 +256,8 @@ namespace CanLine2_NET
         //データ受信スレッド
         private void Execute()
         {
-            // Close sets FbAbortReq to true and joins this thread; it is cleared here, so a fresh
+            // Close sets FbAbortReq to true, joins this thread, then clears it, so a fresh
             // thread after reopening runs its loop.
-            FbAbortReq = false;
             MemoryStream mss = new MemoryStream();
             byte[] remain = new byte[256];
             int remainNum = 0;
@@ -584,6 +583,7 @@ namespace CanLine2_NET
                             FbAbortReq = true;
                             FThread?.Join();
                             FThread = null;
+                            FbAbortReq = false;
                         }
                     }
                     //デバイスオープンしています場合デバイスクローズ
