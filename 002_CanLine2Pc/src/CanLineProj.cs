@@ -187,10 +187,10 @@ namespace CanLine2Pc
 			for( int i=0; i<2; i++) {
 				CanConfig[i].Terminator = CAN_TERM.OFF;
                 CanConfig[i].Mode = CAN_MODE.NORMAL;
-				CanConfig[i].BaudRate1 = CAN_RATE1.RATE1000;
-				CanConfig[i].SamplePoint1 = CAN_SP.SP80;
-				CanConfig[i].BaudRate2 = CAN_RATE2.RATE4000;
-				CanConfig[i].SamplePoint2 = CAN_SP.SP80;
+				CanConfig[i].BaudRate1 = CAN_RATE1._1M;
+				CanConfig[i].SamplePoint1 = CAN_SP._80Per;
+				CanConfig[i].BaudRate2 = CAN_RATE2._4M;
+				CanConfig[i].SamplePoint2 = CAN_SP._80Per;
 			}
 			for( int ch=0; ch<2; ch++) {
 				Signals[ch].Clear();

@@ -156,7 +156,7 @@ namespace CanLine2Pc
         {
             for (int ch = 0; ch < 2; ch++)
             {
-                chkTerminator[ch].Checked = (FPrj.CanConfig[ch].Terminator == CAN_TERM.TERM_EN);
+                chkTerminator[ch].Checked = (FPrj.CanConfig[ch].Terminator == CAN_TERM.ON);
                 // The casts here and in SaveProject assume each enum value equals its item index
                 // in the list filled in frmComConfig_Load.
                 cmbCanRate1[ch].SelectedIndex = (int)(FPrj.CanConfig[ch].BaudRate1);
@@ -186,7 +186,7 @@ namespace CanLine2Pc
         {
             for (int ch = 0; ch < 2; ch++)
             {
-                FPrj.CanConfig[ch].Terminator = chkTerminator[ch].Checked ? CAN_TERM.TERM_EN : CAN_TERM.TERM_DIS;
+                FPrj.CanConfig[ch].Terminator = chkTerminator[ch].Checked ? CAN_TERM.ON : CAN_TERM.OFF;
                 FPrj.CanConfig[ch].BaudRate1 = (CAN_RATE1)(cmbCanRate1[ch].SelectedIndex);
                 FPrj.CanConfig[ch].SamplePoint1 = (CAN_SP)(cmbCanSP1[ch].SelectedIndex);
                 FPrj.CanConfig[ch].BaudRate2 = (CAN_RATE2)(cmbCanRate2[ch].SelectedIndex);
@@ -259,21 +259,21 @@ namespace CanLine2Pc
             // the data rate is 500k raises the data rate to 1M.
             switch (rate1)
             {
-                case CAN_RATE1.BAUDRATE1_NOM_125K:
-                    minValue = CAN_RATE2.BAUDRATE2_DAT_125K;
-                    maxValue = CAN_RATE2.BAUDRATE2_DAT_2M;
+                case CAN_RATE1._125K:
+                    minValue = CAN_RATE2._125K;
+                    maxValue = CAN_RATE2._2M;
                     break;
-                case CAN_RATE1.BAUDRATE1_NOM_250K:
-                    minValue = CAN_RATE2.BAUDRATE2_DAT_250K;
-                    maxValue = CAN_RATE2.BAUDRATE2_DAT_4M;
+                case CAN_RATE1._250K:
+                    minValue = CAN_RATE2._250K;
+                    maxValue = CAN_RATE2._4M;
                     break;
-                case CAN_RATE1.BAUDRATE1_NOM_500K:
-                    minValue = CAN_RATE2.BAUDRATE2_DAT_500K;
-                    maxValue = CAN_RATE2.BAUDRATE2_DAT_5M;
+                case CAN_RATE1._500K:
+                    minValue = CAN_RATE2._500K;
+                    maxValue = CAN_RATE2._5M;
                     break;
-                case CAN_RATE1.BAUDRATE1_NOM_1M:
-                    minValue = CAN_RATE2.BAUDRATE2_DAT_1M;
-                    maxValue = CAN_RATE2.BAUDRATE2_DAT_5M;
+                case CAN_RATE1._1M:
+                    minValue = CAN_RATE2._1M;
+                    maxValue = CAN_RATE2._5M;
                     break;
                 default:
                     return;
@@ -324,33 +324,33 @@ namespace CanLine2Pc
 
             switch (rate2)
             {
-                case CAN_RATE2.BAUDRATE2_DAT_125K:
-                    minValue = CAN_RATE1.BAUDRATE1_NOM_125K;
-                    maxValue = CAN_RATE1.BAUDRATE1_NOM_125K;
+                case CAN_RATE2._125K:
+                    minValue = CAN_RATE1._125K;
+                    maxValue = CAN_RATE1._125K;
                     break;
-                case CAN_RATE2.BAUDRATE2_DAT_250K:
-                    minValue = CAN_RATE1.BAUDRATE1_NOM_125K;
-                    maxValue = CAN_RATE1.BAUDRATE1_NOM_250K;
+                case CAN_RATE2._250K:
+                    minValue = CAN_RATE1._125K;
+                    maxValue = CAN_RATE1._250K;
                     break;
-                case CAN_RATE2.BAUDRATE2_DAT_500K:
-                    minValue = CAN_RATE1.BAUDRATE1_NOM_125K;
-                    maxValue = CAN_RATE1.BAUDRATE1_NOM_500K;
+                case CAN_RATE2._500K:
+                    minValue = CAN_RATE1._125K;
+                    maxValue = CAN_RATE1._500K;
                     break;
-                case CAN_RATE2.BAUDRATE2_DAT_1M:
-                    minValue = CAN_RATE1.BAUDRATE1_NOM_125K;
-                    maxValue = CAN_RATE1.BAUDRATE1_NOM_1M;
+                case CAN_RATE2._1M:
+                    minValue = CAN_RATE1._125K;
+                    maxValue = CAN_RATE1._1M;
                     break;
-                case CAN_RATE2.BAUDRATE2_DAT_2M:
-                    minValue = CAN_RATE1.BAUDRATE1_NOM_125K;
-                    maxValue = CAN_RATE1.BAUDRATE1_NOM_1M;
+                case CAN_RATE2._2M:
+                    minValue = CAN_RATE1._125K;
+                    maxValue = CAN_RATE1._1M;
                     break;
-                case CAN_RATE2.BAUDRATE2_DAT_4M:
-                    minValue = CAN_RATE1.BAUDRATE1_NOM_250K;
-                    maxValue = CAN_RATE1.BAUDRATE1_NOM_1M;
+                case CAN_RATE2._4M:
+                    minValue = CAN_RATE1._250K;
+                    maxValue = CAN_RATE1._1M;
                     break;
-                case CAN_RATE2.BAUDRATE2_DAT_5M:
-                    minValue = CAN_RATE1.BAUDRATE1_NOM_500K;
-                    maxValue = CAN_RATE1.BAUDRATE1_NOM_1M;
+                case CAN_RATE2._5M:
+                    minValue = CAN_RATE1._500K;
+                    maxValue = CAN_RATE1._1M;
                     break;
                 default:
                     return;

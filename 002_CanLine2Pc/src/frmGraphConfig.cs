@@ -497,14 +497,14 @@ namespace CanLine2Pc
                     double dMax = 0;
                     if (!double.TryParse(txbY_Min[i].Text, out dMin))
                     {
-                        tabControl_LG.SelectedIndex = i + 1;
+                        tabControl_LG.SelectedTab = tabPageGraph1; tabControl_G.SelectedIndex = i;
                         MessageBox.Show("Y軸最小値に適切な数値が入力されていません。",
                             "エラーメッセージ", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
                     if (!double.TryParse(txbY_Max[i].Text, out dMax))
                     {
-                        tabControl_LG.SelectedIndex = i + 1;
+                        tabControl_LG.SelectedTab = tabPageGraph1; tabControl_G.SelectedIndex = i;
                         MessageBox.Show("Y軸最大値に適切な数値が入力されていません。",
                             "エラーメッセージ", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
@@ -513,7 +513,7 @@ namespace CanLine2Pc
                     // 5.
                     if (dMin >= dMax)
                     {
-                        tabControl_LG.SelectedIndex = i + 1;
+                        tabControl_LG.SelectedTab = tabPageGraph1; tabControl_G.SelectedIndex = i;
                         MessageBox.Show("Y軸最大値がY軸最小値より大きくなるように入力して下さい。",
                             "エラーメッセージ", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;

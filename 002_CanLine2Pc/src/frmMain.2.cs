@@ -74,7 +74,7 @@ namespace CanLine2Pc
 					{
 						CAN_ID_FILTER info = new CAN_ID_FILTER();
 						info.FilterNo = no;
-						info.IdType = FPrj.FilterInfo[ch, k].ExtID ? CAN_ID_TYPE.IDE : CAN_ID_TYPE.IDS;
+						info.IdType = FPrj.FilterInfo[ch, k].ExtID ? CAN_ID_TYPE.EXT : CAN_ID_TYPE.STD;
 						UInt32 wFromID, wToID;
 						// If only From is given, the range runs up to the highest ID of that type
 						// (0x1FFFFFFF extended, 0x7FF standard). If only To is given, it starts at
@@ -96,7 +96,7 @@ namespace CanLine2Pc
 							if (GFuncs.UInt32TryParseHex(FPrj.FilterInfo[ch, k].FromID, out wFromID))
 							{
 								info.FromID = wFromID;
-								info.ToID = (uint)(info.IdType == CAN_ID_TYPE.IDE ? 0x1FFFFFFF : 0x7FF);
+								info.ToID = (uint)(info.IdType == CAN_ID_TYPE.EXT ? 0x1FFFFFFF : 0x7FF);
 							}
 							else
 							{
@@ -145,7 +145,7 @@ namespace CanLine2Pc
 
 			// Both channels are configured first and then started together. If start fails, the
 			// device stays open and no capture thread is started.
-			if ((uint)FClctr.CanStart(CAN_CH_EX.CH1_CH2) != 0)
+			if ((uint)FClctr.CanStart(CAN_CH_EX.ALL) != 0)
 			{
 				MessageBox.Show("Run Error\r\nCAN Start Error", "エラーメッセージ", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
 			}
@@ -177,7 +177,7 @@ namespace CanLine2Pc
 		{
 			// The bus is stopped before the capture thread is asked to end, so the thread does not
 			// keep collecting new messages while it finishes.
-			FClctr.CanStop(CAN_CH_EX.CH1_CH2);
+			FClctr.CanStop(CAN_CH_EX.ALL);
 			Thread.Sleep(50);
 
 			if(null != FThread && FThread.IsAlive)
@@ -276,16 +276,16 @@ namespace CanLine2Pc
 					
 					if (i == 0) firstTS = cmsg.TimeStamp;
 
-					if (cmsg.Type == CAN_RX_MSG_TYPE.RX || cmsg.Type == CAN_RX_MSG_TYPE.RX_CBL 
-						|| cmsg.Type == CAN_RX_MSG_TYPE.TX_CBL || cmsg.Type == CAN_RX_MSG_TYPE.LOG_CBL)
+					if (cmsg.Type == CAN_RX_MSG_TYPE.CAN1_RECEIVED || cmsg.Type == CAN_RX_MSG_TYPE.CAN1_SENT 
+						|| cmsg.Type == CAN_RX_MSG_TYPE.CAN2_RECEIVED || cmsg.Type == CAN_RX_MSG_TYPE.CAN2_SENT)
 					{
 						UInt32 iKey = cmsg.Id;
 						// The dictionary key combines the ID with flag bits. Bit 29 marks an
-						// extended ID and bit 30 marks TX_CBL/LOG_CBL records, so the same ID with
+						// extended ID and bit 30 marks CAN2_RECEIVED/CAN2_SENT records, so the same ID with
 						// another ID type or source gets its own entry. For example, extended ID
 						// 0x100 gives the key 0x20000100.
-						if (cmsg.IdType == CAN_ID_TYPE.IDE) iKey |= 0x20000000;
-						if (cmsg.Type == CAN_RX_MSG_TYPE.TX_CBL || cmsg.Type == CAN_RX_MSG_TYPE.LOG_CBL)  iKey |= 0x40000000;
+						if (cmsg.IdType == CAN_ID_TYPE.EXT) iKey |= 0x20000000;
+						if (cmsg.Type == CAN_RX_MSG_TYPE.CAN2_RECEIVED || cmsg.Type == CAN_RX_MSG_TYPE.CAN2_SENT)  iKey |= 0x40000000;
 
 						if (dicMsg.ContainsKey(iKey))
 						{
@@ -322,10 +322,10 @@ namespace CanLine2Pc
 							double value = 0;
 
 							UInt32 iKey = sig.Sig.ID;
-							if (sig.Sig.IdType == (int)CAN_ID_TYPE.IDE) iKey |= 0x20000000;
+							if (sig.Sig.IdType == (int)CAN_ID_TYPE.EXT) iKey |= 0x20000000;
 							// This key must be built the same way as the key at line 259, so that
 							// a signal finds the latest message of its ID type and source. Here CH
-							// == 1 selects the TX_CBL/LOG_CBL entries.
+							// == 1 selects the CAN2_RECEIVED/CAN2_SENT entries.
 							if (sig.CH == 1) iKey |= 0x40000000;
 
 							if (dicMsg.ContainsKey(iKey))
@@ -498,17 +498,17 @@ namespace CanLine2Pc
 				CAN_STATUS[] canStatus = new CAN_STATUS[] { FClctr.Can1Status, FClctr.Can2Status };
 				for (int ch = 0; ch < 2; ch++)
 				{
-					if (canStatus[ch] == CAN_STATUS.OFF) 
+					if (canStatus[ch] == CAN_STATUS.BUSOFF) 
 					{
 						sslCanStatus[ch].BackColor = System.Drawing.Color.White;
 						sslCanStatus[ch].Text = "OFF Bus";
 					}
-					else if (canStatus[ch] == CAN_STATUS.ON)
+					else if (canStatus[ch] == CAN_STATUS.BUSON)
 					{
 						sslCanStatus[ch].BackColor = System.Drawing.Color.Lime;
 						sslCanStatus[ch].Text = "ON Bus";
 					}
-					else if (canStatus[ch] == CAN_STATUS.ERRP)
+					else if (canStatus[ch] == CAN_STATUS.ERR_PASIVE)
 					{
 						if (FlushOn)
 						{
@@ -521,7 +521,7 @@ namespace CanLine2Pc
 							sslCanStatus[ch].Text = "Error Passive";
 						}
 					}
-					else if (canStatus[ch] == CAN_STATUS.BUS_ERROR)
+					else if (canStatus[ch] == CAN_STATUS.ERR_BUSOFF)
 					{
 						if (FlushOn)
 						{
@@ -581,7 +581,7 @@ namespace CanLine2Pc
 				bool[] wbEnd = new bool[] { FClctr.Can1ScheduleEnd, FClctr.Can2ScheduleEnd };
 				for (int ch = 0; ch < 2; ch++)
 				{
-					if (canStatus[ch] == CAN_STATUS.OFF)
+					if (canStatus[ch] == CAN_STATUS.BUSOFF)
 					{
 						btnIntervalStart[ch].Enabled = false;
 						btnIntervalStop[ch].Enabled = false;
@@ -678,8 +678,8 @@ namespace CanLine2Pc
 
 			msg.TimeStamp = BitConverter.ToUInt32(buf, 1);
 			msg.Id = BitConverter.ToUInt32(buf, 5);
-			msg.IdType = Convert.ToBoolean(buf[9] & 0x80) ? CAN_ID_TYPE.IDE : CAN_ID_TYPE.IDS;
-			msg.CanType = Convert.ToBoolean(buf[9] & 0x40) ? CAN_TYPE.FD : CAN_TYPE.CAN;
+			msg.IdType = Convert.ToBoolean(buf[9] & 0x80) ? CAN_ID_TYPE.EXT : CAN_ID_TYPE.STD;
+			msg.CanType = Convert.ToBoolean(buf[9] & 0x40) ? CAN_TYPE.FD_CAN : CAN_TYPE.CLASSIC_CAN;
 			msg.Brs = Convert.ToBoolean(buf[9] & 0x20) ? CAN_BRS.ON : CAN_BRS.OFF;
 			// The low nibble is a DLC code. DlcNo2Dlc turns it into the enum, and the enum's
 			// integer value is used as the byte count at line 623.
@@ -700,11 +700,11 @@ namespace CanLine2Pc
 			// The timestamp is divided by 10000 to show seconds with 4 decimals. For example,
 			// 123456 is shown as "12.3456".
 			wsb.Append((((double)msg.TimeStamp / 10000).ToString("f4")).PadLeft(11));
-			// The channel column shows 1 for RX/RX_CBL and 2 for all other types. The direction
-			// column shows RX for RX/TX_CBL.
-			wsb.Append(msg.Type == CAN_RX_MSG_TYPE.RX || msg.Type == CAN_RX_MSG_TYPE.RX_CBL ? " 1 " : " 2 ");
-			wsb.Append(msg.Type == CAN_RX_MSG_TYPE.RX || msg.Type == CAN_RX_MSG_TYPE.TX_CBL ? " RX " : " TX ");
-			if (msg.CanType == CAN_TYPE.FD)
+			// The channel column shows 1 for CAN1_RECEIVED/CAN1_SENT and 2 for all other types. The direction
+			// column shows RX for CAN1_RECEIVED/CAN2_RECEIVED.
+			wsb.Append(msg.Type == CAN_RX_MSG_TYPE.CAN1_RECEIVED || msg.Type == CAN_RX_MSG_TYPE.CAN1_SENT ? " 1 " : " 2 ");
+			wsb.Append(msg.Type == CAN_RX_MSG_TYPE.CAN1_RECEIVED || msg.Type == CAN_RX_MSG_TYPE.CAN2_RECEIVED ? " RX " : " TX ");
+			if (msg.CanType == CAN_TYPE.FD_CAN)
 			{
 				if (msg.Brs == CAN_BRS.ON)
 				{
@@ -719,7 +719,7 @@ namespace CanLine2Pc
 			{
 				wsb.Append(" CAN        ");
 			}
-			if (msg.IdType == CAN_ID_TYPE.IDE)
+			if (msg.IdType == CAN_ID_TYPE.EXT)
 			{
 				wsb.Append(msg.Id.ToString("X8"));
 			}

@@ -456,12 +456,12 @@ namespace CanLine2Pc
                     #region Ch
                     switch (msg.Type)
                     {
-                        case CLN2.CAN_RX_MSG_TYPE.REG_CAN1:
-                        case CLN2.CAN_RX_MSG_TYPE.REG_CAN1_TX:
+                        case CLN2.CAN_RX_MSG_TYPE.CAN1_RECEIVED:
+                        case CLN2.CAN_RX_MSG_TYPE.CAN1_SENT:
                             sValue = "1";
                             break;
-                        case CLN2.CAN_RX_MSG_TYPE.REG_CAN2:
-                        case CLN2.CAN_RX_MSG_TYPE.REG_CAN2_TX:
+                        case CLN2.CAN_RX_MSG_TYPE.CAN2_RECEIVED:
+                        case CLN2.CAN_RX_MSG_TYPE.CAN2_SENT:
                             sValue = "2";
                             break;
                     }
@@ -472,12 +472,12 @@ namespace CanLine2Pc
                     #region Dir
                     switch (msg.Type)
                     {
-                        case CLN2.CAN_RX_MSG_TYPE.REG_CAN1:
-                        case CLN2.CAN_RX_MSG_TYPE.REG_CAN2:
+                        case CLN2.CAN_RX_MSG_TYPE.CAN1_RECEIVED:
+                        case CLN2.CAN_RX_MSG_TYPE.CAN2_RECEIVED:
                             sValue = "RX";
                             break;
-                        case CLN2.CAN_RX_MSG_TYPE.REG_CAN1_TX:
-                        case CLN2.CAN_RX_MSG_TYPE.REG_CAN2_TX:
+                        case CLN2.CAN_RX_MSG_TYPE.CAN1_SENT:
+                        case CLN2.CAN_RX_MSG_TYPE.CAN2_SENT:
                             sValue = "TX";
                             break;
                     }
@@ -488,11 +488,11 @@ namespace CanLine2Pc
                     #region Protocol
                     switch (msg.CanType)
                     {
-                        case CLN2.CAN_TYPE.CAN:
+                        case CLN2.CAN_TYPE.CLASSIC_CAN:
                             sValue = "CAN";
                             break;
 
-                        case CLN2.CAN_TYPE.CANFD:
+                        case CLN2.CAN_TYPE.FD_CAN:
                             switch (msg.Brs)
                             {
                                 case CLN2.CAN_BRS.ON: sValue = "CAN-FD-BRS"; break;
@@ -741,7 +741,7 @@ namespace CanLine2Pc
             CLN2.CAN_MODE[] ma = { FClctr.Can1Mode, FClctr.Can2Mode };
 
             #region オフバス
-            if (sa[ch] == CLN2.CAN_STATUS.OFF)
+            if (sa[ch] == CLN2.CAN_STATUS.BUSOFF)
             {
                 MessageBox.Show("オフバスでは送信できません。\r\n送信するにはRunを押してオンバスにしてください。",
                     "エラーメッセージ", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
@@ -769,7 +769,7 @@ namespace CanLine2Pc
 
             #region Set parameter
             msg.CanType = (bool.Parse(GFuncs.GridValue(ref dgvSendFrame[ch], 4, r)))
-                ? CLN2.CAN_TYPE.CANFD : CLN2.CAN_TYPE.CAN;
+                ? CLN2.CAN_TYPE.FD_CAN : CLN2.CAN_TYPE.CLASSIC_CAN;
             msg.Brs = (bool.Parse(GFuncs.GridValue(ref dgvSendFrame[ch], 5, r)))
                 ? CLN2.CAN_BRS.ON : CLN2.CAN_BRS.OFF;
             msg.IdType = (bool.Parse(GFuncs.GridValue(ref dgvSendFrame[ch], 6, r)))
@@ -789,7 +789,7 @@ namespace CanLine2Pc
             #region send
             if (reg == 0)
             {
-                if (FClctr.CanSingleSend((CLN2.CAN_CH)ch, msg) != CLN2.CLN2_ERR_CODE.OK)
+                if (FClctr.CanSingleSend((CLN2.CAN_CH)ch, msg) != CLN2.CL_RETURN.OK)
                 {
                     MessageBox.Show("CANメッセージ送信エラー",
                     "エラーメッセージ", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
@@ -798,7 +798,7 @@ namespace CanLine2Pc
             }
             else
             {
-                if (FClctr.CanSetSendBox((CLN2.CAN_CH)ch, idx, msg, interval) != CLN2.CLN2_ERR_CODE.OK)
+                if (FClctr.CanSetSendBox((CLN2.CAN_CH)ch, idx, msg, interval) != CLN2.CL_RETURN.OK)
                 {
                     MessageBox.Show("CAN送信BOX更新エラー",
                     "エラーメッセージ", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
@@ -923,11 +923,11 @@ namespace CanLine2Pc
                 {
                     if (bool.Parse(GFuncs.GridValue(ref dgv, 6, r)))
                     {
-                        dgv[7, r].Value = "7FF";
+                        dgv[7, r].Value = "1FFFFFFF";
                     }
                     else
                     {
-                        dgv[7, r].Value = "1FFFFFFF";
+                        dgv[7, r].Value = "7FF";
                     }
 
                 }

@@ -71,9 +71,9 @@ namespace CanLine2Pc
                 // integers there.
                 uint time = uint.Parse(GFuncs.GridValue(ref dgvSendFrame[ch], 3, i));
                 // Tx Tx送信データ指定のためにテーブルを作成する
-                TxMsg.CanType = bool.Parse(dgvSendFrame[ch][4, i].Value.ToString()) == true ? CLN2.CAN_TYPE.CAN_MSG_FD : CLN2.CAN_TYPE.CAN;
-                TxMsg.Brs = bool.Parse(dgvSendFrame[ch][5, i].Value.ToString()) == true ? CLN2.CAN_BRS.BRS_ON : CLN2.CAN_BRS.BRS_OFF;
-                TxMsg.IdType = bool.Parse(dgvSendFrame[ch][6, i].Value.ToString()) == true ? CLN2.CAN_ID_TYPE.EXTEND : CLN2.CAN_ID_TYPE.STANDARD;
+                TxMsg.CanType = bool.Parse(dgvSendFrame[ch][4, i].Value.ToString()) == true ? CLN2.CAN_TYPE.FD_CAN : CLN2.CAN_TYPE.CLASSIC_CAN;
+                TxMsg.Brs = bool.Parse(dgvSendFrame[ch][5, i].Value.ToString()) == true ? CLN2.CAN_BRS.ON : CLN2.CAN_BRS.OFF;
+                TxMsg.IdType = bool.Parse(dgvSendFrame[ch][6, i].Value.ToString()) == true ? CLN2.CAN_ID_TYPE.EXT : CLN2.CAN_ID_TYPE.STD;
                 // The ID cell holds hex text, as written with X3 or X8 by LoadGridSendFrame.
                 TxMsg.Id = Convert.ToUInt32(GFuncs.GridValue(ref dgvSendFrame[ch], 7, i), 16);
                 TxMsg.Dlc = (CLN2.CAN_DLC)int.Parse(GFuncs.GridValue(ref dgvSendFrame[ch], 8, i));
@@ -88,7 +88,7 @@ namespace CanLine2Pc
                 intervalFlags[i] = bool.Parse(dgvSendFrame[ch][2, i].Value.ToString());
                 // Every row is written to its send box before sending starts. A failed write
                 // returns before any start call, so the channel is not started.
-                if (FClctr.CanSetSendBox((CLN2.CAN_CH)ch, i, TxMsg, time) != CLN2.CAN_RESULT.OK)
+                if (FClctr.CanSetSendBox((CLN2.CAN_CH)ch, i, TxMsg, time) != CLN2.CL_RETURN.OK)
                 {
                     MessageBox.Show("送信データ更新エラー", "エラーメッセージ",
                                     MessageBoxButtons.OK, MessageBoxIcon.Hand,
@@ -101,7 +101,7 @@ namespace CanLine2Pc
                 // Blank or non-numeric text counts as 0. The cast keeps the low 16 bits, so 70000
                 // becomes 4464.
                 var repeCount = (ushort)GFuncs.ToIntDef(txbRepeCount[ch].Text, 0);
-                if (FClctr.CanStartScheduleSend((CLN2.CAN_CH)ch, intervalFlags, repeCount) != CLN2.CAN_RESULT.OK)
+                if (FClctr.CanStartScheduleSend((CLN2.CAN_CH)ch, intervalFlags, repeCount) != CLN2.CL_RETURN.OK)
                 {
                     MessageBox.Show("スケジュール送信スタートエラー", "エラーメッセージ",
                                     MessageBoxButtons.OK, MessageBoxIcon.Hand,
@@ -111,7 +111,7 @@ namespace CanLine2Pc
             }
             else
             {
-                if (FClctr.CanStartIntervalSend((CLN2.CAN_CH)ch, intervalFlags) != CLN2.CAN_RESULT.OK)
+                if (FClctr.CanStartIntervalSend((CLN2.CAN_CH)ch, intervalFlags) != CLN2.CL_RETURN.OK)
                 {
                     MessageBox.Show("定期送信スタートエラー", "エラーメッセージ",
                                     MessageBoxButtons.OK, MessageBoxIcon.Hand,
@@ -148,7 +148,7 @@ namespace CanLine2Pc
 
             // On failure the grid keeps its sending state: labels, the column lock and IntervalF
             // are left unchanged.
-            if (FClctr.CanStopSend((CLN2.CAN_CH)ch) != CLN2.CAN_RESULT.OK)
+            if (FClctr.CanStopSend((CLN2.CAN_CH)ch) != CLN2.CL_RETURN.OK)
             {
                 MessageBox.Show("定期送信ストップエラー", "エラーメッセージ",
                                 MessageBoxButtons.OK, MessageBoxIcon.Hand,
@@ -759,7 +759,7 @@ namespace CanLine2Pc
             // The frame goes out at once only when the channel is online, sending has been started
             // on it and the frame row is enabled. Otherwise the new bytes wait until the next
             // start.
-            if (status == CLN2.CAN_STATUS.ONLINE)
+            if (status == CLN2.CAN_STATUS.BUSON)
             {
                 if (IntervalF[ch] == true)
                 {
@@ -794,7 +794,7 @@ namespace CanLine2Pc
                 var ch = int.Parse(dgv[0, r].Value.ToString()) - 1;
                 var index = int.Parse(dgv[1, r].Value.ToString()) - 1;
                 CLN2.CAN_STATUS canstat = ch == 0 ? FClctr.Can1Status : FClctr.Can2Status;
-                if (canstat == CLN2.CAN_STATUS.ONLINE)
+                if (canstat == CLN2.CAN_STATUS.BUSON)
                 {
                     if (IntervalF[ch] == true)
                     {

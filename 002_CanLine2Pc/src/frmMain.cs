@@ -268,48 +268,48 @@ namespace CanLine2Pc
             {
                 sslCanTerm[ch].Text = FPrj.CanConfig[ch].Terminator == 0 ? "Term Off" : "Term On";
 
-                if (FPrj.CanConfig[ch].BaudRate1 == CLN2.CAN_RATE1.b125kbps)
+                if (FPrj.CanConfig[ch].BaudRate1 == CLN2.CAN_RATE1._125K)
                 {
                     sslCanRate1[ch].Text = "125kbps";
                 }
-                else if (FPrj.CanConfig[ch].BaudRate1 == CLN2.CAN_RATE1.b250kbps)
+                else if (FPrj.CanConfig[ch].BaudRate1 == CLN2.CAN_RATE1._250K)
                 {
                     sslCanRate1[ch].Text = "250kbps";
                 }
-                else if (FPrj.CanConfig[ch].BaudRate1 == CLN2.CAN_RATE1.b500kbps)
+                else if (FPrj.CanConfig[ch].BaudRate1 == CLN2.CAN_RATE1._500K)
                 {
                     sslCanRate1[ch].Text = "500kbps";
                 }
-                else if (FPrj.CanConfig[ch].BaudRate1 == CLN2.CAN_RATE1.b1Mbps)
+                else if (FPrj.CanConfig[ch].BaudRate1 == CLN2.CAN_RATE1._1M)
                 {
                     sslCanRate1[ch].Text = "1Mbps";
                 }
 
-                if (FPrj.CanConfig[ch].BaudRate2 == CLN2.CAN_RATE2.b125kbps)
+                if (FPrj.CanConfig[ch].BaudRate2 == CLN2.CAN_RATE2._125K)
                 {
                     sslCanRate2[ch].Text = "125kbps";
                 }
-                else if (FPrj.CanConfig[ch].BaudRate2 == CLN2.CAN_RATE2.b250kbps)
+                else if (FPrj.CanConfig[ch].BaudRate2 == CLN2.CAN_RATE2._250K)
                 {
                     sslCanRate2[ch].Text = "250kbps";
                 }
-                else if (FPrj.CanConfig[ch].BaudRate2 == CLN2.CAN_RATE2.b500kbps)
+                else if (FPrj.CanConfig[ch].BaudRate2 == CLN2.CAN_RATE2._500K)
                 {
                     sslCanRate2[ch].Text = "500kbps";
                 }
-                else if (FPrj.CanConfig[ch].BaudRate2 == CLN2.CAN_RATE2.b1Mbps)
+                else if (FPrj.CanConfig[ch].BaudRate2 == CLN2.CAN_RATE2._1M)
                 {
                     sslCanRate2[ch].Text = "1Mbps";
                 }
-                else if (FPrj.CanConfig[ch].BaudRate2 == CLN2.CAN_RATE2.b2Mbps)
+                else if (FPrj.CanConfig[ch].BaudRate2 == CLN2.CAN_RATE2._2M)
                 {
                     sslCanRate2[ch].Text = "2Mbps";
                 }
-                else if (FPrj.CanConfig[ch].BaudRate2 == CLN2.CAN_RATE2.b4Mbps)
+                else if (FPrj.CanConfig[ch].BaudRate2 == CLN2.CAN_RATE2._4M)
                 {
                     sslCanRate2[ch].Text = "4Mbps";
                 }
-                else if (FPrj.CanConfig[ch].BaudRate2 == CLN2.CAN_RATE2.b5Mbps)
+                else if (FPrj.CanConfig[ch].BaudRate2 == CLN2.CAN_RATE2._5M)
                 {
                     sslCanRate2[ch].Text = "5Mbps";
                 }
@@ -536,15 +536,15 @@ namespace CanLine2Pc
 
                     foreach (CLN2.CAN_RX_MSG item in lstRxMsg)
                     {
-                        if (item.Type == CLN2.CAN_RX_TYPE.NORMAL ||
-                            item.Type == CLN2.CAN_RX_TYPE.FD || item.Type == CLN2.CAN_RX_TYPE.FD_BRS ||
-                            item.Type == CLN2.CAN_RX_TYPE.RESTART)
+                        if (item.Type == CLN2.CAN_RX_MSG_TYPE.CAN1_RECEIVED ||
+                            item.Type == CLN2.CAN_RX_MSG_TYPE.CAN1_SENT || item.Type == CLN2.CAN_RX_MSG_TYPE.CAN2_RECEIVED ||
+                            item.Type == CLN2.CAN_RX_MSG_TYPE.CAN2_SENT)
                         {
                             UInt32 id = item.Id;
                             // A CAN ID uses at most 29 bits, so bits 29 and 30 are free to tell
-                            // extended and FD frames apart in the dictionary key.
+                            // extended IDs and channel 2 frames apart in the dictionary key.
                             if (item.IdType == CLN2.CAN_ID_TYPE.EXT) id |= 1u << 29;
-                            if (item.Type == CLN2.CAN_RX_TYPE.FD || item.Type == CLN2.CAN_RX_TYPE.FD_BRS)
+                            if (item.Type == CLN2.CAN_RX_MSG_TYPE.CAN2_RECEIVED || item.Type == CLN2.CAN_RX_MSG_TYPE.CAN2_SENT)
                                 id |= 1u << 30;
 
                             // Key
@@ -577,7 +577,7 @@ namespace CanLine2Pc
                             // bit 6 marks CAN FD and bit 5 marks BRS.
                             bData[9] = Dlc2DlcNo(item.Dlc);
                             if (item.IdType == CLN2.CAN_ID_TYPE.EXT) bData[9] |= 1 << 7;
-                            if (item.CanType == CLN2.CAN_TYPE.FD) bData[9] |= 1 << 6;
+                            if (item.CanType == CLN2.CAN_TYPE.FD_CAN) bData[9] |= 1 << 6;
                             if (item.Brs == CLN2.CAN_BRS.ON) bData[9] |= 1 << 5;
                             Buffer.BlockCopy(item.Data, 0, bData, 10, (int)item.Dlc);
                             // The index entry and the message are written under one lock so that
@@ -671,25 +671,25 @@ namespace CanLine2Pc
                     ret = (CLN2.CAN_DLC)dlc;
                     break;
                 case 9:
-                    ret = CLN2.CAN_DLC.d12;
+                    ret = CLN2.CAN_DLC.byte12;
                     break;
                 case 10:
-                    ret = CLN2.CAN_DLC.d16;
+                    ret = CLN2.CAN_DLC.byte16;
                     break;
                 case 11:
-                    ret = CLN2.CAN_DLC.d20;
+                    ret = CLN2.CAN_DLC.byte20;
                     break;
                 case 12:
-                    ret = CLN2.CAN_DLC.d24;
+                    ret = CLN2.CAN_DLC.byte24;
                     break;
                 case 13:
-                    ret = CLN2.CAN_DLC.d32;
+                    ret = CLN2.CAN_DLC.byte32;
                     break;
                 case 14:
-                    ret = CLN2.CAN_DLC.d48;
+                    ret = CLN2.CAN_DLC.byte48;
                     break;
                 case 15:
-                    ret = CLN2.CAN_DLC.d64;
+                    ret = CLN2.CAN_DLC.byte64;
                     break;
             }
 
@@ -703,36 +703,36 @@ namespace CanLine2Pc
             // Inverse of DlcNo2Dlc. Lengths not listed return 0.
             switch (dlcNo)
             {
-                case CLN2.CAN_DLC.b0:
-                case CLN2.CAN_DLC.b1:
-                case CLN2.CAN_DLC.b2:
-                case CLN2.CAN_DLC.b3:
-                case CLN2.CAN_DLC.b4:
-                case CLN2.CAN_DLC.b5:
-                case CLN2.CAN_DLC.b6:
-                case CLN2.CAN_DLC.b7:
-                case CLN2.CAN_DLC.b8:
+                case CLN2.CAN_DLC.byte0:
+                case CLN2.CAN_DLC.byte1:
+                case CLN2.CAN_DLC.byte2:
+                case CLN2.CAN_DLC.byte3:
+                case CLN2.CAN_DLC.byte4:
+                case CLN2.CAN_DLC.byte5:
+                case CLN2.CAN_DLC.byte6:
+                case CLN2.CAN_DLC.byte7:
+                case CLN2.CAN_DLC.byte8:
                     ret = (byte)dlcNo;
                     break;
-                case CLN2.CAN_DLC.d12:
+                case CLN2.CAN_DLC.byte12:
                     ret = 9;
                     break;
-                case CLN2.CAN_DLC.d16:
+                case CLN2.CAN_DLC.byte16:
                     ret = 10;
                     break;
-                case CLN2.CAN_DLC.d20:
+                case CLN2.CAN_DLC.byte20:
                     ret = 11;
                     break;
-                case CLN2.CAN_DLC.d24:
+                case CLN2.CAN_DLC.byte24:
                     ret = 12;
                     break;
-                case CLN2.CAN_DLC.d32:
+                case CLN2.CAN_DLC.byte32:
                     ret = 13;
                     break;
-                case CLN2.CAN_DLC.d48:
+                case CLN2.CAN_DLC.byte48:
                     ret = 14;
                     break;
-                case CLN2.CAN_DLC.d64:
+                case CLN2.CAN_DLC.byte64:
                     ret = 15;
                     break;
             }

@@ -661,10 +661,15 @@ namespace CanLine2Pc {
                     // STD becomes 0x1FFF & 0x7FF = "7FF". This runs both when the ID changes and
                     // when the ID type changes, so switching the type reformats the ID already
                     // entered. An ID that does not parse as hex is left as typed.
+                    string sId;
                     if (dgv[COLS.ID_TYPE, row].Value.ToString() == IdTypeItems[(int)IdType.ID_STD])
-                        dgv[COLS.ID, row].Value = (id & 0x7ff).ToString("X3");
+                        sId = (id & 0x7ff).ToString("X3");
                     else
-                        dgv[COLS.ID, row].Value = (id & 0x1fffffff).ToString("X8");
+                        sId = (id & 0x1fffffff).ToString("X8");
+                    // Written only when it differs: Mono raises CellValueChanged even for an
+                    // equal value, which would call this handler again without end.
+                    if (GFuncs.GridValue(ref dgv, COLS.ID, row) != sId)
+                        dgv[COLS.ID, row].Value = sId;
                 }
             } else if (COLS.START_BIT == col || COLS.BIT_SIZE == col || COLS.ENDIAN == col) {
                 // LoadGrid fills every cell and raises CellValueChanged for each one. Until
