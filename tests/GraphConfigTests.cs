@@ -140,7 +140,7 @@ namespace CanLine2.Tests
             }
             finally
             {
-                frm.Close();
+                frm.Dispose();   // Close would validate the Y boxes left wrong (a message box)
             }
         }
     }
