@@ -206,9 +206,10 @@ namespace FTD2XX_NET
             readonly bool[] Silent = new bool[2];
             readonly Filter[,] Filters = new Filter[2, 10];
             readonly Box[,] Boxes = new Box[2, 30];
-            // The frames still to go out on each channel, as (due time in 100 us, box); periodic
-            // boxes put themselves back in, a schedule holds its whole run.
-            readonly List<KeyValuePair<long, Box>>[] Pending = { new List<KeyValuePair<long, Box>>(), new List<KeyValuePair<long, Box>>() };
+            // The frames still to go out on each channel, as (due time in 100 us, box number, -1
+            // for the end of a schedule); periodic boxes put themselves back in, a schedule holds
+            // its whole run. A box loaded again meanwhile goes out with its new frame.
+            readonly List<KeyValuePair<long, int>>[] Pending = { new List<KeyValuePair<long, int>>(), new List<KeyValuePair<long, int>>() };
             readonly bool[] Schedule = new bool[2];
             bool Updating;
             readonly MemoryStream Firmware = new MemoryStream();
@@ -246,7 +247,7 @@ namespace FTD2XX_NET
                 long now = Now;
                 for (int ch = 0; ch < 2; ch++)
                 {
-                    List<KeyValuePair<long, Box>> pend = Pending[ch];
+                    List<KeyValuePair<long, int>> pend = Pending[ch];
                     while (pend.Count > 0)
                     {
                         int next = 0;
@@ -257,20 +258,21 @@ namespace FTD2XX_NET
                                 if (pend[i].Key < pend[next].Key) next = i;
                             }
                         }
-                        KeyValuePair<long, Box> item = pend[next];
+                        KeyValuePair<long, int> item = pend[next];
                         if (now < item.Key) break;
                         pend.RemoveAt(next);
-                        if (item.Value == null)
+                        if (item.Value < 0)
                         {
                             //スケジュール終了
                             Schedule[ch] = false;
                             Status(item.Key, ch, 4);
                             continue;
                         }
-                        Transmit(item.Key, ch, item.Value.Head, item.Value.DlcNo, item.Value.Data);
+                        Box box = Boxes[ch, item.Value];
+                        Transmit(item.Key, ch, box.Head, box.DlcNo, box.Data);
                         if (!Schedule[ch])
                         {
-                            pend.Add(new KeyValuePair<long, Box>(item.Key + Math.Max(1, item.Value.Interval) * 10, item.Value));
+                            pend.Add(new KeyValuePair<long, int>(item.Key + Math.Max(1, box.Interval) * 10, item.Value));
                         }
                     }
                 }
@@ -418,11 +420,11 @@ namespace FTD2XX_NET
                                 {
                                     Box box = Boxes[ch, i];
                                     if (p[5 + i] == 0 || box == null) continue;
-                                    Pending[ch].Add(new KeyValuePair<long, Box>(t, box));
+                                    Pending[ch].Add(new KeyValuePair<long, int>(t, i));
                                     if (Schedule[ch]) t += box.Interval * 10;
                                 }
                             }
-                            if (Schedule[ch]) Pending[ch].Add(new KeyValuePair<long, Box>(t, null));
+                            if (Schedule[ch]) Pending[ch].Add(new KeyValuePair<long, int>(t, -1));
                         }
                         break;
                     case 0x07:
