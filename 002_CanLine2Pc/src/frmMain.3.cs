@@ -411,14 +411,16 @@ namespace CanLine2Pc
         {
             // A row past the end is left with no value. The count is checked outside the lock, so
             // the indexed read happens under the lock.
-            if (e.RowIndex >= FlstMonSignal.Count)
+            if (e.RowIndex >= FlstSignalMonIdx.Count)
             {
                 return;
             }
 
             lock (FlockObject3)
             {
-                MON_LOG_SIGNAL mls = FlstMonSignal[e.RowIndex];
+                // A row shows the monitor signal FlstSignalMonIdx maps it to; graph signals come
+                // first in FlstMonSignal.
+                MON_LOG_SIGNAL mls = FlstMonSignal[FlstSignalMonIdx[e.RowIndex]];
 
                 switch (e.ColumnIndex)
                 {

@@ -1,0 +1,227 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using CanLine2_NET;
+using CanLine2Pc;
+using Xunit;
+
+namespace CanLine2.Tests
+{
+    // Jobs "signal monitor" and "signal log": CAN1 sends the frame of a signal that CAN2 receives.
+    public class SignalMonitorTests
+    {
+        // Speed: 16 bits from bit 0 (Intel), 0.25 km/h a bit; 90 01 is 400, 100 km/h.
+        internal static CanLineProj.SIGNAL_INFO Speed()
+        {
+            return new CanLineProj.SIGNAL_INFO { Name = "Speed", ID = 0x123, BitSize = 16, Endian = 1, Scale = 0.25,
+                Unit = "km/h", Min = "", Max = "", Comment = "" };
+        }
+
+        // CAN1 row 0 sends the Speed frame (100 km/h) every 20 ms when enabled.
+        internal static void SpeedFrame(CanLineProj prj, bool interval)
+        {
+            prj.CanSend[0, 0].ID = 0x123;
+            prj.CanSend[0, 0].Data[0] = 0x90;
+            prj.CanSend[0, 0].Data[1] = 0x01;
+            prj.CanSend[0, 0].Interval = interval;
+            prj.CanSend[0, 0].Time = 20;
+        }
+
+        [Fact]
+        public void MonitorShowsTheDecodedValueOfTheSignalCan2Receives()
+        {
+            using (MainWindowRun w = new MainWindowRun())
+            {
+                // Rpm is only graphed, so it comes before Speed in the decoded signals: the monitor's
+                // row must still show Speed.
+                w.Prj.Signals[0].Add(new CanLineProj.SIGNAL_INFO { Name = "Rpm", ID = 0x200, BitSize = 8, Endian = 1, Scale = 1,
+                    Unit = "rpm", Min = "", Max = "", Comment = "" });
+                w.Prj.Signals[1].Add(Speed());
+                w.Prj.GraphInfo.Graph[0].Display = true;
+                w.Prj.GraphInfo.Graph[0].Signal.Add(new CanLineProj.GRAPH_SIGNAL { CH = 0, Name = "Rpm", Color = Color.Red.ToArgb() });
+                w.Prj.MonInfo.Enable = true;
+                w.Prj.MonInfo.Signal.Add(new CanLineProj.LOG_SIGNAL { CH = 1, Name = "Speed" });
+                SpeedFrame(w.Prj, false);
+                w.Call("LoadProject");
+                w.Run();
+
+                w.Click("dgvSendFrame1", 1, 0);
+
+                DataGridView mon = w.Get<DataGridView>("dGridSignal");
+                Assert.True(w.Wait(() => Equals(mon[2, 0].Value, 100.0)));
+                Assert.Equal(new object[] { 2, "Speed", 100.0, "km/h" }, Enumerable.Range(0, 4).Select(c => mon[c, 0].Value));
+                Assert.Empty(w.Seen);
+            }
+        }
+
+        [Fact]
+        public void StopWritesTheSignalLogWithOneRowEveryLogRate()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "SignalMonitorTests_log");
+            if (Directory.Exists(dir)) Directory.Delete(dir, true);
+            Directory.CreateDirectory(dir);
+            try
+            {
+                byte[] posi, msg;
+                using (MainWindowRun w = new MainWindowRun())
+                {
+                    w.Prj.Signals[1].Add(Speed());
+                    w.Prj.LogInfo.Enable = true;
+                    w.Prj.LogInfo.LogRate = 100;
+                    w.Prj.LogInfo.LogDir = dir;
+                    w.Prj.LogInfo.Signal.Add(new CanLineProj.LOG_SIGNAL { CH = 1, Name = "Speed" });
+                    SpeedFrame(w.Prj, true);
+                    w.Call("LoadProject");
+                    w.Run();
+                    w.Call("btnIntevalStart1_Click", w.Get<Button>("btnIntervalStart1"), EventArgs.Empty);
+                    // About half a second: 25 frames sent by CAN1 and received by CAN2.
+                    Assert.True(w.Wait(() => w.Records >= 50));
+
+                    w.Call("tsbStop_Click", null, EventArgs.Empty);
+                    Assert.True(w.Wait(() => w.Get<object>("FfrmProgress") == null));
+                    Assert.Empty(w.Seen);
+                    posi = w.Get<MemoryStream>("FMemStmPosi").ToArray();
+                    msg = w.Get<MemoryStream>("FMemStmMsg").ToArray();
+                }
+
+                string[] lines = File.ReadAllLines(Directory.GetFiles(dir, "SignalLog_*.csv").Single());
+                Assert.Equal("Time[ms],Speed[km/h]", lines[0]);
+                // One row for every 100 ms (1000 time stamp units) from the first frame to the last.
+                uint first = BitConverter.ToUInt32(msg, 1);
+                uint last = BitConverter.ToUInt32(msg, (int)BitConverter.ToInt64(posi, posi.Length - 9) + 1);
+                Assert.Equal((int)((last - first) / 1000), lines.Length - 1);
+                Assert.True(lines.Length > 3);
+                for (int i = 1; i < lines.Length; i++) Assert.Equal((i - 1) * 100 + ",100", lines[i]);
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        // With logging on, Run needs the log folder: unset or missing, it says so and does not start.
+        [Theory]
+        [InlineData("", "Log保存フォルダが指定されていません。")]
+        [InlineData("SignalMonitorTests_none", "指定したLog保存フォルダが存在しません。")]
+        public void RunWithLoggingNeedsTheLogFolder(string dir, string message)
+        {
+            using (MainWindowRun w = new MainWindowRun())
+            {
+                w.Prj.LogInfo.Enable = true;
+                w.Prj.LogInfo.LogDir = dir == "" ? "" : Path.Combine(Path.GetTempPath(), dir);
+                Assert.Contains(message, w.Call("tsbStart_Click", null, EventArgs.Empty).Single());
+                Assert.Null(w.Get<Thread>("FThread"));
+            }
+        }
+    }
+
+    // frmMain shown under Xvfb as the program opens it, against the stand-in device, driven through
+    // its own handlers. The real settings file and the stand-in's serials are put back afterwards.
+    sealed class MainWindowRun : IDisposable
+    {
+        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+
+        readonly SystemSetting.SystemData FSysData = SystemSetting.SysData;
+        readonly string FFile = (string)typeof(SystemSetting).GetProperty("FileName", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        readonly byte[] FSaved;
+        readonly string FSerials = Environment.GetEnvironmentVariable("CANLINE2_STUB_SERIALS");
+
+        public frmMain Form;
+        public CanLineProj Prj;
+        // "caption: text" of every modal window the handlers opened.
+        public List<string> Seen = new List<string>();
+
+        public MainWindowRun()
+        {
+            FSaved = File.Exists(FFile) ? File.ReadAllBytes(FFile) : null;
+            Environment.SetEnvironmentVariable("CANLINE2_STUB_SERIALS", "CL200001");
+            // Default settings: no last project, open the first device.
+            SystemSetting.SysData = new SystemSetting.SystemData();
+            SystemSetting.SaveToFile();
+            Modal.Run(() => { Form = new frmMain(); Form.Show(); Application.DoEvents(); });
+            Prj = Get<CanLineProj>("FPrj");
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                if (Get<Thread>("FThread") != null) Call("tsbStop_Click", null, EventArgs.Empty);
+                Modal.Run(() => Form.Close(), f => Modal.Press(f, DialogResult.No));
+                Form.Dispose();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("CANLINE2_STUB_SERIALS", FSerials);
+                SystemSetting.SysData = FSysData;
+                if (FSaved != null) File.WriteAllBytes(FFile, FSaved);
+                else if (File.Exists(FFile)) File.Delete(FFile);
+            }
+        }
+
+        public T Get<T>(string field)
+        {
+            return (T)typeof(frmMain).GetField(field, Any).GetValue(Form);
+        }
+
+        // Runs one of frmMain's methods; the modal windows it opens are closed and kept in Seen.
+        public List<string> Call(string method, params object[] args)
+        {
+            List<string> seen = Modal.Run(() => typeof(frmMain).GetMethod(method, Any).Invoke(Form, args));
+            Seen.AddRange(seen);
+            return seen;
+        }
+
+        // The toolbar's Run.
+        public void Run()
+        {
+            Call("tsbStart_Click", null, EventArgs.Empty);
+            Assert.NotNull(Get<Thread>("FThread"));
+        }
+
+        // A click on a button cell of one of frmMain's grids.
+        public List<string> Click(string grid, int col, int row)
+        {
+            return Call(grid == "dgvSendSignal" ? "dgvSendSignal_CellContentClick" : "dgvSendFrame1_CellContentClick",
+                Get<DataGridView>(grid), new DataGridViewCellEventArgs(col, row));
+        }
+
+        // Waits for cond while the window's message loop (its timer, the workers' completions) runs.
+        public bool Wait(Func<bool> cond, int ms = 5000)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            Seen.AddRange(Modal.Run(() =>
+            {
+                while (!cond() && sw.ElapsedMilliseconds < ms)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+            }));
+            return cond();
+        }
+
+        // Frames stored for message window 1 so far.
+        public int Records
+        {
+            get { return (int)(Get<MemoryStream>("FMemStmPosi").Length / 9); }
+        }
+
+        // The latest frame of an ID on a channel (0: CAN1), as message window 2 keeps it.
+        public CLN2.CAN_RX_MSG Latest(uint id, int ch)
+        {
+            lock (Get<object>("FlockObject2"))
+            {
+                CLN2.CAN_RX_MSG msg;
+                Get<Dictionary<uint, CLN2.CAN_RX_MSG>>("FdicMsg").TryGetValue(id | (ch == 1 ? 1u << 30 : 0), out msg);
+                return msg;
+            }
+        }
+    }
+}
