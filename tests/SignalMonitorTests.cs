@@ -122,15 +122,12 @@ namespace CanLine2.Tests
     }
 
     // frmMain shown under Xvfb as the program opens it, against the stand-in device, driven through
-    // its own handlers. The real settings file and the stand-in's serials are put back afterwards.
+    // its own handlers; MainWindowTests' setup puts the settings file and the stand-in's serials back.
     sealed class MainWindowRun : IDisposable
     {
         const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
 
-        readonly SystemSetting.SystemData FSysData = SystemSetting.SysData;
-        readonly string FFile = (string)typeof(SystemSetting).GetProperty("FileName", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-        readonly byte[] FSaved;
-        readonly string FSerials = Environment.GetEnvironmentVariable("CANLINE2_STUB_SERIALS");
+        readonly MainWindowTests FSetup = new MainWindowTests();
 
         public frmMain Form;
         public CanLineProj Prj;
@@ -139,30 +136,14 @@ namespace CanLine2.Tests
 
         public MainWindowRun()
         {
-            FSaved = File.Exists(FFile) ? File.ReadAllBytes(FFile) : null;
-            Environment.SetEnvironmentVariable("CANLINE2_STUB_SERIALS", "CL200001");
             // Default settings: no last project, open the first device.
-            SystemSetting.SysData = new SystemSetting.SystemData();
-            SystemSetting.SaveToFile();
-            Modal.Run(() => { Form = new frmMain(); Form.Show(); Application.DoEvents(); });
+            Form = FSetup.Open();
             Prj = Get<CanLineProj>("FPrj");
         }
 
         public void Dispose()
         {
-            try
-            {
-                if (Get<Thread>("FThread") != null) Call("tsbStop_Click", null, EventArgs.Empty);
-                Modal.Run(() => Form.Close(), f => Modal.Press(f, DialogResult.No));
-                Form.Dispose();
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("CANLINE2_STUB_SERIALS", FSerials);
-                SystemSetting.SysData = FSysData;
-                if (FSaved != null) File.WriteAllBytes(FFile, FSaved);
-                else if (File.Exists(FFile)) File.Delete(FFile);
-            }
+            FSetup.Dispose();
         }
 
         public T Get<T>(string field)
@@ -210,7 +191,7 @@ namespace CanLine2.Tests
         // Frames stored for message window 1 so far.
         public int Records
         {
-            get { return (int)(Get<MemoryStream>("FMemStmPosi").Length / 9); }
+            get { return MainWindowTests.Records(Form); }
         }
 
         // The latest frame of an ID on a channel (0: CAN1), as message window 2 keeps it.
