@@ -1017,6 +1017,7 @@ namespace CanLine2Pc
             // vScrollBar1
             // 
             vScrollBar1.Dock = DockStyle.Right;
+            vScrollBar1.LargeChange = 1;
             vScrollBar1.Location = new Point(869, 37);
             vScrollBar1.Name = "vScrollBar1";
             vScrollBar1.Size = new Size(16, 101);
@@ -1100,6 +1101,7 @@ namespace CanLine2Pc
             // vScrollBar2
             // 
             vScrollBar2.Dock = DockStyle.Right;
+            vScrollBar2.LargeChange = 1;
             vScrollBar2.Location = new Point(869, 37);
             vScrollBar2.Name = "vScrollBar2";
             vScrollBar2.Size = new Size(16, 97);
