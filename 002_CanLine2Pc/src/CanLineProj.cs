@@ -435,18 +435,17 @@ namespace CanLine2Pc
         // プロジェクトファイルを読込む
         public bool LoadFromFile(string sFile)
         {
-		    //--------------------------------------------------
-		    // プロジェクト初期化
-		    Clear();
-
-			// Clear() runs first, so a missing file or wrong extension leaves an empty project and
-			// returns false.
+			// A missing file or wrong extension returns false and leaves the project as it was.
 			if (!File.Exists(sFile)) {
 				return false;
 			}
 			if (Path.GetExtension(sFile) != EXTENSION) {
 				return false;
 			}
+
+		    //--------------------------------------------------
+		    // プロジェクト初期化
+		    Clear();
 
 			try {
 				using (var sr = new StreamReader(sFile, Encoding.Default)) {
