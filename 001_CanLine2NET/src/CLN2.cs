@@ -256,8 +256,6 @@ namespace CanLine2_NET
         //データ受信スレッド
         private void Execute()
         {
-            // Close sets FbAbortReq to true, joins this thread, then clears it, so a fresh
-            // thread after reopening runs its loop.
             MemoryStream mss = new MemoryStream();
             byte[] remain = new byte[256];
             int remainNum = 0;
@@ -583,6 +581,7 @@ namespace CanLine2_NET
                             FbAbortReq = true;
                             FThread?.Join();
                             FThread = null;
+                            // Cleared after the join, so a fresh thread after reopening runs its loop.
                             FbAbortReq = false;
                         }
                     }
@@ -1374,7 +1373,7 @@ namespace CanLine2_NET
             lstRxMsg.Clear();
             lock (FlockObject)
             {
-                int getMaxCount = count > FqueCanRxMsg.Count ? FqueCanRxMsg.Count : count;
+                int getMaxCount = Math.Max(0, count > FqueCanRxMsg.Count ? FqueCanRxMsg.Count : count);
                 for (int i = 0; i < getMaxCount; i++)
                 {
                     lstRxMsg.Add(FqueCanRxMsg.Dequeue());
