@@ -71,12 +71,6 @@ namespace CanLine2Pc
                     txtFromID[ch, i] = NewTextBox(x, y, widths[3]);
                     x += widths[3];
                     txtToID[ch, i] = NewTextBox(x, y, widths[4]);
-
-                    // Tags hold the channel index, as in frmComConfig.
-                    chkEnable[ch, i].Tag = ch;
-                    chkExtID[ch, i].Tag = ch;
-                    txtFromID[ch, i].Tag = ch;
-                    txtToID[ch, i].Tag = ch;
                 }
             }
         }
