@@ -632,10 +632,10 @@ namespace CanLine2Pc
                             if (d < minValue)
                             {
                                 d = minValue;
-                                // IsCurrentCellDirty is true only while a user edit is being
+                                // The cell is in edit mode only while a user edit is being
                                 // committed, so values set from code are clamped without a
                                 // message.
-                                if (dgv.IsCurrentCellDirty)
+                                if (dgv.IsCurrentCellInEditMode)
                                 {
                                     MessageBox.Show(string.Format("下限値 {0} 未満だったため {1} に修正しました。",
                                                                   minValue, minValue), "エラーメッセージ",
@@ -646,7 +646,7 @@ namespace CanLine2Pc
                             else if (d > maxValue)
                             {
                                 d = maxValue;
-                                if (dgv.IsCurrentCellDirty)
+                                if (dgv.IsCurrentCellInEditMode)
                                 {
                                     MessageBox.Show(string.Format("上限値 {0} を超えたため {1} に修正しました。",
                                                                   maxValue, maxValue), "エラーメッセージ",
@@ -660,7 +660,7 @@ namespace CanLine2Pc
                 }
             }
             // 値に変化がなかった場合の誤検出を防ぐため
-            if (dgv.IsCurrentCellDirty)
+            if (dgv.IsCurrentCellInEditMode)
             {
                 FPrj.Edited = true;
             }
