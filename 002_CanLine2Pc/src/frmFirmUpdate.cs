@@ -76,7 +76,7 @@ namespace CanLine2Pc {
 		}
 
 		private void btnStart_Click(object sender, EventArgs e) {
-			frmInputPW frmPW = new frmInputPW();
+			using frmInputPW frmPW = new frmInputPW();
 			frmPW.PassWord = "1103";
 			if (frmPW.ShowDialog() != DialogResult.OK) return;
 

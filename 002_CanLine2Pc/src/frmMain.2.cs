@@ -820,7 +820,7 @@ namespace CanLine2Pc
 		/// </summary>
 		private void tsbComConfig_Click(object sender, EventArgs e)
 		{
-			frmComConfig dlg = new frmComConfig(ref FPrj);
+			using frmComConfig dlg = new frmComConfig(ref FPrj);
 
 			if (dlg.ShowDialog() == DialogResult.OK)
 			{
@@ -833,7 +833,7 @@ namespace CanLine2Pc
 		/// </summary>
 		private void tsbFilterConfig_Click(object sender, EventArgs e)
 		{
-			frmCanFilter dlg = new frmCanFilter(ref FPrj);
+			using frmCanFilter dlg = new frmCanFilter(ref FPrj);
 			if (dlg.ShowDialog() == DialogResult.OK)
 			{
 				LoadIDFilter();
@@ -845,7 +845,7 @@ namespace CanLine2Pc
 		/// </summary>
 		private void tsbSignalConfig_Click(object sender, EventArgs e)
 		{
-			frmSignalConfig dlg = new frmSignalConfig(ref FPrj);
+			using frmSignalConfig dlg = new frmSignalConfig(ref FPrj);
 			
 			if (dlg.ShowDialog() == DialogResult.OK)
 			{
@@ -869,7 +869,7 @@ namespace CanLine2Pc
 
 		public void GraphConfig(int no = 0)
 		{
-			frmGraphConfig dlg = new frmGraphConfig(ref FPrj);
+			using frmGraphConfig dlg = new frmGraphConfig(ref FPrj);
 			
 			dlg.TabNo = no;
 			if (dlg.ShowDialog() == DialogResult.OK)

@@ -205,14 +205,14 @@ namespace CanLine2Pc
         #region ツール
         private void mnuAbout_Click(object sender, EventArgs e)
         {
-            frmAbout frm = new frmAbout();
+            using frmAbout frm = new frmAbout();
             frm.Version = VERSION_STRING;
             frm.ShowDialog();
         }
 
         private void mnuFirmUpdate_Click(object sender, EventArgs e)
         {
-            frmFirmUpdate frm = new frmFirmUpdate();
+            using frmFirmUpdate frm = new frmFirmUpdate();
             frm.ShowDialog();
         }
         #endregion
@@ -701,7 +701,7 @@ namespace CanLine2Pc
         #region システム
         private void mnuSystem_Click(object sender, EventArgs e)
         {
-            frmSystem frm = new frmSystem(ref FClctr);
+            using frmSystem frm = new frmSystem(ref FClctr);
 
             frm.PidOpen = SystemSetting.SysData.PidOpen;
             frm.ProductID = SystemSetting.SysData.ProductID;

@@ -611,7 +611,7 @@ namespace CanLine2Pc {
         private void dGrid1_CellValidating(object sender, DataGridViewCellValidatingEventArgs e) {
             DataGridView dgv = (DataGridView)sender;
             //新規追加行、編集中でないセルは飛ばす
-            if (e.RowIndex == dgv.NewRowIndex || !dgv.IsCurrentCellDirty) return;
+            if (e.RowIndex == dgv.NewRowIndex || !dgv.IsCurrentCellInEditMode) return;
             //
             if (COLS.ID == e.ColumnIndex) {
             } else if (COLS.START_BIT == e.ColumnIndex) {
@@ -809,7 +809,7 @@ namespace CanLine2Pc {
 
             int iRow = dGrid[icn].CurrentCell.RowIndex; //編集対象の行
 
-            frmEditSignal frm = new frmEditSignal();
+            using frmEditSignal frm = new frmEditSignal();
             uint id = 0;
 
             frm.SigName = GFuncs.GridValue(ref dGrid[icn], COLS.NAME, iRow);
