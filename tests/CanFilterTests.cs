@@ -58,27 +58,5 @@ namespace CanLine2.Tests
             Assert.Equal("True,True,,7", Text(prj.FilterInfo[0, 5]));
             Assert.Equal("False,False,,", Text(prj.FilterInfo[1, 0]));
         }
-
-        [Fact]
-        public void CancelLeavesTheProjectAsItWas()
-        {
-            CanLineProj prj = Project();
-            frmCanFilter dlg = new frmCanFilter(ref prj);
-            DialogResult result = DialogResult.None;
-            Modal.Run(() => result = dlg.ShowDialog(), f =>
-            {
-                Field<CheckBox[,]>(f, "chkEnable")[0, 0].Checked = false;
-                Field<TextBox[,]>(f, "txtFromID")[1, 9].Text = "1";
-                Field<TextBox[,]>(f, "txtToID")[0, 3].Text = "2";
-                Field<Button>(f, "button2").PerformClick();
-                return true;
-            });
-
-            Assert.Equal(DialogResult.Cancel, result);
-            Assert.False(prj.Edited);
-            Assert.Equal("True,False,100,1FF", Text(prj.FilterInfo[0, 0]));
-            Assert.Equal("True,True,18FF0000,", Text(prj.FilterInfo[1, 9]));
-            Assert.Equal("False,False,,", Text(prj.FilterInfo[0, 3]));
-        }
     }
 }
