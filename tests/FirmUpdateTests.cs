@@ -80,46 +80,43 @@ namespace CanLine2.Tests
             Assert.Contains("アップデート完了", Field<RichTextBox>(FFrm, "rtbInfo").Text);
         }
 
-        // Each stops before anything reaches the device. The password window is answered with a
-        // wrong one, which keeps the window open. (Tests do not pass the password check.)
-        [Theory]
-        [InlineData("wrong", "パスワード入力: |エラーメッセージ: パスワードが違います。")]
-        [InlineData("empty", "選択されたファイルは空です。")]
-        public void WrongPasswordMissingOrEmptyFileSendNothing(string why, string expected)
+        // The password window answered with a wrong one stays open, and nothing reaches the device.
+        // (Tests do not pass the password check.)
+        [Fact]
+        public void AWrongPasswordSendsNothing()
         {
             Open();
-            string seen;
-            if (why == "empty")
+            Field<TextBox>(FFrm, "txbFile").Text = FBin;
+            File.WriteAllBytes(FBin, new byte[] { 1, 2, 3 });
+            bool stayedOpen = false;
+            List<string> seen = Modal.Run(() => Click(FFrm, "btnStart_Click"), f =>
             {
-                File.WriteAllBytes(FBin, new byte[0]);
-                FFrm.LoadFile(FBin);
-                Assert.False(FFrm.DownLoad());
-                seen = Field<RichTextBox>(FFrm, "rtbInfo").Text;
-            }
-            else
-            {
-                Field<TextBox>(FFrm, "txbFile").Text = FBin;
-                File.WriteAllBytes(FBin, new byte[] { 1, 2, 3 });
-                bool stayedOpen = false;
-                List<string> msgs = Modal.Run(() => Click(FFrm, "btnStart_Click"), f =>
+                if (!(f is frmInputPW pw)) return false;
+                Field<TextBox>(pw, "txbPassWord").Text = pw.PassWord + "0";
+                // Pressed from the message loop, so the message box it opens is answered too.
+                pw.BeginInvoke((Action)(() =>
                 {
-                    if (!(f is frmInputPW pw)) return false;
-                    Field<TextBox>(pw, "txbPassWord").Text = pw.PassWord + "0";
-                    // Pressed from the message loop, so the message box it may open is answered too.
-                    pw.BeginInvoke((Action)(() =>
-                    {
-                        Field<Button>(pw, "button1").PerformClick();
-                        stayedOpen = pw.Visible && pw.DialogResult == DialogResult.None;
-                        if (stayedOpen) pw.Close();
-                    }));
-                    return true;
-                });
-                seen = string.Join("|", msgs);
-                Assert.True(stayedOpen);
-            }
+                    Field<Button>(pw, "button1").PerformClick();
+                    stayedOpen = pw.Visible && pw.DialogResult == DialogResult.None;
+                    if (stayedOpen) pw.Close();
+                }));
+                return true;
+            });
 
-            if (why == "empty") Assert.Contains(expected, seen);
-            else Assert.Equal(expected, seen);
+            Assert.Equal(new[] { "パスワード入力: ", "エラーメッセージ: パスワードが違います。" }, seen);
+            Assert.True(stayedOpen);
+            Assert.False(File.Exists(FOut));
+        }
+
+        [Fact]
+        public void AnEmptyFileSendsNothing()
+        {
+            Open();
+            File.WriteAllBytes(FBin, new byte[0]);
+            FFrm.LoadFile(FBin);
+
+            Assert.False(FFrm.DownLoad());
+            Assert.Contains("選択されたファイルは空です。", Field<RichTextBox>(FFrm, "rtbInfo").Text);
             Assert.False(File.Exists(FOut));
         }
 
