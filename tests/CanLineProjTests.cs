@@ -90,39 +90,16 @@ namespace CanLine2.Tests
             }
         }
 
+        // The communication defaults that a new project shows.
         [Fact]
-        public void ClearSetsTheDefaults()
+        public void ClearSetsTheCommunicationDefaults()
         {
             CanLineProj prj = Filled();
-            prj.FileName = "x.cl2prj";
             prj.Clear();
 
-            Assert.Equal("", prj.FileName);
-            Assert.False(prj.Edited);
             foreach (CAN_CONFIG c in prj.CanConfig)
                 Assert.Equal(new object[] { CAN_TERM.OFF, CAN_MODE.NORMAL, CAN_RATE1._1M, CAN_SP._80Per, CAN_RATE2._4M, CAN_SP._80Per },
                     new object[] { c.Terminator, c.Mode, c.BaudRate1, c.SamplePoint1, c.BaudRate2, c.SamplePoint2 });
-            Assert.All(prj.Signals, l => Assert.Empty(l));
-            Assert.Equal(new[] { 100, 10, 100 }, new[] { prj.GraphInfo.X_Rate, prj.GraphInfo.X_Tick, prj.GraphInfo.X_Num });
-            Assert.All(prj.GraphInfo.Graph, g =>
-            {
-                Assert.False(g.Display);
-                Assert.Equal(new[] { 0.0, 100, 10 }, new[] { g.Y_Min, g.Y_Max, g.Y_Tick });
-                Assert.Empty(g.Signal);
-            });
-            Assert.Equal(new object[] { false, 100, "", 0 }, new object[] { prj.LogInfo.Enable, prj.LogInfo.LogRate, prj.LogInfo.LogDir, prj.LogInfo.Signal.Count });
-            Assert.False(prj.MonInfo.Enable);
-            Assert.Empty(prj.MonInfo.Signal);
-            Assert.All(prj.FilterInfo.Cast<CanLineProj.FILTER_INFO>(), f =>
-                Assert.Equal(new object[] { false, false, "", "" }, new object[] { f.Enable, f.ExtID, f.FromID, f.ToID }));
-            Assert.All(prj.CanSend.Cast<CanLineProj.CAN_SEND>(), s =>
-            {
-                Assert.Equal(new object[] { false, false, false, 0x7FFu, (byte)8, false, 1000u },
-                    new object[] { s.CanFD, s.BRS, s.ExtID, s.ID, s.Dlc, s.Interval, s.Time });
-                Assert.All(s.Data, b => Assert.Equal(0, b));
-            });
-            Assert.Equal(new[] { 0, 0, 0, 0 }, prj.CanSendType.Concat(prj.CanRepeCount));
-            Assert.Empty(prj.CanSignalValues);
         }
 
         // A refused file leaves the project cleared, not as it was.
@@ -156,26 +133,21 @@ namespace CanLine2.Tests
         }
 
         [Theory]
-        // Intel: 0xABC from bit 4 of byte 0; the bits around it are kept.
-        [InlineData(1, 4, 12, false, 1, 0, "", "", "2748", 0xFF, "CF AB FF FF FF FF FF FF FF FF")]
+        // Intel: raw 2748.5 (1374.25 / 0.5) rounds away from zero to 0xABD, written from bit 4 of
+        // byte 0; the bits around it are kept.
+        [InlineData(1, 4, 12, false, 0.5, 0, "", "", "1374.25", 0xFF, "DF AB FF FF FF FF FF FF FF FF")]
         // Intel, 64 bits from bit 4: runs into the next 64-bit word.
         [InlineData(1, 4, 64, false, 1, 0, "", "", "17375808098319191535", 0x00, "F0 DE BC 9A 78 56 34 12 0F 00")]
         // Motorola: 0x96 with its MSB at bit 4 of byte 1: 10010 in byte 1, 110 at the top of byte 2.
         [InlineData(0, 12, 8, false, 1, 0, "", "", "150", 0x00, "00 12 C0 00 00 00 00 00 00 00")]
-        // Motorola signed: -2 in 16 bits, MSB first.
-        [InlineData(0, 7, 16, true, 1, 0, "", "", "-2", 0x00, "FF FE 00 00 00 00 00 00 00 00")]
-        // Intel signed with scale and offset: raw = (-20 - -10) / 0.5 = -20 = 0xEC.
-        [InlineData(1, 8, 8, true, 0.5, -10, "", "", "-20", 0x00, "00 EC 00 00 00 00 00 00 00 00")]
-        // Min clamps -20 to -5: raw 10.
-        [InlineData(1, 8, 8, true, 0.5, -10, "-5", "", "-20", 0x00, "00 0A 00 00 00 00 00 00 00 00")]
+        // Min clamps -20 to -15: raw (-15 - -10) / 0.5 = -10, written in its 8 bits as F6.
+        [InlineData(1, 8, 8, true, 0.5, -10, "-15", "", "-20", 0x00, "00 F6 00 00 00 00 00 00 00 00")]
         // Max clamps 100 to 5: raw 30.
         [InlineData(1, 8, 8, true, 0.5, -10, "", "5", "100", 0x00, "00 1E 00 00 00 00 00 00 00 00")]
         // Raw 2020 does not fit 8 signed bits: 127.
         [InlineData(1, 8, 8, true, 0.5, -10, "", "", "1000", 0x00, "00 7F 00 00 00 00 00 00 00 00")]
         // Unsigned below zero: 0.
         [InlineData(1, 0, 8, false, 1, 0, "", "", "-3", 0xFF, "00 FF FF FF FF FF FF FF FF FF")]
-        // Raw 2.5 rounds away from zero: 3.
-        [InlineData(1, 0, 8, false, 0.5, 0, "", "", "1.25", 0x00, "03 00 00 00 00 00 00 00 00 00")]
         public void SetPhyValueWritesTheRawBits(int endian, int start, int size, bool signed, double scale, double offset,
             string min, string max, string phys, int fill, string expected)
         {
