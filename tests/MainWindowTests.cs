@@ -316,11 +316,14 @@ namespace CanLine2.Tests
         {
             Environment.SetEnvironmentVariable("CANLINE2_STUB_SERIALS", "CL2MAIN1,CL2MAIN2");
             frmMain f = Open();
+            string[] offered = null;
             string version = null, about = null;
             List<string> seen = Call(f, "mnuSystem_Click", d =>
             {
+                ComboBox cmb = Field<ComboBox>(d, "cmbProductID");
+                offered = cmb.Items.Cast<object>().Select(o => o.ToString()).ToArray();
                 Field<CheckBox>(d, "chkPidOpen").Checked = true;
-                Field<ComboBox>(d, "cmbProductID").SelectedIndex = 1;
+                cmb.SelectedIndex = 1;
                 Field<Button>(d, "button1").PerformClick();
                 return true;
             });
@@ -328,6 +331,7 @@ namespace CanLine2.Tests
             seen.AddRange(Call(f, "mnuAbout_Click", d => { about = Field<Label>(d, "lblVersion").Text; return false; }));
 
             Assert.Equal(new[] { "システム設定: ", "ファームウェアアップデート: ", "バージョン情報: " }, seen);
+            Assert.Equal(new[] { "CL2MAIN1", "CL2MAIN2" }, offered);
             Assert.Equal("1.2.3", version);
             Assert.Equal("Version 1.0.0", about);
             SystemSetting.LoadFromFile();
