@@ -1,20 +1,13 @@
 using System;
-using System.Reflection;
 using System.Windows.Forms;
 using CanLine2Pc;
 using Xunit;
+using static CanLine2.Tests.Helpers;
 
 namespace CanLine2.Tests
 {
     public class CanFilterTests
     {
-        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, Any).GetValue(o);
-        }
-
         static CanLineProj Project()
         {
             CanLineProj prj = new CanLineProj();

@@ -1,22 +1,15 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using System.Windows.Forms;
 using CanLine2Pc;
 using Xunit;
+using static CanLine2.Tests.Helpers;
 using static CanLine2_NET.CLN2;
 
 namespace CanLine2.Tests
 {
     public class ComConfigTests
     {
-        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, Any).GetValue(o);
-        }
-
         static void Call(object o, string handler, object sender)
         {
             o.GetType().GetMethod(handler, Any).Invoke(o, new object[] { sender, EventArgs.Empty });

@@ -2,18 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using CanLine2Pc;
 using Xunit;
+using static CanLine2.Tests.Helpers;
 
 namespace CanLine2.Tests
 {
     // frmFirmUpdate with CanLineCtrl against the stand-in device.
     public class FirmUpdateTests : IDisposable
     {
-        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-
         readonly string FSerials = Environment.GetEnvironmentVariable("CANLINE2_STUB_SERIALS");
         readonly string FFirmOut = Environment.GetEnvironmentVariable("CANLINE2_STUB_FIRMWARE_OUT");
         readonly SystemSetting.SystemData FSysData = SystemSetting.SysData;
@@ -38,11 +36,6 @@ namespace CanLine2.Tests
             SystemSetting.SysData = FSysData;
             File.Delete(FOut);
             File.Delete(FBin);
-        }
-
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, Any).GetValue(o);
         }
 
         static void Click(object o, string handler)

@@ -2,22 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using CanLine2Pc;
 using Xunit;
+using static CanLine2.Tests.Helpers;
 
 namespace CanLine2.Tests
 {
     public class GraphConfigTests
     {
-        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, Any).GetValue(o);
-        }
-
         static void Call(object o, string handler)
         {
             o.GetType().GetMethod(handler, Any).Invoke(o, new object[] { null, EventArgs.Empty });

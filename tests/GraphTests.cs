@@ -5,13 +5,12 @@ using System.Reflection;
 using System.Windows.Forms;
 using CanLine2Pc;
 using Xunit;
+using static CanLine2.Tests.Helpers;
 
 namespace CanLine2.Tests
 {
     public class GraphTests
     {
-        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-
         // Job "graphs": a graph set in the project is built by LoadGraphLogConfig, samples its
         // signal through frmMain.GetSignalValue while running, and draws only the last X_Num samples.
         [Fact]

@@ -1,115 +1,33 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using CanLine2_NET;
 using CanLine2Pc;
 using Xunit;
+using static CanLine2.Tests.Helpers;
 
 namespace CanLine2.Tests
 {
     // The main window (frmMain), shown under Xvfb and driven through its own handlers.
-    // MessageWindowTests shares this setup and these helpers.
     public class MainWindowTests : IDisposable
     {
-        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-
-        readonly string FSerials = Environment.GetEnvironmentVariable("CANLINE2_STUB_SERIALS");
-        readonly SystemSetting.SystemData FSysData = SystemSetting.SysData;
-        // The settings file is the real one: it is saved here and put back in Dispose.
-        readonly string FFile = (string)typeof(SystemSetting).GetProperty("FileName", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-        readonly byte[] FSaved;
+        readonly MainWindow FWin = new MainWindow();
         readonly string FPrjFile = Path.Combine(Path.GetTempPath(), "MainWindowTests.cl2prj");
         readonly string FPrjFile2 = Path.Combine(Path.GetTempPath(), "MainWindowTests2.cl2prj");
-        frmMain FMain;
 
         public MainWindowTests()
         {
-            FSaved = File.Exists(FFile) ? File.ReadAllBytes(FFile) : null;
-            Environment.SetEnvironmentVariable("CANLINE2_STUB_SERIALS", "CL2MAIN1");
             File.Delete(FPrjFile);
             File.Delete(FPrjFile2);
         }
 
         public void Dispose()
         {
-            if (FMain != null && !FMain.IsDisposed)
-            {
-                if (Field<Thread>(FMain, "FThread") != null) Call(FMain, "tsbStop_Click");
-                Close(FMain);
-                FMain.Dispose();
-            }
-            Environment.SetEnvironmentVariable("CANLINE2_STUB_SERIALS", FSerials);
-            SystemSetting.SysData = FSysData;
-            if (FSaved != null) File.WriteAllBytes(FFile, FSaved);
-            else if (File.Exists(FFile)) File.Delete(FFile);
+            FWin.Dispose();
             File.Delete(FPrjFile);
             File.Delete(FPrjFile2);
-        }
-
-        internal static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, Any).GetValue(o);
-        }
-
-        // Runs a handler of o as its control would; returns the modal windows it opened.
-        internal static List<string> Call(object o, string handler, Func<Form, bool> answer = null)
-        {
-            return Modal.Run(() => o.GetType().GetMethod(handler, Any).Invoke(o, new object[] { o, EventArgs.Empty }), answer);
-        }
-
-        // Closes the window, answering its save prompt.
-        internal static List<string> Close(frmMain f, DialogResult save = DialogResult.No)
-        {
-            return Modal.Run(() => f.Close(), m => Modal.Press(m, save));
-        }
-
-        // Lets the window's timer and workers run until the condition holds (at most 3 s).
-        internal static void Pump(Func<bool> until)
-        {
-            Stopwatch sw = Stopwatch.StartNew();
-            while (!until() && sw.ElapsedMilliseconds < 3000)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
-
-        // Shows the main window as the program starts it, with these system settings in the file.
-        internal frmMain Open(SystemSetting.SystemData data = null, EventHandler load = null)
-        {
-            SystemSetting.SysData = data ?? new SystemSetting.SystemData();
-            SystemSetting.SaveToFile();
-            SystemSetting.SysData = new SystemSetting.SystemData();
-            FMain = new frmMain();
-            if (load != null) FMain.Load += load;
-            Modal.Run(() => { FMain.Show(); Application.DoEvents(); });
-            return FMain;
-        }
-
-        // Sends a frame on CAN1 through the library the window holds (CAN FD with BRS above 8 bytes).
-        internal static void Send(frmMain f, uint id, params byte[] data)
-        {
-            CLN2.CAN_TX_MSG msg = new CLN2.CAN_TX_MSG
-            {
-                CanType = data.Length > 8 ? CLN2.CAN_TYPE.FD_CAN : CLN2.CAN_TYPE.CLASSIC_CAN,
-                Brs = data.Length > 8 ? CLN2.CAN_BRS.ON : CLN2.CAN_BRS.OFF,
-                IdType = id > 0x7FF ? CLN2.CAN_ID_TYPE.EXT : CLN2.CAN_ID_TYPE.STD,
-                Id = id,
-                Dlc = (CLN2.CAN_DLC)data.Length
-            };
-            data.CopyTo(msg.Data, 0);
-            Assert.Equal(CLN2.CL_RETURN.OK, Field<CLN2>(f, "FClctr").CanSingleSend(CLN2.CAN_CH.CH1, msg));
-        }
-
-        // The frames stored since Run (9 index bytes each).
-        internal static int Records(frmMain f)
-        {
-            return (int)(Field<MemoryStream>(f, "FMemStmPosi").Length / 9);
         }
 
         static string Status(frmMain f, params string[] labels)
@@ -128,9 +46,9 @@ namespace CanLine2.Tests
             // Without a window manager (Xvfb) Mono drops the maximized state once the window is
             // shown, so it is read right after frmMain_Load.
             FormWindowState atLoad = FormWindowState.Normal;
-            frmMain f = Open(new SystemSetting.SystemData { ProjectFile = FPrjFile, MsgWindow2 = false, MainWinMax = true },
+            frmMain f = FWin.Open(new SystemSetting.SystemData { ProjectFile = FPrjFile, MsgWindow2 = false, MainWinMax = true },
                 (s, e) => atLoad = ((Form)s).WindowState);
-            Call(f, "timer1_Tick");
+            FWin.Call("timer1_Tick");
 
             Assert.Equal(FormWindowState.Maximized, atLoad);
             Assert.True(Field<ToolStripMenuItem>(f, "mnuMsgWindow1").Checked);
@@ -150,30 +68,30 @@ namespace CanLine2.Tests
         [Fact]
         public void ProjectNewOpenSaveAndSaveAsAndTheTitleShowsTheFileAndEdits()
         {
-            frmMain f = Open();
+            frmMain f = FWin.Open();
             DataGridView grid = Field<DataGridView>(f, "dgvSendFrame1");
-            Func<string> title = () => { Call(f, "timer1_Tick"); return f.Text.Substring(f.Text.LastIndexOf('[')); };
+            Func<string> title = () => { FWin.Call("timer1_Tick"); return f.Text.Substring(f.Text.LastIndexOf('[')); };
             Assert.Equal("[New Project]", title());
 
             grid[7, 0].Value = "456";
             Assert.Equal("[New Project*]", title());
             // No file yet: Save goes to Save As.
-            Call(f, "mnuSaveProject_Click", d => Modal.ChooseFile(d, FPrjFile));
+            FWin.Call("mnuSaveProject_Click", d => Modal.ChooseFile(d, FPrjFile));
             Assert.Equal("[" + FPrjFile + "]", title());
             grid[7, 0].Value = "789";
             Assert.Equal("[" + FPrjFile + "*]", title());
-            Assert.Empty(Call(f, "mnuSaveProject_Click"));
+            Assert.Empty(FWin.Call("mnuSaveProject_Click"));
             Assert.Equal("[" + FPrjFile + "]", title());
 
-            Assert.Empty(Call(f, "mnuNewProject_Click"));
+            Assert.Empty(FWin.Call("mnuNewProject_Click"));
             Assert.Equal("[New Project]", title());
             Assert.Equal("7FF", grid[7, 0].Value);
-            Call(f, "mnuOpenProject_Click", d => Modal.ChooseFile(d, FPrjFile));
+            FWin.Call("mnuOpenProject_Click", d => Modal.ChooseFile(d, FPrjFile));
             Assert.Equal("[" + FPrjFile + "]", title());
             Assert.Equal("789", grid[7, 0].Value);
 
             grid[7, 0].Value = "7AB";
-            Call(f, "mnuSaveProjectAs_Click", d => Modal.ChooseFile(d, FPrjFile2));
+            FWin.Call("mnuSaveProjectAs_Click", d => Modal.ChooseFile(d, FPrjFile2));
             Assert.Equal("[" + FPrjFile2 + "]", title());
             CanLineProj saved = new CanLineProj();
             Assert.True(saved.LoadFromFile(FPrjFile2));
@@ -190,10 +108,10 @@ namespace CanLine2.Tests
             CanLineProj prj = new CanLineProj();
             prj.CanSend[0, 0].ID = 0x123;
             Assert.True(prj.SaveToFile(FPrjFile));
-            frmMain f = Open(new SystemSetting.SystemData { ProjectFile = FPrjFile });
+            frmMain f = FWin.Open(new SystemSetting.SystemData { ProjectFile = FPrjFile });
             Field<DataGridView>(f, "dgvSendFrame1")[7, 0].Value = "456";
 
-            Assert.Equal(new[] { "確認メッセージ: プロジェクトが変更されました。\r\n変更を保存しますか？" }, Close(f, answer));
+            Assert.Equal(new[] { "確認メッセージ: プロジェクトが変更されました。\r\n変更を保存しますか？" }, FWin.Close(answer));
             Assert.Equal(closed, f.IsDisposed);
             Assert.True(prj.LoadFromFile(FPrjFile));
             Assert.Equal(id, prj.CanSend[0, 0].ID);
@@ -203,11 +121,11 @@ namespace CanLine2.Tests
         [Fact]
         public void SettingsButtonsOpenTheirDialogsAndTheStatusBarShowsTheirSettings()
         {
-            frmMain f = Open();
+            frmMain f = FWin.Open();
             Assert.Equal("Term Off,Term Off,1Mbps,4Mbps,Normal,Normal,Filter Off,Filter Off,Log Off",
                 Status(f, "sslCan1Term", "sslCan2Term", "sslCan1Rate1", "sslCan2Rate2", "sslCan1Mode", "sslCan2Mode", "sslCan1Filter", "sslCan2Filter", "sslLOG"));
 
-            List<string> seen = Call(f, "tsbComConfig_Click", d =>
+            List<string> seen = FWin.Call("tsbComConfig_Click", d =>
             {
                 Field<CheckBox>(d, "chkCan1Term").Checked = true;
                 Field<ComboBox>(d, "cmbCan1Rate1").SelectedIndex = (int)CLN2.CAN_RATE1._250K;
@@ -216,21 +134,21 @@ namespace CanLine2.Tests
                 Field<Button>(d, "button1").PerformClick();
                 return true;
             });
-            seen.AddRange(Call(f, "tsbFilterConfig_Click", d =>
+            seen.AddRange(FWin.Call("tsbFilterConfig_Click", d =>
             {
                 Field<CheckBox[,]>(d, "chkEnable")[1, 2].Checked = true;
                 Field<TextBox[,]>(d, "txtFromID")[1, 2].Text = "100";
                 Field<Button>(d, "button1").PerformClick();
                 return true;
             }));
-            seen.AddRange(Call(f, "tsbGraphConfig_Click", d =>
+            seen.AddRange(FWin.Call("tsbGraphConfig_Click", d =>
             {
                 Field<CheckBox>(d, "chkLog").Checked = true;
                 Field<TextBox>(d, "txbLogDir").Text = Path.GetTempPath();
                 Field<Button>(d, "btnSave").PerformClick();
                 return true;
             }));
-            seen.AddRange(Call(f, "tsbSignalConfig_Click", d => { Field<Button>(d, "btnOK").PerformClick(); return true; }));
+            seen.AddRange(FWin.Call("tsbSignalConfig_Click", d => { Field<Button>(d, "btnOK").PerformClick(); return true; }));
 
             Assert.Equal(new[] { "通信設定: ", "IDフィルター設定: ", "ログ・モニター設定: ", "シグナル設定: " }, seen);
             Assert.Equal("Term On,Term Off,250kbps,2Mbps,Normal,Silent,Filter Off,Filter On,Log On",
@@ -243,26 +161,26 @@ namespace CanLine2.Tests
         public void RunOpensTheChosenDeviceWithTheFiltersAndSettingsAndStopClosesIt()
         {
             Environment.SetEnvironmentVariable("CANLINE2_STUB_SERIALS", "CL2MAIN1,CL2MAIN2");
-            frmMain f = Open(new SystemSetting.SystemData { PidOpen = true, ProductID = "CL2MAIN2" });
+            frmMain f = FWin.Open(new SystemSetting.SystemData { PidOpen = true, ProductID = "CL2MAIN2" });
             CanLineProj prj = Field<CanLineProj>(f, "FPrj");
             prj.FilterInfo[1, 4] = new CanLineProj.FILTER_INFO { Enable = true, ExtID = false, FromID = "100", ToID = "1FF" };
             prj.CanConfig[1].Mode = CLN2.CAN_MODE.SILENT;
             CLN2 lib = Field<CLN2>(f, "FClctr"), other = new CLN2();
 
-            Assert.Empty(Call(f, "tsbStart_Click"));
-            Call(f, "timer1_Tick");
+            Assert.Empty(FWin.Call("tsbStart_Click"));
+            FWin.Call("timer1_Tick");
             Assert.Equal("ON Bus,ON Bus", Status(f, "sslCan1Status", "sslCan2Status"));
             Assert.NotEqual(CLN2.CL_RETURN.OK, other.OpenEx("CL2MAIN2"));
             Assert.Equal(CLN2.CAN_MODE.SILENT, lib.Can2Mode);
             // CAN2 takes only 100..1FF.
-            Send(f, 0x345, 1);
-            Send(f, 0x123, 2);
-            Pump(() => Records(f) == 3);
+            FWin.Send(0x345, 1);
+            FWin.Send(0x123, 2);
+            FWin.Wait(() => FWin.Records == 3);
             Dictionary<uint, CLN2.CAN_RX_MSG> byId = Field<Dictionary<uint, CLN2.CAN_RX_MSG>>(f, "FdicMsg");
             Assert.Equal(new uint[] { 0x123, 0x345, 0x40000123 }, byId.Keys.OrderBy(k => k));
 
-            Call(f, "tsbStop_Click");
-            Call(f, "timer1_Tick");
+            FWin.Call("tsbStop_Click");
+            FWin.Call("timer1_Tick");
             Assert.False(lib.IsOpen);
             Assert.Equal("OFF Bus,OFF Bus", Status(f, "sslCan1Status", "sslCan2Status"));
             Assert.Equal(CLN2.CL_RETURN.OK, other.OpenEx("CL2MAIN2"));
@@ -276,10 +194,10 @@ namespace CanLine2.Tests
         public void RunWithoutItsDeviceSaysSo(bool pidOpen, string serials, string message)
         {
             Environment.SetEnvironmentVariable("CANLINE2_STUB_SERIALS", serials);
-            frmMain f = Open(new SystemSetting.SystemData { PidOpen = pidOpen, ProductID = "CL2GONE" });
+            frmMain f = FWin.Open(new SystemSetting.SystemData { PidOpen = pidOpen, ProductID = "CL2GONE" });
 
-            Assert.Equal(new[] { "エラーメッセージ: " + message }, Call(f, "tsbStart_Click"));
-            Call(f, "timer1_Tick");
+            Assert.Equal(new[] { "エラーメッセージ: " + message }, FWin.Call("tsbStart_Click"));
+            FWin.Call("timer1_Tick");
             Assert.False(Field<CLN2>(f, "FClctr").IsOpen);
             Assert.True(Field<ToolStripButton>(f, "tsbStart").Enabled);
         }
@@ -288,22 +206,22 @@ namespace CanLine2.Tests
         [Fact]
         public void WindowMenuShowsAndHidesTheWindowsAndKeepsTheMessageWindowsAtClose()
         {
-            frmMain f = Open();
+            frmMain f = FWin.Open();
             SplitContainer outer = Field<SplitContainer>(f, "splitContainer1"), msg = Field<SplitContainer>(f, "splitContainer2");
             Func<string> shown = () => string.Join(",", !outer.Panel1Collapsed && !msg.Panel1Collapsed,
                 !outer.Panel1Collapsed && !msg.Panel2Collapsed, !outer.Panel2Collapsed);
             Assert.Equal("True,True,True", shown());
 
-            Call(f, "mnuMsgWindow1_Click");
+            FWin.Call("mnuMsgWindow1_Click");
             Assert.Equal("False,True,True", shown());
-            Call(f, "mnuMsgWindow2_Click");
+            FWin.Call("mnuMsgWindow2_Click");
             Assert.Equal("False,False,True", shown());
-            Call(f, "mnuSendWindow_Click");
+            FWin.Call("mnuSendWindow_Click");
             Assert.Equal("False,False,False", shown());
-            Call(f, "mnuMsgWindow2_Click");
+            FWin.Call("mnuMsgWindow2_Click");
             Assert.Equal("False,True,False", shown());
 
-            Close(f);
+            FWin.Close();
             SystemSetting.LoadFromFile();
             Assert.False(SystemSetting.SysData.MsgWindow1);
             Assert.True(SystemSetting.SysData.MsgWindow2);
@@ -315,10 +233,10 @@ namespace CanLine2.Tests
         public void MenusOpenSystemSettingsFirmwareUpdateAndAbout()
         {
             Environment.SetEnvironmentVariable("CANLINE2_STUB_SERIALS", "CL2MAIN1,CL2MAIN2");
-            frmMain f = Open();
+            frmMain f = FWin.Open();
             string[] offered = null;
             string version = null, about = null;
-            List<string> seen = Call(f, "mnuSystem_Click", d =>
+            List<string> seen = FWin.Call("mnuSystem_Click", d =>
             {
                 ComboBox cmb = Field<ComboBox>(d, "cmbProductID");
                 offered = cmb.Items.Cast<object>().Select(o => o.ToString()).ToArray();
@@ -327,8 +245,8 @@ namespace CanLine2.Tests
                 Field<Button>(d, "button1").PerformClick();
                 return true;
             });
-            seen.AddRange(Call(f, "mnuFirmUpdate_Click", d => { version = Field<Label>(d, "lblAppVer").Text; return false; }));
-            seen.AddRange(Call(f, "mnuAbout_Click", d => { about = Field<Label>(d, "lblVersion").Text; return false; }));
+            seen.AddRange(FWin.Call("mnuFirmUpdate_Click", d => { version = Field<Label>(d, "lblAppVer").Text; return false; }));
+            seen.AddRange(FWin.Call("mnuAbout_Click", d => { about = Field<Label>(d, "lblVersion").Text; return false; }));
 
             Assert.Equal(new[] { "システム設定: ", "ファームウェアアップデート: ", "バージョン情報: " }, seen);
             Assert.Equal(new[] { "CL2MAIN1", "CL2MAIN2" }, offered);

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using CanLine2Pc;
 using Xunit;
-using static CanLine2.Tests.MainWindowTests;
+using static CanLine2.Tests.Helpers;
 
 namespace CanLine2.Tests
 {
@@ -13,8 +13,7 @@ namespace CanLine2.Tests
     // back as sent on CAN1 and received on CAN2.
     public class MessageWindowTests : IDisposable
     {
-        // The main window's setup: settings file, the stand-in's serials, the window.
-        readonly MainWindowTests FSetup = new MainWindowTests();
+        readonly MainWindow FWin = new MainWindow();
         readonly string FLog = Path.Combine(Path.GetTempPath(), "MessageWindowTests.txt");
 
         public MessageWindowTests()
@@ -24,22 +23,22 @@ namespace CanLine2.Tests
 
         public void Dispose()
         {
-            FSetup.Dispose();
+            FWin.Dispose();
             File.Delete(FLog);
         }
 
         // The window shown with only the message window of this grid, and running.
         frmMain Run(string grid)
         {
-            frmMain f = FSetup.Open(new SystemSetting.SystemData { MsgWindow1 = grid == "dGrid1", MsgWindow2 = grid == "dGrid2" });
-            Assert.Empty(Call(f, "tsbStart_Click"));
+            frmMain f = FWin.Open(new SystemSetting.SystemData { MsgWindow1 = grid == "dGrid1", MsgWindow2 = grid == "dGrid2" });
+            Assert.Empty(FWin.Call("tsbStart_Click"));
             return f;
         }
 
         // The rows a message window shows: CH, RX/TX, protocol, ID, DLC, data.
-        static string[] Rows(frmMain f, string grid)
+        string[] Rows(frmMain f, string grid)
         {
-            Call(f, "timer1_Tick");
+            FWin.Call("timer1_Tick");
             DataGridView g = Field<DataGridView>(f, grid);
             return Enumerable.Range(0, g.RowCount)
                 .Select(r => string.Join("|", Enumerable.Range(1, 6).Select(c => g[c, r].Value))).ToArray();
@@ -59,10 +58,10 @@ namespace CanLine2.Tests
         public void MessageWindow1ListsEveryFrameInOrderAndSavesThemAsText()
         {
             frmMain f = Run("dGrid1");
-            Send(f, 0x123, 0x11, 0x22);
-            Send(f, 0x18FF0001, Enumerable.Range(1, 12).Select(i => (byte)i).ToArray());
-            Pump(() => Records(f) == 4);
-            Call(f, "tsbStop_Click");
+            FWin.Send(0x123, 0x11, 0x22);
+            FWin.Send(0x18FF0001, Enumerable.Range(1, 12).Select(i => (byte)i).ToArray());
+            FWin.Wait(() => FWin.Records == 4);
+            FWin.Call("tsbStop_Click");
 
             string fd = "CAN-FD-BRS|18FF0001|12|01 02 03 04 05 06 07 08 09 0A 0B 0C";
             Assert.Equal(new[] { "1|TX|CAN|123|2|11 22", "2|RX|CAN|123|2|11 22", "1|TX|" + fd, "2|RX|" + fd }, Rows(f, "dGrid1"));
@@ -70,9 +69,9 @@ namespace CanLine2.Tests
             double[] times = Enumerable.Range(0, 4).Select(r => double.Parse((string)g[0, r].Value)).ToArray();
             Assert.Equal(times.OrderBy(t => t), times);
 
-            Call(f, "btnSave_Click", d => Modal.ChooseFile(d, FLog));
+            FWin.Call("btnSave_Click", d => Modal.ChooseFile(d, FLog));
             Assert.NotNull(Field<frmProgress>(f, "FfrmProgress"));
-            Pump(() => Field<frmProgress>(f, "FfrmProgress") == null);
+            FWin.Wait(() => Field<frmProgress>(f, "FfrmProgress") == null);
             Assert.True(Field<Timer>(f, "timer1").Enabled);
             fd = "CAN-FD-BRS 18FF0001 12  01 02 03 04 05 06 07 08 09 0A 0B 0C";
             Assert.Equal(new[] { " 1  TX  CAN             123  2  11 22", " 2  RX  CAN             123  2  11 22",
@@ -84,17 +83,17 @@ namespace CanLine2.Tests
         public void MessageWindow2ShowsTheLatestFramePerIdAndChannelAndSavesThem()
         {
             frmMain f = Run("dGrid2");
-            Send(f, 0x200, 0xAA);
-            Send(f, 0x123, 0x01);
-            Send(f, 0x123, 0x02);
-            Pump(() => Records(f) == 6);
-            Call(f, "tsbStop_Click");
+            FWin.Send(0x200, 0xAA);
+            FWin.Send(0x123, 0x01);
+            FWin.Send(0x123, 0x02);
+            FWin.Wait(() => FWin.Records == 6);
+            FWin.Call("tsbStop_Click");
 
             string[] rows = { "1|TX|CAN|123|1|02", "1|TX|CAN|200|1|AA", "2|RX|CAN|123|1|02", "2|RX|CAN|200|1|AA" };
             Assert.Equal(rows, Rows(f, "dGrid2"));
 
             Assert.Equal(new[] { "通知メッセージ: [" + FLog + "]\r\nを作成しました。" },
-                Call(f, "btnSave2_Click", d => Modal.ChooseFile(d, FLog)).Skip(1));
+                FWin.Call("btnSave2_Click", d => Modal.ChooseFile(d, FLog)).Skip(1));
             Assert.Equal(new[] { " 1  TX  CAN             123  1  02", " 1  TX  CAN             200  1  AA",
                 " 2  RX  CAN             123  1  02", " 2  RX  CAN             200  1  AA" }, Saved().OrderBy(l => l));
         }
@@ -106,18 +105,18 @@ namespace CanLine2.Tests
         public void PauseHoldsTheRowsResumeShowsThemAndClearEmpties(string grid, string pause, string resume, string clear)
         {
             frmMain f = Run(grid);
-            Send(f, 0x100, 1);
-            Pump(() => Records(f) == 2);
+            FWin.Send(0x100, 1);
+            FWin.Wait(() => FWin.Records == 2);
             string[] before = Rows(f, grid);
             Assert.Equal(2, before.Length);
 
-            Call(f, pause);
-            Send(f, 0x101, 2);
-            Pump(() => Records(f) == 4);
+            FWin.Call(pause);
+            FWin.Send(0x101, 2);
+            FWin.Wait(() => FWin.Records == 4);
             Assert.Equal(before, Rows(f, grid));
-            Call(f, resume);
+            FWin.Call(resume);
             Assert.Equal(4, Rows(f, grid).Length);
-            Assert.Empty(Call(f, clear));
+            Assert.Empty(FWin.Call(clear));
             Assert.Empty(Rows(f, grid));
         }
     }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using static CanLine2.Tests.Helpers;
 
 namespace CanLine2.Tests
 {
@@ -10,8 +11,6 @@ namespace CanLine2.Tests
     // handler opens on the test's thread, and records what they said.
     static class Modal
     {
-        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-
         // Runs action; each modal window that opens meanwhile goes to answer (none: it is closed).
         // Returns "caption: text" of each, in order.
         public static List<string> Run(Action action, Func<Form, bool> answer = null)

@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using System.Windows.Forms;
 using CanLine2_NET;
@@ -20,7 +19,7 @@ namespace CanLine2.Tests
         }
 
         // Waits (at most 3 s) until no frame has come in for a while, and returns how many there are.
-        static int Settled(MainWindowRun w)
+        static int Settled(MainWindow w)
         {
             int n = -1;
             for (int i = 0; i < 20 && n != w.Records; i++)
@@ -34,8 +33,9 @@ namespace CanLine2.Tests
         [Fact]
         public void SendButtonSendsOneFrameAndIsRefusedOffBusAndInSilentMode()
         {
-            using (MainWindowRun w = new MainWindowRun())
+            using (MainWindow w = new MainWindow())
             {
+                w.Open();
                 w.Prj.CanConfig[0].Mode = CLN2.CAN_MODE.SILENT;
                 Frame(w.Prj, 1, 0, 0x321, false, 0x5A);
                 w.Call("LoadProject");
@@ -56,8 +56,9 @@ namespace CanLine2.Tests
         [Fact]
         public void IntervalSendsTheEnabledRowsUntilStopAndAScheduleUnlocksTheGridWhenItEnds()
         {
-            using (MainWindowRun w = new MainWindowRun())
+            using (MainWindow w = new MainWindow())
             {
+                w.Open();
                 Frame(w.Prj, 0, 0, 0x100, true);
                 Frame(w.Prj, 0, 1, 0x101, false);
                 Frame(w.Prj, 0, 2, 0x102, true);
@@ -66,11 +67,11 @@ namespace CanLine2.Tests
                 DataGridView g = w.Get<DataGridView>("dgvSendFrame1");
                 Button start = w.Get<Button>("btnIntervalStart1");
 
-                w.Call("btnIntevalStart1_Click", start, EventArgs.Empty);
+                w.Call("btnIntevalStart1_Click", sender: start);
                 Assert.Equal(new object[] { "Update", "Send", "Update" }, Enumerable.Range(0, 3).Select(r => g[1, r].Value));
                 Assert.True(g.Columns[2].ReadOnly);
                 Assert.True(w.Wait(() => w.Records >= 20));
-                w.Call("btnIntevalStop1_Click", w.Get<Button>("btnIntervalStop1"), EventArgs.Empty);
+                w.Call("btnIntevalStop1_Click", sender: w.Get<Button>("btnIntervalStop1"));
                 Assert.Equal("Send", g[1, 0].Value);
                 Assert.False(g.Columns[2].ReadOnly);
                 Assert.NotNull(w.Latest(0x102, 1));
@@ -80,7 +81,7 @@ namespace CanLine2.Tests
                 // Schedule: rows 0 and 2, three times; the window's timer unlocks the grid at the end.
                 w.Get<RadioButton>("rdoSchedule1").Checked = true;
                 w.Get<TextBox>("txbRepeCount1").Text = "3";
-                w.Call("btnIntevalStart1_Click", start, EventArgs.Empty);
+                w.Call("btnIntevalStart1_Click", sender: start);
                 Assert.Equal("Update", g[1, 0].Value);
                 Assert.True(w.Wait(() => "Send".Equals(g[1, 0].Value)));
                 Assert.False(g.Columns[2].ReadOnly);
@@ -94,8 +95,9 @@ namespace CanLine2.Tests
         [Fact]
         public void SignalValuesWriteTheFrameDataAndGoOutWhileTheChannelSends()
         {
-            using (MainWindowRun w = new MainWindowRun())
+            using (MainWindow w = new MainWindow())
             {
+                w.Open();
                 w.Prj.Signals[0].Add(SignalMonitorTests.Speed());
                 w.Prj.Signals[0].Add(new CanLineProj.SIGNAL_INFO { Name = "Temp", ID = 0x124, BitSize = 8, Endian = 1, Scale = 1,
                     Offset = -40, Unit = "degC", Min = "", Max = "", Comment = "" });
@@ -114,7 +116,7 @@ namespace CanLine2.Tests
 
                 // While CAN1 sends row 0, Down (step 5) changes what CAN2 receives: 95 km/h is 380 (7C 01).
                 w.Run();
-                w.Call("btnIntevalStart1_Click", w.Get<Button>("btnIntervalStart1"), EventArgs.Empty);
+                w.Call("btnIntevalStart1_Click", sender: w.Get<Button>("btnIntervalStart1"));
                 s[9, 0].Value = "5";
                 w.Click("dgvSendSignal", 7, 0);
                 Assert.Equal(95m, s[4, 0].Value);
@@ -126,13 +128,13 @@ namespace CanLine2.Tests
                 s[4, 1].Value = "60";
                 s.CurrentCell = s[4, 1];
                 s[4, 0].Selected = true;
-                w.Call("btnUpdateRows_Click", null, EventArgs.Empty);
+                w.Call("btnUpdateRows_Click");
                 Assert.Equal(new object[] { "B8", "64" }, new[] { g[9, 0].Value, g[9, 1].Value });
                 Assert.True(w.Wait(() => w.Latest(0x123, 1)?.Data[0] == 0xB8));
                 Assert.Null(w.Latest(0x124, 1));
 
                 // Signal Details shows the current row's signal, read-only.
-                w.Call("btnSignalDetails_Click", null, EventArgs.Empty);
+                w.Call("btnSignalDetails_Click");
                 frmEditSignal details = w.Get<frmEditSignal>("FfrmEditSignal");
                 Assert.True(details.Visible && details.ReadOnly);
                 Assert.Equal("Temp", details.Controls.OfType<TextBox>().First(t => t.Name == "txtName").Text);
@@ -149,14 +151,15 @@ namespace CanLine2.Tests
         [InlineData(true, false, "サイレントモードでは送信できません")]
         public void IntervalStartIsRefusedWithoutAnEnabledRowAndInSilentMode(bool silent, bool schedule, string message)
         {
-            using (MainWindowRun w = new MainWindowRun())
+            using (MainWindow w = new MainWindow())
             {
+                w.Open();
                 if (silent) w.Prj.CanConfig[0].Mode = CLN2.CAN_MODE.SILENT;
                 w.Prj.CanSendType[0] = schedule ? 1 : 0;
                 Frame(w.Prj, 0, 0, 0x100, silent);
                 w.Call("LoadProject");
                 w.Run();
-                Assert.Contains(message, w.Call("btnIntevalStart1_Click", w.Get<Button>("btnIntervalStart1"), EventArgs.Empty).Single());
+                Assert.Contains(message, w.Call("btnIntevalStart1_Click", sender: w.Get<Button>("btnIntervalStart1")).Single());
                 Assert.Equal("Send", w.Get<DataGridView>("dgvSendFrame1")[1, 0].Value);
                 Assert.Equal(0, Settled(w));
             }
@@ -168,8 +171,9 @@ namespace CanLine2.Tests
         [InlineData(7, "0.5", 0, "00")]
         public void StepsStayWithinTheSignalsRange(int button, string value, double expected, string data)
         {
-            using (MainWindowRun w = new MainWindowRun())
+            using (MainWindow w = new MainWindow())
             {
+                w.Open();
                 w.Prj.Signals[0].Add(SignalMonitorTests.Speed());
                 Frame(w.Prj, 0, 0, 0x123, false);
                 w.Call("LoadProject");

@@ -2,23 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using CanLine2Pc;
 using Xunit;
+using static CanLine2.Tests.Helpers;
 using COLS = CanLine2Pc.frmSignalConfig.COLS;
 
 namespace CanLine2.Tests
 {
     public class SignalConfigTests
     {
-        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, Any).GetValue(o);
-        }
-
         static void Click(object form, string handler, string button)
         {
             form.GetType().GetMethod(handler, Any).Invoke(form, new object[] { Field<Button>(form, button), EventArgs.Empty });

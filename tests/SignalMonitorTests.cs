@@ -1,13 +1,9 @@
 using System;
-using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using CanLine2_NET;
 using CanLine2Pc;
 using Xunit;
 
@@ -36,8 +32,9 @@ namespace CanLine2.Tests
         [Fact]
         public void MonitorShowsTheDecodedValueOfTheSignalCan2Receives()
         {
-            using (MainWindowRun w = new MainWindowRun())
+            using (MainWindow w = new MainWindow())
             {
+                w.Open();
                 // Rpm is only graphed, so it comes before Speed in the decoded signals: the monitor's
                 // row must still show Speed.
                 w.Prj.Signals[0].Add(new CanLineProj.SIGNAL_INFO { Name = "Rpm", ID = 0x200, BitSize = 8, Endian = 1, Scale = 1,
@@ -69,8 +66,9 @@ namespace CanLine2.Tests
             try
             {
                 byte[] posi, msg;
-                using (MainWindowRun w = new MainWindowRun())
+                using (MainWindow w = new MainWindow())
                 {
+                    w.Open();
                     w.Prj.Signals[1].Add(Speed());
                     w.Prj.LogInfo.Enable = true;
                     w.Prj.LogInfo.LogRate = 100;
@@ -79,11 +77,11 @@ namespace CanLine2.Tests
                     SpeedFrame(w.Prj, true);
                     w.Call("LoadProject");
                     w.Run();
-                    w.Call("btnIntevalStart1_Click", w.Get<Button>("btnIntervalStart1"), EventArgs.Empty);
+                    w.Call("btnIntevalStart1_Click", sender: w.Get<Button>("btnIntervalStart1"));
                     // About half a second: 25 frames sent by CAN1 and received by CAN2.
                     Assert.True(w.Wait(() => w.Records >= 50));
 
-                    w.Call("tsbStop_Click", null, EventArgs.Empty);
+                    w.Call("tsbStop_Click");
                     Assert.True(w.Wait(() => w.Get<object>("FfrmProgress") == null));
                     Assert.Empty(w.Seen);
                     posi = w.Get<MemoryStream>("FMemStmPosi").ToArray();
@@ -111,97 +109,13 @@ namespace CanLine2.Tests
         [InlineData("SignalMonitorTests_none", "指定したLog保存フォルダが存在しません。")]
         public void RunWithLoggingNeedsTheLogFolder(string dir, string message)
         {
-            using (MainWindowRun w = new MainWindowRun())
+            using (MainWindow w = new MainWindow())
             {
+                w.Open();
                 w.Prj.LogInfo.Enable = true;
                 w.Prj.LogInfo.LogDir = dir == "" ? "" : Path.Combine(Path.GetTempPath(), dir);
-                Assert.Contains(message, w.Call("tsbStart_Click", null, EventArgs.Empty).Single());
+                Assert.Contains(message, w.Call("tsbStart_Click").Single());
                 Assert.Null(w.Get<Thread>("FThread"));
-            }
-        }
-    }
-
-    // frmMain shown under Xvfb as the program opens it, against the stand-in device, driven through
-    // its own handlers; MainWindowTests' setup puts the settings file and the stand-in's serials back.
-    sealed class MainWindowRun : IDisposable
-    {
-        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-
-        readonly MainWindowTests FSetup = new MainWindowTests();
-
-        public frmMain Form;
-        public CanLineProj Prj;
-        // "caption: text" of every modal window the handlers opened.
-        public List<string> Seen = new List<string>();
-
-        public MainWindowRun()
-        {
-            // Default settings: no last project, open the first device.
-            Form = FSetup.Open();
-            Prj = Get<CanLineProj>("FPrj");
-        }
-
-        public void Dispose()
-        {
-            FSetup.Dispose();
-        }
-
-        public T Get<T>(string field)
-        {
-            return (T)typeof(frmMain).GetField(field, Any).GetValue(Form);
-        }
-
-        // Runs one of frmMain's methods; the modal windows it opens are closed and kept in Seen.
-        public List<string> Call(string method, params object[] args)
-        {
-            List<string> seen = Modal.Run(() => typeof(frmMain).GetMethod(method, Any).Invoke(Form, args));
-            Seen.AddRange(seen);
-            return seen;
-        }
-
-        // The toolbar's Run.
-        public void Run()
-        {
-            Call("tsbStart_Click", null, EventArgs.Empty);
-            Assert.NotNull(Get<Thread>("FThread"));
-        }
-
-        // A click on a button cell of one of frmMain's grids.
-        public List<string> Click(string grid, int col, int row)
-        {
-            return Call(grid == "dgvSendSignal" ? "dgvSendSignal_CellContentClick" : "dgvSendFrame1_CellContentClick",
-                Get<DataGridView>(grid), new DataGridViewCellEventArgs(col, row));
-        }
-
-        // Waits for cond while the window's message loop (its timer, the workers' completions) runs.
-        public bool Wait(Func<bool> cond, int ms = 5000)
-        {
-            Stopwatch sw = Stopwatch.StartNew();
-            Seen.AddRange(Modal.Run(() =>
-            {
-                while (!cond() && sw.ElapsedMilliseconds < ms)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(10);
-                }
-            }));
-            return cond();
-        }
-
-        // Frames stored for message window 1 so far.
-        public int Records
-        {
-            get { return MainWindowTests.Records(Form); }
-        }
-
-        // The latest frame of an ID on a channel (0: CAN1), as message window 2 keeps it.
-        public CLN2.CAN_RX_MSG Latest(uint id, int ch)
-        {
-            lock (Get<object>("FlockObject2"))
-            {
-                CLN2.CAN_RX_MSG msg;
-                Get<Dictionary<uint, CLN2.CAN_RX_MSG>>("FdicMsg").TryGetValue(id | (ch == 1 ? 1u << 30 : 0), out msg);
-                return msg;
             }
         }
     }

@@ -1,10 +1,9 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using CanLine2Pc;
 using Xunit;
-using static CanLine2.Tests.MainWindowTests;
+using static CanLine2.Tests.Helpers;
 
 namespace CanLine2.Tests
 {
@@ -12,22 +11,21 @@ namespace CanLine2.Tests
     // MainWindowTests' menus test.
     public class SystemTests : IDisposable
     {
-        // The main window's setup: settings file, the stand-in's serials, the window.
-        readonly MainWindowTests FSetup = new MainWindowTests();
-        readonly string FFile = (string)typeof(SystemSetting).GetProperty("FileName", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        // The main window's setup, which puts the settings file back.
+        readonly MainWindow FWin = new MainWindow();
 
         public void Dispose()
         {
-            FSetup.Dispose();
+            FWin.Dispose();
         }
 
         [Fact]
         public void WithNoDeviceTheListIsEmptyAndOkKeepsTheStoredId()
         {
             Environment.SetEnvironmentVariable("CANLINE2_STUB_SERIALS", ",");
-            frmMain f = FSetup.Open(new SystemSetting.SystemData { PidOpen = true, ProductID = "CL2OLD" });
+            FWin.Open(new SystemSetting.SystemData { PidOpen = true, ProductID = "CL2OLD" });
             int count = -1;
-            Call(f, "mnuSystem_Click", d =>
+            FWin.Call("mnuSystem_Click", d =>
             {
                 count = Field<ComboBox>(d, "cmbProductID").Items.Count;
                 Field<Button>(d, "button1").PerformClick();
@@ -43,8 +41,8 @@ namespace CanLine2.Tests
         [Fact]
         public void AnUnreadableFileGivesTheDefaults()
         {
-            Directory.CreateDirectory(Path.GetDirectoryName(FFile));
-            File.WriteAllText(FFile, "not a settings file");
+            Directory.CreateDirectory(Path.GetDirectoryName(MainWindow.SettingsFile));
+            File.WriteAllText(MainWindow.SettingsFile, "not a settings file");
             SystemSetting.SysData = new SystemSetting.SystemData { MsgWindow1 = false, MsgWindow2 = false, MainWinMax = true, PidOpen = true, ProductID = "X" };
             SystemSetting.LoadFromFile();
 
