@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Reflection;
-using System.Windows.Forms;
 using CanLine2Pc;
 using Xunit;
 using static CanLine2.Tests.Helpers;
@@ -16,22 +15,19 @@ namespace CanLine2.Tests
         [Fact]
         public void GraphDrawsTheLastSamplesOfItsSignal()
         {
-            frmMain f = null;
-            Modal.Run(() => { f = new frmMain(); f.Show(); Application.DoEvents(); });
-            try
+            using (MainWindow w = new MainWindow())
             {
-                CanLineProj prj = (CanLineProj)f.GetType().GetField("FPrj", Any).GetValue(f);
-                prj.Clear();
-                prj.Signals[0].Add(new CanLineProj.SIGNAL_INFO { Name = "Speed", ID = 0x100, BitSize = 8,
+                w.Open();
+                w.Prj.Signals[0].Add(new CanLineProj.SIGNAL_INFO { Name = "Speed", ID = 0x100, BitSize = 8,
                     Endian = 1, Scale = 1, Unit = "km/h", Min = "", Max = "" });
-                prj.GraphInfo.X_Num = 3;
-                CanLineProj._GRAPH gr = prj.GraphInfo.Graph[0];
+                w.Prj.GraphInfo.X_Num = 3;
+                CanLineProj._GRAPH gr = w.Prj.GraphInfo.Graph[0];
                 gr.Display = true; gr.Y_Min = 0; gr.Y_Max = 100; gr.Y_Tick = 10;
                 gr.Signal.Add(new CanLineProj.GRAPH_SIGNAL { CH = 0, Name = "Speed", Color = Color.Red.ToArgb() });
-                f.GetType().GetMethod("LoadGraphLogConfig", Any).Invoke(f, null);
+                w.Call("LoadGraphLogConfig");
 
-                ucGraph g = ((ucGraph[])f.GetType().GetField("FucGraph", Any).GetValue(f))[0];
-                object mon = ((IList)f.GetType().GetField("FlstMonSignal", Any).GetValue(f))[0];
+                ucGraph g = w.Get<ucGraph[]>("FucGraph")[0];
+                object mon = w.Get<IList>("FlstMonSignal")[0];
                 FieldInfo value = mon.GetType().GetField("Value", Any);
                 MethodInfo tick = typeof(ucGraph).GetMethod("FTimer_Tick", Any);
                 g.Start();
@@ -51,10 +47,6 @@ namespace CanLine2.Tests
                         if (bmp.GetPixel(x, y).ToArgb() == Color.Red.ToArgb()) top = Math.Min(top, y);
                 // The line is drawn at mid height (50 of 0..100), with nothing above it.
                 Assert.InRange(top, bmp.Height / 3, bmp.Height * 2 / 3);
-            }
-            finally
-            {
-                f.Dispose();
             }
         }
     }
