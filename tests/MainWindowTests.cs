@@ -64,7 +64,7 @@ namespace CanLine2.Tests
             Assert.True(Field<System.Windows.Forms.Timer>(f, "timer1").Enabled);
         }
 
-        // Job 2: File menu; the title names the file and marks an edit with '*'.
+        // The File menu; the title names the file and marks an edit with '*'.
         [Fact]
         public void ProjectNewOpenSaveAndSaveAsAndTheTitleShowsTheFileAndEdits()
         {
@@ -117,7 +117,7 @@ namespace CanLine2.Tests
             Assert.Equal(id, prj.CanSend[0, 0].ID);
         }
 
-        // Job 3: the settings buttons open their dialogs; the status bar shows what they set.
+        // The settings buttons open their dialogs; the status bar shows what they set.
         [Fact]
         public void SettingsButtonsOpenTheirDialogsAndTheStatusBarShowsTheirSettings()
         {
@@ -155,7 +155,7 @@ namespace CanLine2.Tests
                 Status(f, "sslCan1Term", "sslCan2Term", "sslCan1Rate1", "sslCan2Rate2", "sslCan1Mode", "sslCan2Mode", "sslCan1Filter", "sslCan2Filter", "sslLOG"));
         }
 
-        // Job 4: Run opens the device of the product ID set in the system settings, sends the ID
+        // Run opens the device of the product ID set in the system settings, sends the ID
         // filters and the settings and starts both channels; Stop closes the device.
         [Fact]
         public void RunOpensTheChosenDeviceWithTheFiltersAndSettingsAndStopClosesIt()
@@ -202,7 +202,7 @@ namespace CanLine2.Tests
             Assert.True(Field<ToolStripButton>(f, "tsbStart").Enabled);
         }
 
-        // Job 13: the Window menu shows and hides the windows; the message windows are kept at close.
+        // The Window menu shows and hides the windows; the message windows are kept at close.
         [Fact]
         public void WindowMenuShowsAndHidesTheWindowsAndKeepsTheMessageWindowsAtClose()
         {
@@ -227,7 +227,7 @@ namespace CanLine2.Tests
             Assert.True(SystemSetting.SysData.MsgWindow2);
         }
 
-        // Job 14: the menus open System settings (kept after OK), Firmware update (which reads the
+        // The menus open System settings (kept after OK), Firmware update (which reads the
         // device's version) and About.
         [Fact]
         public void MenusOpenSystemSettingsFirmwareUpdateAndAbout()

@@ -52,7 +52,7 @@ namespace CanLine2.Tests
             return lines.Skip(1).Select(l => l.Substring(11)).ToArray();
         }
 
-        // Job 5: message window 1 lists every frame in order, and Save writes them as text through
+        // Message window 1 lists every frame in order, and Save writes them as text through
         // the progress window.
         [Fact]
         public void MessageWindow1ListsEveryFrameInOrderAndSavesThemAsText()
@@ -78,7 +78,7 @@ namespace CanLine2.Tests
                 " 1  TX  " + fd, " 2  RX  " + fd }, Saved());
         }
 
-        // Job 6: message window 2 shows the latest frame of each ID and channel, and saves them.
+        // Message window 2 shows the latest frame of each ID and channel, and saves them.
         [Fact]
         public void MessageWindow2ShowsTheLatestFramePerIdAndChannelAndSavesThem()
         {
