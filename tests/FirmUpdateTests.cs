@@ -2,18 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using CanLine2Pc;
 using Xunit;
+using static CanLine2.Tests.Helpers;
 
 namespace CanLine2.Tests
 {
     // frmFirmUpdate with CanLineCtrl against the stand-in device.
     public class FirmUpdateTests : IDisposable
     {
-        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-
         readonly string FSerials = Environment.GetEnvironmentVariable("CANLINE2_STUB_SERIALS");
         readonly string FFirmOut = Environment.GetEnvironmentVariable("CANLINE2_STUB_FIRMWARE_OUT");
         readonly SystemSetting.SystemData FSysData = SystemSetting.SysData;
@@ -38,11 +36,6 @@ namespace CanLine2.Tests
             SystemSetting.SysData = FSysData;
             File.Delete(FOut);
             File.Delete(FBin);
-        }
-
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, Any).GetValue(o);
         }
 
         static void Click(object o, string handler)
@@ -80,46 +73,43 @@ namespace CanLine2.Tests
             Assert.Contains("アップデート完了", Field<RichTextBox>(FFrm, "rtbInfo").Text);
         }
 
-        // Each stops before anything reaches the device. The password window is answered with a
-        // wrong one, which keeps the window open. (Tests do not pass the password check.)
-        [Theory]
-        [InlineData("wrong", "パスワード入力: |エラーメッセージ: パスワードが違います。")]
-        [InlineData("empty", "選択されたファイルは空です。")]
-        public void WrongPasswordMissingOrEmptyFileSendNothing(string why, string expected)
+        // The password window answered with a wrong one stays open, and nothing reaches the device.
+        // (Tests do not pass the password check.)
+        [Fact]
+        public void AWrongPasswordSendsNothing()
         {
             Open();
-            string seen;
-            if (why == "empty")
+            Field<TextBox>(FFrm, "txbFile").Text = FBin;
+            File.WriteAllBytes(FBin, new byte[] { 1, 2, 3 });
+            bool stayedOpen = false;
+            List<string> seen = Modal.Run(() => Click(FFrm, "btnStart_Click"), f =>
             {
-                File.WriteAllBytes(FBin, new byte[0]);
-                FFrm.LoadFile(FBin);
-                Assert.False(FFrm.DownLoad());
-                seen = Field<RichTextBox>(FFrm, "rtbInfo").Text;
-            }
-            else
-            {
-                Field<TextBox>(FFrm, "txbFile").Text = FBin;
-                File.WriteAllBytes(FBin, new byte[] { 1, 2, 3 });
-                bool stayedOpen = false;
-                List<string> msgs = Modal.Run(() => Click(FFrm, "btnStart_Click"), f =>
+                if (!(f is frmInputPW pw)) return false;
+                Field<TextBox>(pw, "txbPassWord").Text = pw.PassWord + "0";
+                // Pressed from the message loop, so the message box it opens is answered too.
+                pw.BeginInvoke((Action)(() =>
                 {
-                    if (!(f is frmInputPW pw)) return false;
-                    Field<TextBox>(pw, "txbPassWord").Text = pw.PassWord + "0";
-                    // Pressed from the message loop, so the message box it may open is answered too.
-                    pw.BeginInvoke((Action)(() =>
-                    {
-                        Field<Button>(pw, "button1").PerformClick();
-                        stayedOpen = pw.Visible && pw.DialogResult == DialogResult.None;
-                        if (stayedOpen) pw.Close();
-                    }));
-                    return true;
-                });
-                seen = string.Join("|", msgs);
-                Assert.True(stayedOpen);
-            }
+                    Field<Button>(pw, "button1").PerformClick();
+                    stayedOpen = pw.Visible && pw.DialogResult == DialogResult.None;
+                    if (stayedOpen) pw.Close();
+                }));
+                return true;
+            });
 
-            if (why == "empty") Assert.Contains(expected, seen);
-            else Assert.Equal(expected, seen);
+            Assert.Equal(new[] { "パスワード入力: ", "エラーメッセージ: パスワードが違います。" }, seen);
+            Assert.True(stayedOpen);
+            Assert.False(File.Exists(FOut));
+        }
+
+        [Fact]
+        public void AnEmptyFileSendsNothing()
+        {
+            Open();
+            File.WriteAllBytes(FBin, new byte[0]);
+            FFrm.LoadFile(FBin);
+
+            Assert.False(FFrm.DownLoad());
+            Assert.Contains("選択されたファイルは空です。", Field<RichTextBox>(FFrm, "rtbInfo").Text);
             Assert.False(File.Exists(FOut));
         }
 
