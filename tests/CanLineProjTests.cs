@@ -102,26 +102,13 @@ namespace CanLine2.Tests
                     new object[] { c.Terminator, c.Mode, c.BaudRate1, c.SamplePoint1, c.BaudRate2, c.SamplePoint2 });
         }
 
-        // A refused file leaves the project cleared, not as it was.
-        [Theory]
-        [InlineData(".cl2prj", false)]
-        [InlineData(".txt", true)]
-        public void LoadRefusesMissingFileAndOtherExtension(string ext, bool exists)
+        // A missing file is refused and leaves the project as it was.
+        [Fact]
+        public void LoadRefusesAMissingFile()
         {
-            string path = TempFile(ext);
-            try
-            {
-                if (exists) Assert.True(Filled().SaveToFile(path));
-                CanLineProj prj = Filled();
-                Assert.False(prj.LoadFromFile(path));
-                Assert.Equal("", prj.FileName);
-                Assert.Empty(prj.Signals[0]);
-                Assert.Equal(CAN_RATE1._1M, prj.CanConfig[1].BaudRate1);
-            }
-            finally
-            {
-                File.Delete(path);
-            }
+            CanLineProj prj = Filled();
+            Assert.False(prj.LoadFromFile(TempFile(CanLineProj.EXTENSION)));
+            Assert.Equal(Dump(Filled()), Dump(prj));
         }
 
         // Motorola signals are placed through BigShift, which the main window derives on load.

@@ -174,6 +174,7 @@ namespace CanLine2.Tests
             string version = null;
             Assert.Equal(CL_RETURN.DEVICE_NOT_OPENED, FCln2.GetFirmVersion(ref version));
             Assert.Equal(CL_RETURN.DEVICE_NOT_FOUND, FCln2.OpenEx("NO-SUCH-SERIAL"));
+            Assert.Equal(0, FCln2.CanGetMessage(ref none, -5));
 
             Assert.Equal(CL_RETURN.OK, FCln2.Open());
             Assert.Equal(CL_RETURN.CAN_NOT_STARTED, FCln2.CanStartIntervalSend(CAN_CH.CH1, new bool[0]));

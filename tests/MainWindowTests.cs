@@ -16,6 +16,7 @@ namespace CanLine2.Tests
         readonly MainWindow FWin = new MainWindow();
         readonly string FPrjFile = Path.Combine(Path.GetTempPath(), "MainWindowTests.cl2prj");
         readonly string FPrjFile2 = Path.Combine(Path.GetTempPath(), "MainWindowTests2.cl2prj");
+        readonly string FTxtFile = Path.Combine(Path.GetTempPath(), "MainWindowTests.txt");
 
         public MainWindowTests()
         {
@@ -28,6 +29,7 @@ namespace CanLine2.Tests
             FWin.Dispose();
             File.Delete(FPrjFile);
             File.Delete(FPrjFile2);
+            File.Delete(FTxtFile);
         }
 
         static string Status(frmMain f, params string[] labels)
@@ -89,6 +91,11 @@ namespace CanLine2.Tests
             FWin.Call("mnuOpenProject_Click", d => Modal.ChooseFile(d, FPrjFile));
             Assert.Equal("[" + FPrjFile + "]", title());
             Assert.Equal("789", grid[7, 0].Value);
+            // A file of another extension is refused and the open project stays as it was.
+            File.Copy(FPrjFile, FTxtFile, true);
+            FWin.Call("mnuOpenProject_Click", d => Modal.ChooseFile(d, FTxtFile));
+            Assert.Equal("[" + FPrjFile + "]", title());
+            Assert.Equal(0x789u, FWin.Prj.CanSend[0, 0].ID);
 
             grid[7, 0].Value = "7AB";
             FWin.Call("mnuSaveProjectAs_Click", d => Modal.ChooseFile(d, FPrjFile2));

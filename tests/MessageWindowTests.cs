@@ -98,6 +98,23 @@ namespace CanLine2.Tests
                 " 2  RX  CAN             123  1  02", " 2  RX  CAN             200  1  AA" }, Saved().OrderBy(l => l));
         }
 
+        // The highest value a user can scroll to shows the last row.
+        [Theory]
+        [InlineData("dGrid1", "vScrollBar1")]
+        [InlineData("dGrid2", "vScrollBar2")]
+        public void TheScrollBarReachesTheLastRow(string grid, string bar)
+        {
+            frmMain f = Run(grid);
+            for (uint id = 0x100; id < 0x10A; id++) FWin.Send(id, 1);
+            FWin.Wait(() => FWin.Records == 20);
+            FWin.Call("tsbStop_Click");
+            Rows(f, grid);
+
+            VScrollBar sb = Field<VScrollBar>(f, bar);
+            sb.Value = sb.Maximum - sb.LargeChange + 1;
+            Assert.Equal("2|RX|CAN|109|1|01", Rows(f, grid).Last());
+        }
+
         // Pause holds the rows shown while frames come in, Resume shows them, Clear empties the window.
         [Theory]
         [InlineData("dGrid1", "btnPause_Click", "btnResume_Click", "btnClear_Click")]

@@ -187,6 +187,29 @@ namespace CanLine2.Tests
             }
         }
 
+        // A Start Bit typed in the grid outside 0 to 511 is refused with its message.
+        [Fact]
+        public void TheGridRefusesATypedStartBitOutOfRange()
+        {
+            CanLineProj prj = new CanLineProj();
+            prj.Signals[0].Add(Sig("A", (int)IdType.ID_STD, 0x123, 0, 8, (int)Endian.Little));
+            frmSignalConfig frm = Open(prj);
+            try
+            {
+                DataGridView grid = Field<DataGridView[]>(frm, "dGrid")[0];
+                grid.CurrentCell = grid[COLS.START_BIT, 0];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "600";
+                List<string> seen = Modal.Run(() => Assert.False(grid.EndEdit()));
+                Assert.Equal(new[] { "エラーメッセージ: 範囲外のデータが入力されました。\r\n0～511の値を指定してください。" }, seen);
+                Assert.Equal(0, grid[COLS.START_BIT, 0].Value);
+            }
+            finally
+            {
+                frm.Close();
+            }
+        }
+
         [Theory]
         [InlineData("txtID", "", "適切な値が入力されていません!!")]
         [InlineData("txtStartBit", "512", "範囲外のデータが入力されました。\r\n0～511の値を指定してください。")]
