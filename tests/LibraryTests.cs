@@ -76,6 +76,15 @@ namespace CanLine2.Tests
             string version = "";
             Assert.Equal(CL_RETURN.OK, FCln2.GetFirmVersion(ref version));
             Assert.Matches(@"^\d+\.\d+\.\d+$", version);
+
+            // While CAN runs the receive thread reads the device: the request is refused, and a
+            // frame sent just before it still arrives.
+            FCln2.CanSetConfig(CAN_CH.CH1, Config(CAN_MODE.NORMAL));
+            FCln2.CanSetConfig(CAN_CH.CH2, Config(CAN_MODE.NORMAL));
+            FCln2.CanStart(CAN_CH_EX.ALL);
+            FCln2.CanSingleSend(CAN_CH.CH1, Msg(0x123, CAN_DLC.byte1));
+            Assert.Equal(CL_RETURN.CAN_STARTED, FCln2.GetFirmVersion(ref version));
+            Assert.Equal(2, Receive(2).Count);
         }
 
         [Fact]

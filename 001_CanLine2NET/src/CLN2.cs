@@ -605,7 +605,8 @@ namespace CanLine2_NET
         }
 
         /// <summary>
-        /// Sends a request and busy-waits up to TIME_OUT ms for an 11-byte reply. Only the
+        /// Sends a request and busy-waits up to TIME_OUT ms for an 11-byte reply; only allowed
+        /// while CAN is stopped, since the receive thread reads the same device. Only the
         /// application version goes into version; the board version is read but not returned.
         /// </summary>
         public CL_RETURN GetFirmVersion(ref string version)
@@ -613,6 +614,10 @@ namespace CanLine2_NET
             this.FsOtherErrorMsg = "";
             if(this.IsOpen)
             {
+                if (IsCanStart)
+                {
+                    return CL_RETURN.CAN_STARTED;
+                }
                 try
                 {
                     byte[] txPacket = new byte[4];   //送信バッファ
