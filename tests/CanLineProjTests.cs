@@ -39,7 +39,7 @@ namespace CanLine2.Tests
         static CanLineProj Filled()
         {
             CanLineProj prj = new CanLineProj();
-            prj.Signals[0].Add(new CanLineProj.SIGNAL_INFO { Name = "Speed", IdType = 0, ID = 0x123, StartBit = 4, BitSize = 12, Signed = false, Endian = 1, Scale = 0.25, Offset = -3.5, Unit = "km/h", Min = "0", Max = "250", Comment = "車速" });
+            prj.Signals[0].Add(new CanLineProj.SIGNAL_INFO { Name = "Speed", IdType = 0, ID = 0x123, StartBit = 4, BitSize = 12, Signed = false, Endian = 1, Scale = 0.25, Offset = -3.5, Unit = "km/h", Min = "0", Max = "250", Comment = "車速, \"front\"" });
             prj.Signals[1].Add(new CanLineProj.SIGNAL_INFO { Name = "Temp", IdType = 1, ID = 0x18FF0001, StartBit = 7, BitSize = 8, Signed = true, Endian = 0, Scale = 1, Offset = 0, Unit = "", Min = "", Max = "", Comment = "" });
             prj.GraphInfo.X_Rate = 200; prj.GraphInfo.X_Tick = 5; prj.GraphInfo.X_Num = 300;
             prj.GraphInfo.Graph[1].Display = true;
@@ -58,7 +58,7 @@ namespace CanLine2.Tests
             prj.CanSend[1, 29].ID = 0x123; prj.CanSend[1, 29].Dlc = 3;
             prj.CanSendType[0] = 1; prj.CanSendType[1] = 2;
             prj.CanRepeCount[0] = 5; prj.CanRepeCount[1] = 7;
-            prj.CanSignalValues.Add(new CanLineProj.CAN_SIGNAL_VALUE { Ch = 1, BoxNo = 2, SignalName = "Temp", Value = "1.5", Step = "0.25" });
+            prj.CanSignalValues.Add(new CanLineProj.CAN_SIGNAL_VALUE { Ch = 1, BoxNo = 2, SignalName = "Temp", Value = 1.5M.ToString(), Step = 0.25M.ToString() });
             prj.CanConfig[1].Terminator = CAN_TERM.ON; prj.CanConfig[1].Mode = CAN_MODE.SILENT;
             prj.CanConfig[1].BaudRate1 = CAN_RATE1._250K; prj.CanConfig[1].SamplePoint1 = CAN_SP._60Per;
             prj.CanConfig[1].BaudRate2 = CAN_RATE2._2M; prj.CanConfig[1].SamplePoint2 = CAN_SP._70Per;
@@ -66,12 +66,15 @@ namespace CanLine2.Tests
             return prj;
         }
 
+        // Saved on a system whose decimal separator is a comma, with a comma and quotes in a text.
         [Fact]
         public void SaveThenLoadGivesBackEverySection()
         {
             string path = TempFile(CanLineProj.EXTENSION);
+            CultureInfo culture = CultureInfo.CurrentCulture;
             try
             {
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
                 CanLineProj src = Filled();
                 Assert.True(src.SaveToFile(path));
                 Assert.False(src.Edited);
@@ -86,6 +89,7 @@ namespace CanLine2.Tests
             }
             finally
             {
+                CultureInfo.CurrentCulture = culture;
                 File.Delete(path);
             }
         }

@@ -125,7 +125,7 @@ namespace CanLine2.Tests
         {
             string path = Path.Combine(Path.GetTempPath(), "sigcfg_" + Guid.NewGuid().ToString("N") + ".csv");
             CanLineProj prj = new CanLineProj();
-            prj.Signals[0].Add(Sig("A", (int)IdType.ID_STD, 0x123, 0, 8, (int)Endian.Little));
+            prj.Signals[0].Add(Sig("A, \"front\"", (int)IdType.ID_STD, 0x123, 0, 8, (int)Endian.Little));
             prj.Signals[0].Add(Sig("B", (int)IdType.ID_EXT, 0x18FF0001, 8, 16, (int)Endian.Big));
             prj.Signals[1].Add(Sig("Z", (int)IdType.ID_STD, 0x7FF, 0, 1, (int)Endian.Big));
             frmSignalConfig frm = Open(prj);

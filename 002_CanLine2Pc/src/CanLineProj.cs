@@ -283,7 +283,7 @@ namespace CanLine2Pc
 						sw.WriteLine( "[" + strCh[ch] + "_SIGNAL]");
 						for( int no=0; no<Signals[ch].Count; no++) {
 							string sData = (no+1).ToString() + ",";
-							sData += Signals[ch][no].Name + ",";
+							sData += GFuncs.CsvField(Signals[ch][no].Name) + ",";
 							sData += Signals[ch][no].IdType.ToString() + ",";
 							// IDs are written as hex without a prefix; the loader strips an
 							// optional "0x" and parses base 16.
@@ -292,15 +292,14 @@ namespace CanLine2Pc
 							sData += Signals[ch][no].BitSize.ToString() + ",";
 							sData += Signals[ch][no].Signed.ToString() + ",";
 							sData += Signals[ch][no].Endian.ToString() + ",";
-							// Doubles use the current culture, while LoadFromFile parses Min/Max
-							// with the invariant culture, so a comma decimal culture can break the
-							// round-trip.
-							sData += Signals[ch][no].Scale.ToString() + ",";
-							sData += Signals[ch][no].Offset.ToString() + ",";
-							sData += Signals[ch][no].Unit + ",";
-							sData += Signals[ch][no].Min + ",";
-							sData += Signals[ch][no].Max + ",";
-							sData += Signals[ch][no].Comment;
+							// Doubles are written with the invariant culture, as LoadFromFile reads
+							// them, so a comma decimal culture does not split them into two fields.
+							sData += Signals[ch][no].Scale.ToString(CultureInfo.InvariantCulture) + ",";
+							sData += Signals[ch][no].Offset.ToString(CultureInfo.InvariantCulture) + ",";
+							sData += GFuncs.CsvField(Signals[ch][no].Unit) + ",";
+							sData += GFuncs.CsvField(Signals[ch][no].Min) + ",";
+							sData += GFuncs.CsvField(Signals[ch][no].Max) + ",";
+							sData += GFuncs.CsvField(Signals[ch][no].Comment);
 							sw.WriteLine( sData);
 						}
 					}
@@ -315,12 +314,12 @@ namespace CanLine2Pc
 					for( int g=0; g<3; g++) {
 						sw.WriteLine( string.Format( "[GRAPH{0}]", g+1));
 						sw.WriteLine( "Display," + GraphInfo.Graph[g].Display.ToString());
-						sw.WriteLine( "Y_Min," + GraphInfo.Graph[g].Y_Min.ToString());
-						sw.WriteLine( "Y_Max," + GraphInfo.Graph[g].Y_Max.ToString());
-						sw.WriteLine( "Y_Tick," + GraphInfo.Graph[g].Y_Tick.ToString());
+						sw.WriteLine( "Y_Min," + GraphInfo.Graph[g].Y_Min.ToString(CultureInfo.InvariantCulture));
+						sw.WriteLine( "Y_Max," + GraphInfo.Graph[g].Y_Max.ToString(CultureInfo.InvariantCulture));
+						sw.WriteLine( "Y_Tick," + GraphInfo.Graph[g].Y_Tick.ToString(CultureInfo.InvariantCulture));
 						sw.WriteLine( "No,CH,Signal Name,Color");
 						for( int no=0; no<GraphInfo.Graph[g].Signal.Count; no++) {
-							sw.WriteLine( (no+1).ToString() + "," + GraphInfo.Graph[g].Signal[no].CH.ToString() + "," + GraphInfo.Graph[g].Signal[no].Name + "," + GraphInfo.Graph[g].Signal[no].Color.ToString());
+							sw.WriteLine( (no+1).ToString() + "," + GraphInfo.Graph[g].Signal[no].CH.ToString() + "," + GFuncs.CsvField(GraphInfo.Graph[g].Signal[no].Name) + "," + GraphInfo.Graph[g].Signal[no].Color.ToString());
 						}
 					}
 					
@@ -330,10 +329,10 @@ namespace CanLine2Pc
 					sw.WriteLine( "[LOG]");
 					sw.WriteLine( "Enable," + LogInfo.Enable.ToString());
 					sw.WriteLine( "LogRate," + LogInfo.LogRate.ToString());
-					sw.WriteLine( "LogDir," + LogInfo.LogDir);
+					sw.WriteLine( "LogDir," + GFuncs.CsvField(LogInfo.LogDir));
 					sw.WriteLine( "No,CH,Signal Name");
 					for( int no=0; no<LogInfo.Signal.Count; no++) {
-						sw.WriteLine( (no+1).ToString() + "," + LogInfo.Signal[no].CH.ToString() + "," + LogInfo.Signal[no].Name);
+						sw.WriteLine( (no+1).ToString() + "," + LogInfo.Signal[no].CH.ToString() + "," + GFuncs.CsvField(LogInfo.Signal[no].Name));
 					}
 
 					//---------------------------------------
@@ -343,7 +342,7 @@ namespace CanLine2Pc
 					sw.WriteLine( "Enable," + MonInfo.Enable.ToString());
 					sw.WriteLine( "No,CH,Signal Name");
 					for( int no=0; no<MonInfo.Signal.Count; no++) {
-						sw.WriteLine( (no+1).ToString() + "," + MonInfo.Signal[no].CH.ToString() + "," + MonInfo.Signal[no].Name);
+						sw.WriteLine( (no+1).ToString() + "," + MonInfo.Signal[no].CH.ToString() + "," + GFuncs.CsvField(MonInfo.Signal[no].Name));
 					}
 
 					//---------------------------------------
@@ -396,9 +395,9 @@ namespace CanLine2Pc
 					foreach(CanLineProj.CAN_SIGNAL_VALUE item in CanSignalValues) {
 						string sData = item.Ch.ToString() + ",";
 						sData += item.BoxNo.ToString() + ",";
-						sData += item.SignalName + ",";
-						sData += item.Value + ",";
-						sData += item.Step;
+						sData += GFuncs.CsvField(item.SignalName) + ",";
+						sData += GFuncs.ToDecimalDef(item.Value, 0M).ToString(CultureInfo.InvariantCulture) + ",";
+						sData += GFuncs.ToDecimalDef(item.Step, 1M).ToString(CultureInfo.InvariantCulture);
 						sw.WriteLine(sData);
 					}
 
@@ -464,9 +463,9 @@ namespace CanLine2Pc
 
 					while (!sr.EndOfStream) {
 						string sLine = sr.ReadLine();
-						// Splitting on commas means a name, unit, comment, path or directory that
-						// contains a comma moves every later field.
-						string[] sCel = sLine.Split(',').Select(x => x.Trim()).ToArray(); 
+						// SaveToFile quotes a name, unit, comment or directory that contains a
+						// comma, so the comma stays in its field.
+						string[] sCel = GFuncs.CsvSplit(sLine).Select(x => x.Trim()).ToArray(); 
 
 						// A line with no comma is treated as a section header; a blank line falls
 						// here too and resets Section to -1.
@@ -546,10 +545,10 @@ namespace CanLine2Pc
 										sig.Endian = GFuncs.ToIntDef( sCel[7], 0);
 									}
 									{ // スケール
-										sig.Scale = GFuncs.ToDoubleDef( sCel[8], 1.0);
+										sig.Scale = GFuncs.ToDoubleDef( sCel[8], 1.0, CultureInfo.InvariantCulture);
 									}
 									{ // オフセット
-										sig.Offset = GFuncs.ToDoubleDef( sCel[9], 0);
+										sig.Offset = GFuncs.ToDoubleDef( sCel[9], 0, CultureInfo.InvariantCulture);
 									}
 									{ // 単位
 										sig.Unit = sCel[10];
@@ -572,11 +571,11 @@ namespace CanLine2Pc
 									if (sCel0 == "Display") {
 										GraphInfo.Graph[g].Display = bool.Parse( s);
 									} else if (sCel0 == "Y_Min") {
-										GraphInfo.Graph[g].Y_Min = double.Parse( s);
+										GraphInfo.Graph[g].Y_Min = double.Parse( s, CultureInfo.InvariantCulture);
 									} else if (sCel0 == "Y_Max") {
-										GraphInfo.Graph[g].Y_Max = double.Parse( s);
+										GraphInfo.Graph[g].Y_Max = double.Parse( s, CultureInfo.InvariantCulture);
 									} else if (sCel0 == "Y_Tick") {
-										GraphInfo.Graph[g].Y_Tick = double.Parse( s);
+										GraphInfo.Graph[g].Y_Tick = double.Parse( s, CultureInfo.InvariantCulture);
 									}
 								} else {
 									// The "No,..." header row fixes the column order for the rows
@@ -763,10 +762,10 @@ namespace CanLine2Pc
 										item.Ch = iCh;
 										item.BoxNo = iBoxNo;
 										item.SignalName = sCel[2];
-										// Value and Step are stored normalised as decimal text;
-										// unparsable text becomes 0 and 1.
-										item.Value = GFuncs.ToDecimalDef(sCel[3], 0M).ToString();
-										item.Step = GFuncs.ToDecimalDef(sCel[4], 1M).ToString();
+										// Value and Step are stored normalised as decimal text in the
+										// current culture; unparsable text becomes 0 and 1.
+										item.Value = GFuncs.ToDecimalDef(sCel[3], 0M, CultureInfo.InvariantCulture).ToString();
+										item.Step = GFuncs.ToDecimalDef(sCel[4], 1M, CultureInfo.InvariantCulture).ToString();
 										CanSignalValues.Add(item);
 									}
 								}

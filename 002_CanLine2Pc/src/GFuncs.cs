@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
+using System.Text;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
@@ -36,10 +38,10 @@ namespace CanLine2Pc
             return bool.TryParse(s, out v) ? v : def;
         }
 
-        public static double ToDoubleDef(string s, double def)
+        public static double ToDoubleDef(string s, double def, IFormatProvider provider = null)
         {
             double v;
-            return double.TryParse(s, out v) ? v : def;
+            return double.TryParse(s, NumberStyles.Float | NumberStyles.AllowThousands, provider, out v) ? v : def;
         }
 
         public static byte ToByteDef(string s, byte def)
@@ -54,10 +56,43 @@ namespace CanLine2Pc
             return uint.TryParse(s, out v) ? v : def;
         }
 
-        public static decimal ToDecimalDef(string s, decimal def)
+        public static decimal ToDecimalDef(string s, decimal def, IFormatProvider provider = null)
         {
             decimal v;
-            return decimal.TryParse(s, out v) ? v : def;
+            return decimal.TryParse(s, NumberStyles.Number, provider, out v) ? v : def;
+        }
+
+        //---- CSV の 1 項目 (カンマ・引用符を含む文字列は引用符で囲み、引用符は二重にする)
+        public static string CsvField(string s)
+        {
+            return (s.Contains(",") || s.Contains("\"")) ? "\"" + s.Replace("\"", "\"\"") + "\"" : s;
+        }
+
+        //---- CSV の 1 行 → 項目 (項目の先頭の引用符から閉じ引用符までは、カンマも項目の一部)
+        public static string[] CsvSplit(string line)
+        {
+            List<string> cols = new List<string>();
+            StringBuilder sb = new StringBuilder();
+            bool quoted = false;
+            int start = 0;
+            for (int i = 0; i < line.Length; i++) {
+                char c = line[i];
+                if (quoted) {
+                    if (c != '"') sb.Append(c);
+                    else if (i + 1 < line.Length && line[i + 1] == '"') sb.Append(line[++i]);
+                    else quoted = false;
+                } else if (c == '"' && i == start) {
+                    quoted = true;
+                } else if (c == ',') {
+                    cols.Add(sb.ToString());
+                    sb.Clear();
+                    start = i + 1;
+                } else {
+                    sb.Append(c);
+                }
+            }
+            cols.Add(sb.ToString());
+            return cols.ToArray();
         }
 
         //---- 16進文字列 → 値

@@ -340,7 +340,7 @@ namespace CanLine2Pc {
                         //
                         while (!sr.EndOfStream) {
                             string sLine = sr.ReadLine();
-                            string[] cols = sLine.Split(',');
+                            string[] cols = GFuncs.CsvSplit(sLine);
                             //
                             if (cols.Length >= dGrid[no].ColumnCount) {
                                 int r = dGrid[no].Rows.Add(); //行を追加
@@ -510,7 +510,7 @@ namespace CanLine2Pc {
                             else if (COLS.ENDIAN == c)
                                 sLine += (GFuncs.GridValue(ref dGrid[no], c, r) == EndianItems[(int)Endian.Little] ? "1" : "0");
                             else
-                                sLine += GFuncs.GridValue(ref dGrid[no], c, r);
+                                sLine += GFuncs.CsvField(GFuncs.GridValue(ref dGrid[no], c, r));
                             //行末はカンマなし
                             if (c != dGrid[no].ColumnCount - 1)
                                 sLine += ",";
