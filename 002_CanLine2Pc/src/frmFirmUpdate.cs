@@ -176,7 +176,7 @@ namespace CanLine2Pc {
 		}
 
 		public void LoadFile(string  file) {
-			FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read);
+			using FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read);
 			// Truncating first keeps no tail from a longer file that was loaded earlier.
 			Fms.SetLength(0);
 			fs.CopyTo(Fms);

@@ -260,7 +260,10 @@ namespace CanLine2Pc
 
 				long crec = FMemStmPosi.Length / 9;
 					
-				FMemStmPosi.Position = 0;
+				lock (FlockObject1)
+				{
+					FMemStmPosi.Position = 0;
+				}
 				for (int i = 0; i < crec; i++)
 				{
 					// Reading is done under the same lock as ClearMsg1, so the stream cannot be

@@ -24,8 +24,12 @@ namespace CanLine2Pc
             using (StreamWriter sw = new StreamWriter(sFile, false, Encoding.GetEncoding("shift-jis"), 65536))
             {
                 // Rewinds the index stream so the export starts at frame 0. Because of this the
-                // position is left at the end of the export, not where it was before.
-                FMemStmPosi.Position = 0;
+                // position is left at the end of the export, not where it was before. The lock
+                // keeps a grid read from putting back the position it saved over the rewind.
+                lock (FlockObject1)
+                {
+                    FMemStmPosi.Position = 0;
+                }
 
                 // Make csv Title
                 String sLine = "Time        CH Dir Protocol   ID       DLC D0 D1 D2 D3 D4 D5 D6 D7 D8 D9";
@@ -677,7 +681,7 @@ namespace CanLine2Pc
         private void DrawString(DataGridView dgv, DataGridViewCellPaintingEventArgs e,
             Rectangle rect, string s, int Size = 13)
         {
-            StringFormat sf = new StringFormat();
+            using StringFormat sf = new StringFormat();
             sf.Alignment = StringAlignment.Near;
             sf.LineAlignment = StringAlignment.Center;
 
@@ -686,13 +690,15 @@ namespace CanLine2Pc
             // line. The text is then moved back down by 1.
             rect.X--;
             rect.Y--;
-            e.Graphics.FillRectangle(new SolidBrush(SystemColors.ControlLightLight), rect);
-            e.Graphics.DrawRectangle(new Pen(SystemColors.ControlDark), rect);
+            using (SolidBrush brush = new SolidBrush(SystemColors.ControlLightLight))
+                e.Graphics.FillRectangle(brush, rect);
+            using (Pen pen = new Pen(SystemColors.ControlDark))
+                e.Graphics.DrawRectangle(pen, rect);
 
             rect.Y++;
 
-            e.Graphics.DrawString(s, new Font("ＭＳ ゴシック", 11,
-                FontStyle.Regular), System.Drawing.Brushes.Black, rect, sf);
+            using (Font font = new Font("ＭＳ ゴシック", Size, FontStyle.Regular))
+                e.Graphics.DrawString(s, font, System.Drawing.Brushes.Black, rect, sf);
 
 
         }

@@ -912,9 +912,11 @@ namespace CanLine2Pc
                 //描画領域を少し大きくする
 
                 // BackGroundを塗りつぶす
-                e.Graphics.FillRectangle(new SolidBrush(e.CellStyle.BackColor), gRect);
+                using (SolidBrush brush = new SolidBrush(e.CellStyle.BackColor))
+                    e.Graphics.FillRectangle(brush, gRect);
                 // 矩形を描画する
-                e.Graphics.DrawRectangle(new Pen(dgv.GridColor), gRect);
+                using (Pen pen = new Pen(dgv.GridColor))
+                    e.Graphics.DrawRectangle(pen, gRect);
                 // 文字を描画する
                 TextRenderer.DrawText(e.Graphics, dgv[c, looUp].Value.ToString(), e.CellStyle.Font,
                     gRect, e.CellStyle.ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
