@@ -410,13 +410,13 @@ namespace CanLine2_NET
         /// Maps a 4-bit CAN-FD DLC code to its byte count, for example 9 to 12 and 13 to 32. Codes
         /// above 15 give byte0.
         /// </summary>
-        private static CAN_DLC DlcNo2Dlc(byte dlc)
+        private static CAN_DLC DlcNo2Dlc(byte dlcNo)
         {
             CAN_DLC ret = 0;
-            switch(dlc)
+            switch(dlcNo)
             {
                 case 0: case 1: case 2: case 3: case 4: case 5: case 6: case 7: case 8:
-                    ret = (CAN_DLC)dlc;
+                    ret = (CAN_DLC)dlcNo;
                     break;
                 case 9:
                     ret = CAN_DLC.byte12;
@@ -449,10 +449,10 @@ namespace CanLine2_NET
         /// Inverse of DlcNo2Dlc: turns a byte count into the 4-bit DLC code, for example byte48 to
         /// 0xE. Values outside the enum give 0.
         /// </summary>
-        private static byte Dlc2DlcNo(CAN_DLC dlcNo)
+        private static byte Dlc2DlcNo(CAN_DLC dlc)
         {
             byte ret = 0x0;
-            switch (dlcNo)
+            switch (dlc)
             {
                 case CAN_DLC.byte0:
                 case CAN_DLC.byte1:
@@ -463,7 +463,7 @@ namespace CanLine2_NET
                 case CAN_DLC.byte6:
                 case CAN_DLC.byte7:
                 case CAN_DLC.byte8:
-                    ret = (byte)dlcNo;
+                    ret = (byte)dlc;
                     break;
                 case CAN_DLC.byte12:
                     ret = 0x9;
