@@ -151,7 +151,6 @@ namespace CanLine2_NET
             public byte[] Data = new byte[64];    //メッセージ
         }
 
-        //--------------------------Received/Sent頭---------------------------
         //CAN受信メッセージタイプ
         public enum CAN_RX_MSG_TYPE
         {
@@ -160,7 +159,6 @@ namespace CanLine2_NET
             , CAN2_RECEIVED = 0xF3
             , CAN2_SENT = 0xF4
         }
-        //-----------------------------------------------------------
 
         //CAN受信メッセージクラス
         public class CAN_RX_MSG
@@ -242,7 +240,7 @@ namespace CanLine2_NET
         /// </summary>
         public int CanRxMsgCount { get { return FqueCanRxMsg.Count; } }
         /// <summary>
-        /// Stored only; the receive loop shown does not enforce it on the queue.
+        /// Stored only; the receive loop does not enforce it on the queue.
         /// </summary>
         public int CanRxMsgBufferSize { get { return this.FnCanRxMsgBufferSize; } set { this.FnCanRxMsgBufferSize = value; } }
         public string OtherErrorMsg { get { return this.FsOtherErrorMsg; } }
@@ -265,18 +263,15 @@ namespace CanLine2_NET
                 if(this.IsCanStart)
                 {
                     uint numOfBytes = 0;
-                    // A zero status means FT_OK; any other status skips this pass, and the next
-                    // pass tries again.
-                    uint ret1 = (uint)Fftdi.GetRxBytesAvailable(ref numOfBytes);
-                    if (ret1 == 0)
+                    // Any status other than FT_OK skips this pass, and the next pass tries again.
+                    if (Fftdi.GetRxBytesAvailable(ref numOfBytes) == FTDI.FT_STATUS.FT_OK)
                     {
                         UsbBufNum = numOfBytes;
                         if (numOfBytes > 0)
                         {
                             byte[] buf = new byte[numOfBytes];
                             uint readNum = 0;
-                            uint ret2 = (uint)Fftdi.Read(buf, numOfBytes, ref readNum);
-                            if (ret2 == 0)
+                            if (Fftdi.Read(buf, numOfBytes, ref readNum) == FTDI.FT_STATUS.FT_OK)
                             {
                                 // The stream is rebuilt on every read as carried-over bytes
                                 // followed by the new bytes, and the parse starts at position 0.
@@ -366,7 +361,7 @@ namespace CanLine2_NET
                                                         // other channel values are dropped here.
                                                         if (ch == 0 || ch == 1)
                                                         {
-                                                            CanStatus[ch] = (CAN_STATUS)packet[6];
+                                                            CanStatus[ch] = (CAN_STATUS)stat;
                                                         }
                                                     }
                                                 }
@@ -505,12 +500,12 @@ namespace CanLine2_NET
                 //USB全検出し製品IDが"CanLine-2"かどうかながめる
                 int devNum = -1;
                 uint listCnt = 0;
-                FTDI.FT_STATUS ft_status = (FTDI.FT_STATUS)Fftdi.GetNumberOfDevices(ref listCnt);
-                if(ft_status == 0)
+                FTDI.FT_STATUS ft_status = Fftdi.GetNumberOfDevices(ref listCnt);
+                if(ft_status == FTDI.FT_STATUS.FT_OK)
                 {
                     FTDI.FT_DEVICE_INFO_NODE[] flist = new FTDI.FT_DEVICE_INFO_NODE[listCnt];
-                    ft_status = (FTDI.FT_STATUS)Fftdi.GetDeviceList(flist);
-                    if (ft_status == 0)
+                    ft_status = Fftdi.GetDeviceList(flist);
+                    if (ft_status == FTDI.FT_STATUS.FT_OK)
                     {
                         for (int i = 0; i < listCnt; i++)
                         {
@@ -529,7 +524,7 @@ namespace CanLine2_NET
                 {
                     //CanLine-2を検出したら オープン、初期設定
                     ft_status = Fftdi.OpenByIndex((uint)devNum);
-                    if (ft_status == 0)
+                    if (ft_status == FTDI.FT_STATUS.FT_OK)
                     {
                         Fftdi.ResetDevice();
                         Fftdi.SetBaudRate(8000000);
@@ -579,7 +574,7 @@ namespace CanLine2_NET
                         if (FThread.IsAlive)
                         {
                             FbAbortReq = true;
-                            FThread?.Join();
+                            FThread.Join();
                             FThread = null;
                             // Cleared after the join, so a fresh thread after reopening runs its loop.
                             FbAbortReq = false;
@@ -638,8 +633,7 @@ namespace CanLine2_NET
                     Fftdi.Purge(3);
 
                     //パケット送信
-                    uint ret = (uint)Fftdi.Write(txPacket, txPacket.Length, ref numOfBytesWrite);
-                    if (ret != 0)
+                    if (Fftdi.Write(txPacket, txPacket.Length, ref numOfBytesWrite) != FTDI.FT_STATUS.FT_OK)
                     {
                         return CL_RETURN.DEVICE_WRITE_ERROR;
                     }
@@ -717,7 +711,7 @@ namespace CanLine2_NET
             try
             {
                 FTDI.FT_STATUS ft_status = Fftdi.OpenBySerialNumber(productID);
-                if (ft_status == 0)
+                if (ft_status == FTDI.FT_STATUS.FT_OK)
                 {
                     Fftdi.ResetDevice();
                     Fftdi.SetBaudRate(8000000);
@@ -749,12 +743,12 @@ namespace CanLine2_NET
             try
             {
                 uint listCnt = 0;
-                FTDI.FT_STATUS ft_status = (FTDI.FT_STATUS)Fftdi.GetNumberOfDevices(ref listCnt);
-                if (ft_status == 0)
+                FTDI.FT_STATUS ft_status = Fftdi.GetNumberOfDevices(ref listCnt);
+                if (ft_status == FTDI.FT_STATUS.FT_OK)
                 {
                     FTDI.FT_DEVICE_INFO_NODE[] flist = new FTDI.FT_DEVICE_INFO_NODE[listCnt];
-                    ft_status = (FTDI.FT_STATUS)Fftdi.GetDeviceList(flist);
-                    if (ft_status == 0)
+                    ft_status = Fftdi.GetDeviceList(flist);
+                    if (ft_status == FTDI.FT_STATUS.FT_OK)
                     {
                         for (int i = 0; i < listCnt; i++)
                         {
@@ -831,8 +825,7 @@ namespace CanLine2_NET
                 Fftdi.Purge(3);
 
                 //パケット送信
-                uint ret = (uint)Fftdi.Write(txPacket, txPacket.Length, ref numOfBytesWrite);
-                if (ret != 0)
+                if (Fftdi.Write(txPacket, txPacket.Length, ref numOfBytesWrite) != FTDI.FT_STATUS.FT_OK)
                 {
                     return CL_RETURN.DEVICE_WRITE_ERROR;
                 }
@@ -861,7 +854,7 @@ namespace CanLine2_NET
                             return CL_RETURN.DEVICE_RESPONSE_ERROR;
                         }
                         //コマンドコード
-                        if (rxPacket[3] != 0x04)
+                        if (rxPacket[3] != CMD_CAN_CONFIG)
                         {
                             return CL_RETURN.DEVICE_RESPONSE_ERROR;
                         }
@@ -934,8 +927,7 @@ namespace CanLine2_NET
                 Fftdi.Purge(3);
 
                 //パケット送信
-                uint ret = (uint)Fftdi.Write(txPacket, txPacket.Length, ref numOfBytesWrite);
-                if (ret != 0)
+                if (Fftdi.Write(txPacket, txPacket.Length, ref numOfBytesWrite) != FTDI.FT_STATUS.FT_OK)
                 {
                     return CL_RETURN.DEVICE_WRITE_ERROR;
                 }
@@ -964,7 +956,7 @@ namespace CanLine2_NET
                             return CL_RETURN.DEVICE_RESPONSE_ERROR;
                         }
                         //コマンドコード
-                        if (rxPacket[3] != 0x03)
+                        if (rxPacket[3] != CMD_CAN_FILTER)
                         {
                             return CL_RETURN.DEVICE_RESPONSE_ERROR;
                         }
@@ -1015,8 +1007,7 @@ namespace CanLine2_NET
                 txPacket[4] = (byte)chNo;
 
                 //パケット送信
-                uint ret = (uint)Fftdi.Write(txPacket, txPacket.Length, ref numOfBytesWrite);
-                if (ret != 0)
+                if (Fftdi.Write(txPacket, txPacket.Length, ref numOfBytesWrite) != FTDI.FT_STATUS.FT_OK)
                 {
                     return CL_RETURN.DEVICE_WRITE_ERROR;
                 }
@@ -1094,8 +1085,7 @@ namespace CanLine2_NET
                 txPacket[4] = (byte)chNo;
 
                 //パケット送信
-                uint ret = (uint)Fftdi.Write(txPacket, txPacket.Length, ref numOfBytesWrite);
-                if (ret != 0)
+                if (Fftdi.Write(txPacket, txPacket.Length, ref numOfBytesWrite) != FTDI.FT_STATUS.FT_OK)
                 {
                     return CL_RETURN.DEVICE_WRITE_ERROR;
                 }
@@ -1145,8 +1135,7 @@ namespace CanLine2_NET
                 Array.Copy(txMsg.Data, 0, txPacket, 19, (int)txMsg.Dlc);
 
                 //パケット送信
-                uint ret = (uint)Fftdi.Write(txPacket, txPacket.Length, ref numOfBytesWrite);
-                if (ret != 0)
+                if (Fftdi.Write(txPacket, txPacket.Length, ref numOfBytesWrite) != FTDI.FT_STATUS.FT_OK)
                 {
                     return CL_RETURN.DEVICE_WRITE_ERROR;
                 }
@@ -1199,8 +1188,7 @@ namespace CanLine2_NET
                 Array.Copy(txMsg.Data, 0, txPacket, 19, (int)txMsg.Dlc);
 
                 //パケット送信
-                uint ret = (uint)Fftdi.Write(txPacket, txPacket.Length, ref numOfBytesWrite);
-                if (ret != 0)
+                if (Fftdi.Write(txPacket, txPacket.Length, ref numOfBytesWrite) != FTDI.FT_STATUS.FT_OK)
                 {
                     return CL_RETURN.DEVICE_WRITE_ERROR;
                 }
@@ -1244,7 +1232,7 @@ namespace CanLine2_NET
                 {
                     if(i < txBoxNoEnable.Length)
                     {
-                        txPacket[5 + i] = txBoxNoEnable[i] == true ? (byte)1 : (byte)0;
+                        txPacket[5 + i] = txBoxNoEnable[i] ? (byte)1 : (byte)0;
                     }
                     else
                     {
@@ -1256,8 +1244,7 @@ namespace CanLine2_NET
                 GFuncs.UInt16ToByte(0, txPacket, 36);
 
                 //パケット送信
-                uint ret = (uint)Fftdi.Write(txPacket, txPacket.Length, ref numOfBytesWrite);
-                if (ret != 0)
+                if (Fftdi.Write(txPacket, txPacket.Length, ref numOfBytesWrite) != FTDI.FT_STATUS.FT_OK)
                 {
                     return CL_RETURN.DEVICE_WRITE_ERROR;
                 }
@@ -1305,7 +1292,7 @@ namespace CanLine2_NET
                 {
                     if (i < txBoxNoEnable.Length)
                     {
-                        txPacket[5 + i] = txBoxNoEnable[i] == true ? (byte)1 : (byte)0;
+                        txPacket[5 + i] = txBoxNoEnable[i] ? (byte)1 : (byte)0;
                     }
                     else
                     {
@@ -1318,8 +1305,7 @@ namespace CanLine2_NET
                 GFuncs.UInt16ToByte(repeatCount, txPacket, 36);
 
                 //パケット送信
-                uint ret = (uint)Fftdi.Write(txPacket, txPacket.Length, ref numOfBytesWrite);
-                if (ret != 0)
+                if (Fftdi.Write(txPacket, txPacket.Length, ref numOfBytesWrite) != FTDI.FT_STATUS.FT_OK)
                 {
                     return CL_RETURN.DEVICE_WRITE_ERROR;
                 }
@@ -1354,8 +1340,7 @@ namespace CanLine2_NET
                 txPacket[4] = (byte)chNo;
 
                 //パケット送信
-                uint ret = (uint)Fftdi.Write(txPacket, txPacket.Length, ref numOfBytesWrite);
-                if (ret != 0)
+                if (Fftdi.Write(txPacket, txPacket.Length, ref numOfBytesWrite) != FTDI.FT_STATUS.FT_OK)
                 {
                     return CL_RETURN.DEVICE_WRITE_ERROR;
                 }
@@ -1402,8 +1387,7 @@ namespace CanLine2_NET
             txPacket[2] = (byte)(0xFF & ((txPacket.Length - 3) >> 8));
             txPacket[3] = CMD_CAN_TEST_START;
             //パケット送信
-            uint ret = (uint)Fftdi.Write(txPacket, txPacket.Length, ref numOfBytesWrite);
-            if (ret != 0)
+            if (Fftdi.Write(txPacket, txPacket.Length, ref numOfBytesWrite) != FTDI.FT_STATUS.FT_OK)
             {
                 return false;
             }
@@ -1422,8 +1406,7 @@ namespace CanLine2_NET
             txPacket[2] = (byte)(0xFF & ((txPacket.Length - 3) >> 8));
             txPacket[3] = CMD_CAN_TEST_STOP;
             //パケット送信
-            uint ret = (uint)Fftdi.Write(txPacket, txPacket.Length, ref numOfBytesWrite);
-            if (ret != 0)
+            if (Fftdi.Write(txPacket, txPacket.Length, ref numOfBytesWrite) != FTDI.FT_STATUS.FT_OK)
             {
                 return false;
             }
