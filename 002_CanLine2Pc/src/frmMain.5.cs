@@ -13,21 +13,21 @@ namespace CanLine2Pc
         /// </summary>
         public class COLS1
         {
-            public const int TIME = 0;    // Колонка "Время".
-            public const int CH = 1;      // Колонка "Канал".
-            public const int DIR = 2;     // Колонка "Направление".
-            public const int PROT = 3;    // Колонка "Протокол".
-            public const int ID = 4;      // Колонка "ID".
-            public const int DLC = 5;     // Колонка "DLC".
-            public const int DATA = 6;    // Колонка "Данные".
+            public const int TIME = 0;    // "Time"
+            public const int CH = 1;      // "CH"
+            public const int DIR = 2;     // "Dir"
+            public const int PROT = 3;    // "Protocol"
+            public const int ID = 4;      // "ID"
+            public const int DLC = 5;     // "DLC"
+            public const int DATA = 6;    // "Data"
         }
 
-        //сигнал для мониторинга в файле LOG (wait_log_message)
+        // Signal decoded for the monitor, the graphs or the log
         public class MON_LOG_SIGNAL
         {
             /// <summary>
-            /// Channel the signal is read from, paired with Sig to pick which log messages to
-            /// decode.
+            /// Channel the signal is read from (0 = CAN1, 1 = CAN2); with Sig.ID it picks the
+            /// received frame to decode.
             /// </summary>
             public int CH;
             public CanLineProj.SIGNAL_INFO Sig = new CanLineProj.SIGNAL_INFO();
@@ -38,10 +38,10 @@ namespace CanLine2Pc
         }
         public class COLS_MON
         {
-            public const int CH = 0;        // Колонка "Канал".
-            public const int NAME = 1;      // Колонка "Название".
-            public const int VALUE = 2;     // Колонка "Значение".
-            public const int UNIT = 3;      // Колонка "Ед. изм.".
+            public const int CH = 0;        // "CH"
+            public const int NAME = 1;      // "Signal Name"
+            public const int VALUE = 2;     // "Value"
+            public const int UNIT = 3;      // "Unit"
         }
 
         /// <summary>
@@ -49,10 +49,10 @@ namespace CanLine2Pc
         /// </summary>
         public class COLS_SEND_F
         {
-            public const int NUMBER = 0;          // Колонка "№".
-            public const int SEND = 1;            // Колонка "send".
-            public const int INTERVAL = 2;        // Колонка "Инт., мс".
-            public const int TIME = 3;            // Колонка "Время".
+            public const int NUMBER = 0;          // "No"
+            public const int SEND = 1;            // send button
+            public const int INTERVAL = 2;        // "Interval" check box
+            public const int TIME = 3;            // "Time[ms]"
 
             /// <summary>
             /// Flag columns for CAN FD, bit rate switch and extended ID sit between the timing and
@@ -62,13 +62,13 @@ namespace CanLine2Pc
             public const int BRS = 5;
             public const int EXT_ID = 6;
 
-            public const int ID = 7;              // Колонка "CAN ID".
-            public const int DLC = 8;             // Колонка "DLC".
+            public const int ID = 7;              // "ID"
+            public const int DLC = 8;             // "DLC"
             /// <summary>
             /// First data byte column; byte n is expected at D0 + n, so data columns must stay
             /// contiguous and last.
             /// </summary>
-            public const int D0 = 9;              // Колонка "Байт 0".
+            public const int D0 = 9;              // "D0"
         }
 
         /// <summary>
@@ -77,19 +77,19 @@ namespace CanLine2Pc
         /// </summary>
         public class COLS_SEND_S
         {
-            public const int CH = 0;        // Колонка "Ch".
-            public const int NUMBER = 1;   // Колонка "№".
-            public const int ID = 2;        // Колонка "CAN ID".
-            public const int NAME = 3;      // Колонка "Signal Name".
-            public const int VALUE = 4;     // Колонка "Value".
-            public const int UNIT = 5;      // Колонка "Unit".
-            public const int UPDATE = 6;    // Кнопка "UPDATE".
-            public const int DOWN = 7;      // Кнопка "DOWN".
-            public const int UP = 8;        // Кнопка "UP".
-            public const int STEP = 9;      // Колонка "Step".
-            public const int MIN = 10;       // Колонка "Min".
-            public const int MAX = 11;       // Колонка "Max".
-            public const int INDEX = 12;       // Колонка "index"
+            public const int CH = 0;        // "CH"
+            public const int NUMBER = 1;   // "No"
+            public const int ID = 2;        // "ID"
+            public const int NAME = 3;      // "Signal Name"
+            public const int VALUE = 4;     // "Value"
+            public const int UNIT = 5;      // "Unit"
+            public const int UPDATE = 6;    // UPDATE button
+            public const int DOWN = 7;      // DOWN button
+            public const int UP = 8;        // UP button
+            public const int STEP = 9;      // "Step Value"
+            public const int MIN = 10;       // "Min Value"
+            public const int MAX = 11;       // "Max Value"
+            public const int INDEX = 12;       // "Inx" (hidden)
 
         }
     }
