@@ -42,7 +42,7 @@ namespace CanLine2Pc
         private List<int> FlstSignalMonIdx = new List<int>();
 
         // グラフ
-        private ucGraph[] FucGraph = new ucGraph[3];
+        private ucGraph[] FucGraph = new ucGraph[CanLineProj.MAX_GRAPH_NUM];
 
         // 子画面
         private frmEditSignal FfrmEditSignal = null;

@@ -41,7 +41,7 @@ namespace CanLine2Pc
             Column004.Items.Add("64");
             Column104.Items.Add("64");
 
-            for (int t = 0; t < 2; t++)
+            for (int ch = 0; ch < 2; ch++)
             {
                 // DoubleBuffered is not public on DataGridView, so it is set through reflection to
                 // reduce flicker when redrawing the 64 data columns.
@@ -49,63 +49,63 @@ namespace CanLine2Pc
                 PropertyInfo dgvPropertyInfo = dgvType.GetProperty(
                     "DoubleBuffered",
                     BindingFlags.Instance | BindingFlags.NonPublic);
-                dgvPropertyInfo.SetValue(dgvSendFrame[t], true, null);
+                dgvPropertyInfo.SetValue(dgvSendFrame[ch], true, null);
 
-                dgvSendFrame[t].MultiSelect = true;
-                dgvSendFrame[t].SelectionMode = DataGridViewSelectionMode.CellSelect;
+                dgvSendFrame[ch].MultiSelect = true;
+                dgvSendFrame[ch].SelectionMode = DataGridViewSelectionMode.CellSelect;
 
-                dgvSendFrame[t].AllowUserToResizeColumns = false;
-                dgvSendFrame[t].AllowUserToResizeRows = false;
-                dgvSendFrame[t].ScrollBars = ScrollBars.Both;
-                dgvSendFrame[t].Rows.Clear();
-                dgvSendFrame[t].ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                dgvSendFrame[ch].AllowUserToResizeColumns = false;
+                dgvSendFrame[ch].AllowUserToResizeRows = false;
+                dgvSendFrame[ch].ScrollBars = ScrollBars.Both;
+                dgvSendFrame[ch].Rows.Clear();
+                dgvSendFrame[ch].ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
 
-                dgvSendFrame[t].EnableHeadersVisualStyles = false;
-                dgvSendFrame[t].RowTemplate.Height = 28;
-                dgvSendFrame[t].AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
-                dgvSendFrame[t].AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.None;
+                dgvSendFrame[ch].EnableHeadersVisualStyles = false;
+                dgvSendFrame[ch].RowTemplate.Height = 28;
+                dgvSendFrame[ch].AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
+                dgvSendFrame[ch].AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.None;
 
-                for (int i = 0; i < dgvSendFrame[t].ColumnCount; i++)
+                for (int i = 0; i < dgvSendFrame[ch].ColumnCount; i++)
                 {
-                    dgvSendFrame[t].Columns[i].Resizable = DataGridViewTriState.False;
-                    dgvSendFrame[t].Columns[i].SortMode = DataGridViewColumnSortMode.NotSortable;
-                    dgvSendFrame[t].Columns[i].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                    dgvSendFrame[t].Columns[i].HeaderCell.Style.WrapMode = DataGridViewTriState.True;
+                    dgvSendFrame[ch].Columns[i].Resizable = DataGridViewTriState.False;
+                    dgvSendFrame[ch].Columns[i].SortMode = DataGridViewColumnSortMode.NotSortable;
+                    dgvSendFrame[ch].Columns[i].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                    dgvSendFrame[ch].Columns[i].HeaderCell.Style.WrapMode = DataGridViewTriState.True;
                 }
 
-                dgvSendFrame[t].Columns[0].ReadOnly = true;
-                dgvSendFrame[t].Columns[0].DefaultCellStyle.BackColor = SystemColors.Control;
-                dgvSendFrame[t].Columns[7].DefaultCellStyle.Font = new System.Drawing.Font("ＭＳ ゴシック", 11F, FontStyle.Regular);
-                dgvSendFrame[t].Columns[1].ReadOnly = true;
+                dgvSendFrame[ch].Columns[COLS_SEND_F.NUMBER].ReadOnly = true;
+                dgvSendFrame[ch].Columns[COLS_SEND_F.NUMBER].DefaultCellStyle.BackColor = SystemColors.Control;
+                dgvSendFrame[ch].Columns[COLS_SEND_F.ID].DefaultCellStyle.Font = new System.Drawing.Font("ＭＳ ゴシック", 11F, FontStyle.Regular);
+                dgvSendFrame[ch].Columns[COLS_SEND_F.SEND].ReadOnly = true;
 
                 // Adds 64 data columns D0..D63, enough for the largest CAN FD payload.
                 for (int i = 0; i < 64; i++)
                 {
-                    int lnLastCol = dgvSendFrame[t].Columns.Add(string.Format("Column_D{0}", i), string.Format("D{0}", i));
-                    dgvSendFrame[t].Columns[lnLastCol].DefaultCellStyle.Font = new System.Drawing.Font("ＭＳ ゴシック", 11F, FontStyle.Regular);
-                    dgvSendFrame[t].Columns[lnLastCol].Width = 35;
-                    dgvSendFrame[t].Columns[lnLastCol].Resizable = DataGridViewTriState.False;
-                    dgvSendFrame[t].Columns[lnLastCol].SortMode = DataGridViewColumnSortMode.NotSortable;
-                    dgvSendFrame[t].Columns[lnLastCol].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                    dgvSendFrame[t].Columns[lnLastCol].HeaderCell.Style.WrapMode = DataGridViewTriState.True;
+                    int lnLastCol = dgvSendFrame[ch].Columns.Add(string.Format("Column_D{0}", i), string.Format("D{0}", i));
+                    dgvSendFrame[ch].Columns[lnLastCol].DefaultCellStyle.Font = new System.Drawing.Font("ＭＳ ゴシック", 11F, FontStyle.Regular);
+                    dgvSendFrame[ch].Columns[lnLastCol].Width = 35;
+                    dgvSendFrame[ch].Columns[lnLastCol].Resizable = DataGridViewTriState.False;
+                    dgvSendFrame[ch].Columns[lnLastCol].SortMode = DataGridViewColumnSortMode.NotSortable;
+                    dgvSendFrame[ch].Columns[lnLastCol].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                    dgvSendFrame[ch].Columns[lnLastCol].HeaderCell.Style.WrapMode = DataGridViewTriState.True;
                 }
 
-                dgvSendFrame[t].Columns[5].ToolTipText = "Bit Rate Switch"; //Set the text to be displayed in the tooltip.
-                dgvSendFrame[t].Columns[6].ToolTipText = "Extended ID";
+                dgvSendFrame[ch].Columns[COLS_SEND_F.BRS].ToolTipText = "Bit Rate Switch"; //Set the text to be displayed in the tooltip.
+                dgvSendFrame[ch].Columns[COLS_SEND_F.EXT_ID].ToolTipText = "Extended ID";
                 // Freezing up to column 8 keeps the frame settings visible while the data columns
                 // scroll horizontally.
-                dgvSendFrame[t].Columns[8].Frozen = true;
+                dgvSendFrame[ch].Columns[COLS_SEND_F.DLC].Frozen = true;
 
                 // Fills the table to 30 rows. The check box columns start as false rather than
                 // null so reading them never finds an empty value.
-                while (dgvSendFrame[t].RowCount < 30)
+                while (dgvSendFrame[ch].RowCount < CLN2.CAN_SEND_BOX_NUM)
                 {
-                    int lnLastRow = dgvSendFrame[t].Rows.Add();
-                    dgvSendFrame[t][0, lnLastRow].Value = (lnLastRow + 1).ToString();
-                    dgvSendFrame[t][2, lnLastRow].Value = false;
-                    dgvSendFrame[t][4, lnLastRow].Value = false;
-                    dgvSendFrame[t][5, lnLastRow].Value = false;
-                    dgvSendFrame[t][6, lnLastRow].Value = false;
+                    int lnLastRow = dgvSendFrame[ch].Rows.Add();
+                    dgvSendFrame[ch][COLS_SEND_F.NUMBER, lnLastRow].Value = (lnLastRow + 1).ToString();
+                    dgvSendFrame[ch][COLS_SEND_F.INTERVAL, lnLastRow].Value = false;
+                    dgvSendFrame[ch][COLS_SEND_F.CAN_FD, lnLastRow].Value = false;
+                    dgvSendFrame[ch][COLS_SEND_F.BRS, lnLastRow].Value = false;
+                    dgvSendFrame[ch][COLS_SEND_F.EXT_ID, lnLastRow].Value = false;
                 }
             }
         }
@@ -145,15 +145,15 @@ namespace CanLine2Pc
                 dgvSendSignal.Columns[i].DefaultCellStyle.BackColor = SystemColors.ButtonFace;
             }
 
-            dgvSendSignal.Columns[4].ReadOnly = false;
-            dgvSendSignal.Columns[4].DefaultCellStyle.BackColor = Color.White;
-            dgvSendSignal.Columns[4].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-            dgvSendSignal.Columns[9].ReadOnly = false;
-            dgvSendSignal.Columns[9].DefaultCellStyle.BackColor = Color.White;
-            dgvSendSignal.Columns[9].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-            dgvSendSignal.Columns[5].DefaultCellStyle.Alignment = dgvSendSignal.Columns[3].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
-            dgvSendSignal.Columns[10].DefaultCellStyle.Alignment = dgvSendSignal.Columns[11].DefaultCellStyle.Alignment =
-                dgvSendSignal.Columns[9].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            dgvSendSignal.Columns[COLS_SEND_S.VALUE].ReadOnly = false;
+            dgvSendSignal.Columns[COLS_SEND_S.VALUE].DefaultCellStyle.BackColor = Color.White;
+            dgvSendSignal.Columns[COLS_SEND_S.VALUE].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            dgvSendSignal.Columns[COLS_SEND_S.STEP].ReadOnly = false;
+            dgvSendSignal.Columns[COLS_SEND_S.STEP].DefaultCellStyle.BackColor = Color.White;
+            dgvSendSignal.Columns[COLS_SEND_S.STEP].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            dgvSendSignal.Columns[COLS_SEND_S.UNIT].DefaultCellStyle.Alignment = dgvSendSignal.Columns[COLS_SEND_S.NAME].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+            dgvSendSignal.Columns[COLS_SEND_S.MIN].DefaultCellStyle.Alignment = dgvSendSignal.Columns[COLS_SEND_S.MAX].DefaultCellStyle.Alignment =
+                dgvSendSignal.Columns[COLS_SEND_S.STEP].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
         }
 
         private void frmMain_FormClosing(object sender, FormClosingEventArgs e)
@@ -188,7 +188,7 @@ namespace CanLine2Pc
 
         private void frmMain_FormClosed(object sender, FormClosedEventArgs e)
         {
-            for (int i = 0; i < 3; i++)
+            for (int i = 0; i < CanLineProj.MAX_GRAPH_NUM; i++)
             {
                 if (FucGraph[i] != null)
                 {
@@ -212,7 +212,7 @@ namespace CanLine2Pc
                 // Asks the receive loop to finish and waits for it, so the streams and the device
                 // are not released while it is still using them.
                 FbAbortReq = true;
-                FThread?.Join();
+                FThread.Join();
             }
 
             // Closed only after the receive thread has ended, since that thread reads from FClctr.
@@ -237,15 +237,15 @@ namespace CanLine2Pc
 
                 try
                 {
-                    FMemStmMsg?.Flush();
-                    FMemStmMsg?.Dispose();
+                    FMemStmMsg.Flush();
+                    FMemStmMsg.Dispose();
                 }
                 catch { }
 
                 try
                 {
-                    FMemStmPosi?.Flush();
-                    FMemStmPosi?.Dispose();
+                    FMemStmPosi.Flush();
+                    FMemStmPosi.Dispose();
                 }
                 catch { }
             }
@@ -266,7 +266,7 @@ namespace CanLine2Pc
             // From Project
             for (int ch = 0; ch < 2; ch++)   // Channel number
             {
-                sslCanTerm[ch].Text = FPrj.CanConfig[ch].Terminator == 0 ? "Term Off" : "Term On";
+                sslCanTerm[ch].Text = FPrj.CanConfig[ch].Terminator == CLN2.CAN_TERM.OFF ? "Term Off" : "Term On";
 
                 if (FPrj.CanConfig[ch].BaudRate1 == CLN2.CAN_RATE1._125K)
                 {
@@ -314,7 +314,7 @@ namespace CanLine2Pc
                     sslCanRate2[ch].Text = "5Mbps";
                 }
 
-                sslCanMode[ch].Text = FPrj.CanConfig[ch].Mode == 0 ? "Silent" : "Normal";
+                sslCanMode[ch].Text = FPrj.CanConfig[ch].Mode == CLN2.CAN_MODE.SILENT ? "Silent" : "Normal";
             }
         }
 
@@ -323,17 +323,17 @@ namespace CanLine2Pc
             // From Project
             for (int ch = 0; ch < 2; ch++)
             {
-                bool fil = false;
+                bool filterOn = false;
                 // The filter shows On if any of the 10 filters on the channel is enabled.
-                for (int fno = 0; fno < 10; fno++)
+                for (int fno = 0; fno < CLN2.CAN_ID_FILTER_NUM; fno++)
                 {
                     if (FPrj.FilterInfo[ch, fno].Enable)
                     {
-                        fil = true;
+                        filterOn = true;
                         break;
                     }
                 }
-                sslCanFilter[ch].Text = fil ? "Filter On" : "Filter Off";
+                sslCanFilter[ch].Text = filterOn ? "Filter On" : "Filter Off";
             }
         }
 
@@ -349,7 +349,7 @@ namespace CanLine2Pc
 
             // Existing graphs are removed and disposed before being rebuilt, so reloading a
             // project does not stack controls.
-            for (int g = 0; g < 3; g++)
+            for (int g = 0; g < CanLineProj.MAX_GRAPH_NUM; g++)
             {
                 if (FucGraph[g] != null)
                 {
@@ -403,7 +403,7 @@ namespace CanLine2Pc
 
             if (FPrj.GetGraphTotal() > 0)
             {
-                for (int g = 0; g < 3; g++)
+                for (int g = 0; g < CanLineProj.MAX_GRAPH_NUM; g++)
                 {
                     if (FPrj.GraphInfo.Graph[g].Display)
                     {
@@ -429,7 +429,7 @@ namespace CanLine2Pc
                             int sigNo = FPrj.Signals[sig.CH].FindIndex(m => m.Name == sig.Name);
                             if (0 <= sigNo)
                             {
-                                CanLineProj.SIGNAL_INFO fsigInfo = FPrj.Signals[sig.CH][sigNo];
+                                CanLineProj.SIGNAL_INFO sigInfo = FPrj.Signals[sig.CH][sigNo];
 
                                 // A signal shown in several places gets only one FlstMonSignal
                                 // entry, so it is decoded once per sample.
@@ -437,7 +437,7 @@ namespace CanLine2Pc
                                 if (0 > sigNo)
                                 {
                                     MON_LOG_SIGNAL monsig = new MON_LOG_SIGNAL();
-                                    monsig.Sig = fsigInfo;
+                                    monsig.Sig = sigInfo;
                                     monsig.CH = sig.CH;
 
                                     FlstMonSignal.Add(monsig);
@@ -448,7 +448,7 @@ namespace CanLine2Pc
                                 series.CH = sig.CH;
                                 series.Name = sig.Name;
                                 series.Color = sig.Color;
-                                series.Unit = fsigInfo.Unit;
+                                series.Unit = sigInfo.Unit;
                                 // Series.Index points into FlstMonSignal, either the entry just
                                 // added or the one already there.
                                 series.Index = 0 > sigNo ? FlstMonSignal.Count - 1 : sigNo;
@@ -490,14 +490,14 @@ namespace CanLine2Pc
                     int sigNo = FPrj.Signals[sig.CH].FindIndex(m => m.Name == sig.Name);
                     if (0 <= sigNo)
                     {
-                        CanLineProj.SIGNAL_INFO fsigInfo = FPrj.Signals[sig.CH][sigNo];
+                        CanLineProj.SIGNAL_INFO sigInfo = FPrj.Signals[sig.CH][sigNo];
 
                         // Reuses the entry a graph may already have added for the same signal.
                         sigNo = FlstMonSignal.FindIndex(m => m.CH == sig.CH && m.Sig.Name == sig.Name);
                         if (0 > sigNo)
                         {
                             MON_LOG_SIGNAL monsig = new MON_LOG_SIGNAL();
-                            monsig.Sig = fsigInfo;
+                            monsig.Sig = sigInfo;
                             monsig.CH = sig.CH;
 
                             FlstMonSignal.Add(monsig);
@@ -588,10 +588,10 @@ namespace CanLine2Pc
                                 // Each index entry is 9 bytes: the 8-byte start position in
                                 // FMemStmMsg, then the record length. The length is at most 74, so
                                 // it fits in one byte.
-                                Byte[] fmp = new byte[9];
-                                GFuncs.longToByte(FMemStmMsg.Position, fmp, 0);
-                                fmp[8] = (byte)bData.Length; // Length;
-                                FMemStmPosi.Write(fmp, 0, 9);
+                                byte[] posEntry = new byte[9];
+                                GFuncs.longToByte(FMemStmMsg.Position, posEntry, 0);
+                                posEntry[8] = (byte)bData.Length; // record length
+                                FMemStmPosi.Write(posEntry, 0, 9);
                                 FMemStmMsg.Write(bData, 0, bData.Length);
                             }
                         }
@@ -606,9 +606,9 @@ namespace CanLine2Pc
 
                     for (int i = 0; i < FlstMonSignal.Count; i++)
                     {
-                        CLN2.CAN_RX_MSG msg = new CLN2.CAN_RX_MSG();
+                        CLN2.CAN_RX_MSG msg;
                         // Builds the lookup key with bit 29 for extended IDs and bit 30 for
-                        // channel 1.
+                        // channel 2 (CH == 1).
                         UInt32 id = FlstMonSignal[i].Sig.ID;
                         if (FlstMonSignal[i].Sig.IdType == (int)CLN2.CAN_ID_TYPE.EXT) id |= 1u << 29;
                         if (FlstMonSignal[i].CH == 1) id |= 1u << 30;
@@ -651,13 +651,13 @@ namespace CanLine2Pc
             FThread.Abort();
         }
 
-        private static CLN2.CAN_DLC DlcNo2Dlc(byte dlc)
+        private static CLN2.CAN_DLC DlcNo2Dlc(byte dlcNo)
         {
             CLN2.CAN_DLC ret = 0;
 
             // Maps the 4-bit DLC code to a length. Codes 9..15 stand for CAN FD payloads of 12,
             // 16, 20, 24, 32, 48 and 64 bytes. Any other value gives 0.
-            switch (dlc)
+            switch (dlcNo)
             {
                 case 0:
                 case 1:
@@ -668,7 +668,7 @@ namespace CanLine2Pc
                 case 6:
                 case 7:
                 case 8:
-                    ret = (CLN2.CAN_DLC)dlc;
+                    ret = (CLN2.CAN_DLC)dlcNo;
                     break;
                 case 9:
                     ret = CLN2.CAN_DLC.byte12;
@@ -696,12 +696,12 @@ namespace CanLine2Pc
             return ret;
         }
 
-        private static byte Dlc2DlcNo(CLN2.CAN_DLC dlcNo)
+        private static byte Dlc2DlcNo(CLN2.CAN_DLC dlc)
         {
             byte ret = 0;
 
             // Inverse of DlcNo2Dlc. Lengths not listed return 0.
-            switch (dlcNo)
+            switch (dlc)
             {
                 case CLN2.CAN_DLC.byte0:
                 case CLN2.CAN_DLC.byte1:
@@ -712,7 +712,7 @@ namespace CanLine2Pc
                 case CLN2.CAN_DLC.byte6:
                 case CLN2.CAN_DLC.byte7:
                 case CLN2.CAN_DLC.byte8:
-                    ret = (byte)dlcNo;
+                    ret = (byte)dlc;
                     break;
                 case CLN2.CAN_DLC.byte12:
                     ret = 9;
