@@ -45,7 +45,7 @@ namespace CanLine2Pc
 			
 			if(SystemSetting.SysData.PidOpen && SystemSetting.SysData.ProductID != "")
 			{
-				if ((uint)FClctr.OpenEx(SystemSetting.SysData.ProductID) != 0)
+				if (FClctr.OpenEx(SystemSetting.SysData.ProductID) != CL_RETURN.OK)
 				{
 					MessageBox.Show(string.Format("USB Driver Open Error\r\n指定された製品ID({0})は接続されていません。\r\n又は既に他のアプリケーションで接続されています。\r\nシステム設定->本体を確認して下さい。", SystemSetting.SysData.ProductID),
 								"エラーメッセージ", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
@@ -54,7 +54,7 @@ namespace CanLine2Pc
 			}
 			else
 			{
-				if ((uint)FClctr.Open() != 0)
+				if (FClctr.Open() != CL_RETURN.OK)
 				{
 					MessageBox.Show("USB Driver Open Error", "エラーメッセージ", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
 					return;
@@ -68,7 +68,7 @@ namespace CanLine2Pc
 				// Filter numbers are assigned consecutively only to enabled filters that parse
 				// correctly. Skipped slots leave no gaps on the device.
 				byte no = 0;
-				for (int k = 0; k < 10; k++)
+				for (int k = 0; k < CAN_ID_FILTER_NUM; k++)
 				{
 					if (FPrj.FilterInfo[ch, k].Enable)
 					{
@@ -118,7 +118,7 @@ namespace CanLine2Pc
 						// The number is advanced before the device call. If that call fails, Start
 						// aborts anyway.
 						no++;
-						if ((uint)FClctr.CanSetIdFilter((CAN_CH)ch, info) != 0)
+						if (FClctr.CanSetIdFilter((CAN_CH)ch, info) != CL_RETURN.OK)
 						{
 							MessageBox.Show("Run Error\r\nSet ID Filetr Error", "エラーメッセージ", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
 							return;
@@ -136,7 +136,7 @@ namespace CanLine2Pc
 				config.SamplePoint1 = FPrj.CanConfig[ch].SamplePoint1;
 				config.BaudRate2 = FPrj.CanConfig[ch].BaudRate2;
 				config.SamplePoint2 = FPrj.CanConfig[ch].SamplePoint2;
-				if ((uint)FClctr.CanSetConfig((CAN_CH)ch, config) != 0)
+				if (FClctr.CanSetConfig((CAN_CH)ch, config) != CL_RETURN.OK)
 				{
 					MessageBox.Show("Run Error\r\nSet CAN Config Error", "エラーメッセージ", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
 					return;	
@@ -145,7 +145,7 @@ namespace CanLine2Pc
 
 			// Both channels are configured first and then started together. If start fails, the
 			// device stays open and no capture thread is started.
-			if ((uint)FClctr.CanStart(CAN_CH_EX.ALL) != 0)
+			if (FClctr.CanStart(CAN_CH_EX.ALL) != CL_RETURN.OK)
 			{
 				MessageBox.Show("Run Error\r\nCAN Start Error", "エラーメッセージ", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
 			}
@@ -185,7 +185,7 @@ namespace CanLine2Pc
 				// The thread is expected to poll FbAbortReq and exit. Join blocks the UI thread
 				// until it has done so.
 				FbAbortReq = true;
-				FThread?.Join();
+				FThread.Join();
 				FThread = null;
 			}
 			
@@ -258,13 +258,13 @@ namespace CanLine2Pc
 				firstTS = 0;
 				logTime = 0;
 
-				long crec = FMemStmPosi.Length / 9;
+				long recCount = FMemStmPosi.Length / 9;
 					
 				lock (FlockObject1)
 				{
 					FMemStmPosi.Position = 0;
 				}
-				for (int i = 0; i < crec; i++)
+				for (int i = 0; i < recCount; i++)
 				{
 					// Reading is done under the same lock as ClearMsg1, so the stream cannot be
 					// truncated while a record is being read.
@@ -326,15 +326,14 @@ namespace CanLine2Pc
 
 							UInt32 iKey = sig.Sig.ID;
 							if (sig.Sig.IdType == (int)CAN_ID_TYPE.EXT) iKey |= 0x20000000;
-							// This key must be built the same way as the key at line 259, so that
+							// This key must be built the same way as the dicMsg key above, so that
 							// a signal finds the latest message of its ID type and source. Here CH
 							// == 1 selects the CAN2_RECEIVED/CAN2_SENT entries.
 							if (sig.CH == 1) iKey |= 0x40000000;
 
 							if (dicMsg.ContainsKey(iKey))
 							{
-								CAN_RX_MSG msg = new CAN_RX_MSG();
-								msg = dicMsg[iKey];
+								CAN_RX_MSG msg = dicMsg[iKey];
 								// The buffer is 128 bytes, but only the first 64 data bytes are
 								// copied. The rest stays zero for GetPhyValue.
 								buf = new byte[128];
@@ -416,9 +415,9 @@ namespace CanLine2Pc
 					
 					lblMsgCnt1.Text = wkMsgCount.ToString();
 
-					int wk = fittableRows < datagridInitCount ? fittableRows : datagridInitCount;
-					if (dGrid1.RowCount != wk)
-						dGrid1.RowCount = wk;
+					int rowCount = fittableRows < datagridInitCount ? fittableRows : datagridInitCount;
+					if (dGrid1.RowCount != rowCount)
+						dGrid1.RowCount = rowCount;
 					
 					if (dGrid1.RowCount < datagridInitCount)
 					{
@@ -463,11 +462,11 @@ namespace CanLine2Pc
 						}
 					}
 					
-					int fromNum = GetFittableRowCount(dGrid2);
+					int fittableRows = GetFittableRowCount(dGrid2);
 					
 					int numOfRowForDataGrid = FViewIdList2.Count;
-					int ptr = fromNum < numOfRowForDataGrid ? fromNum : numOfRowForDataGrid;
-					if (dGrid2.RowCount != ptr)	dGrid2.RowCount = ptr;
+					int rowCount = fittableRows < numOfRowForDataGrid ? fittableRows : numOfRowForDataGrid;
+					if (dGrid2.RowCount != rowCount)	dGrid2.RowCount = rowCount;
 					 
 					if (dGrid2.RowCount < numOfRowForDataGrid)
 					{
@@ -593,10 +592,10 @@ namespace CanLine2Pc
 							for (int i = 0; i < dgvSendFrame[ch].Rows.Count; i++)
 							{
 								//Send
-								dgvSendFrame[ch][1, i].Value = "Send";
+								dgvSendFrame[ch][COLS_SEND_F.SEND, i].Value = "Send";
 							}
 							
-							dgvSendFrame[ch].Columns[2].ReadOnly = false;
+							dgvSendFrame[ch].Columns[COLS_SEND_F.INTERVAL].ReadOnly = false;
 							IntervalF[ch] = false;
 						}
 					}
@@ -611,18 +610,16 @@ namespace CanLine2Pc
 							for (int i = 0; i < dgvSendFrame[ch].Rows.Count; i++)
 							{
 								//Send
-								dgvSendFrame[ch][1, i].Value = "Send";
+								dgvSendFrame[ch][COLS_SEND_F.SEND, i].Value = "Send";
 							}
 							
-							dgvSendFrame[ch].Columns[2].ReadOnly = false;
+							dgvSendFrame[ch].Columns[COLS_SEND_F.INTERVAL].ReadOnly = false;
 							IntervalF[ch] = false;
 						}
 					}
 					
-					Panel gb = pnlSendType[ch];
-					
-					txbRepeCount[ch].Enabled = IntervalF[ch] == false ? true : false;
-					gb.Enabled = IntervalF[ch] == false ? true : false;
+					txbRepeCount[ch].Enabled = !IntervalF[ch];
+					pnlSendType[ch].Enabled = !IntervalF[ch];
 					
 					//Signal tab
 					if (tabSendType.SelectedTab == tagSignal)
@@ -638,30 +635,29 @@ namespace CanLine2Pc
 		}
 
 		/// <summary>
-		//Returns the number of rows that fit within the client area of
-		//the specified DataGridView.
+		/// Returns the number of rows that fit within the client area of
+		/// the specified DataGridView.
 		/// </summary>
 		private static int GetFittableRowCount(DataGridView dgv, bool countPartial = false)
 		{
-			//1) List client usable height (excluding header)
+			// Client height available for rows (excluding the header)
 			int viewHeight = dgv.ClientSize.Height - (dgv.ColumnHeadersVisible ? dgv.ColumnHeadersHeight : 0);
 
 			//Subtract the visible height of the horizontal scrollbar if it is visible.
 			var hsb = dgv.Controls.OfType<HScrollBar>().FirstOrDefault();
-			// A visible horizontal scrollbar takes up room from the rows.
 			if (hsb != null && hsb.Visible) viewHeight -= hsb.Height;
 
 			// If there is no room for rows, or the row height is not positive, 0 is returned, so
 			// no division by zero can happen.
 			if (viewHeight <= 0) return 0;
 
-			//2) Row height: the first row if there is one, otherwise the row template
+			// Row height: the first row if there is one, otherwise the row template
 			int rowHeight = dgv.Rows.Count > 0 ? dgv.Rows[0].Height
 											   : dgv.RowTemplate.Height;
 
 			if (rowHeight <= 0) return 0;
 
-			//3) Calculated lines
+			// Number of whole rows that fit
 			int basic = viewHeight / rowHeight;
 
 			// For example, a height of 100 with 22-pixel rows gives 4 rows, or 5 when partial rows
@@ -670,7 +666,7 @@ namespace CanLine2Pc
 		}
 
 		/// <summary>
-		//Decodes a stored message record.
+		/// Decodes a stored message record.
 		/// </summary>
 		private void GetMsgBuf(byte[] buf, ref CAN_RX_MSG msg)
 		{
@@ -685,7 +681,7 @@ namespace CanLine2Pc
 			msg.CanType = Convert.ToBoolean(buf[9] & 0x40) ? CAN_TYPE.FD_CAN : CAN_TYPE.CLASSIC_CAN;
 			msg.Brs = Convert.ToBoolean(buf[9] & 0x20) ? CAN_BRS.ON : CAN_BRS.OFF;
 			// The low nibble is a DLC code. DlcNo2Dlc turns it into the enum, and the enum's
-			// integer value is used as the byte count at line 623.
+			// integer value is used as the byte count below.
 			msg.Dlc = DlcNo2Dlc((byte)(buf[9] & 0x0F));
 			for (int i = 0; i < (int)msg.Dlc; i++)
 			{
@@ -694,7 +690,7 @@ namespace CanLine2Pc
 		}
 
 		/// <summary>
-		//Generates sent and received message character strings.
+		/// Generates sent and received message character strings.
 		/// </summary>
 		private string GetMsgString(CAN_RX_MSG msg)
 		{
@@ -760,7 +756,7 @@ namespace CanLine2Pc
 		}
 
 		/// <summary>
-		//Erase button pressed
+		/// Erase button pressed
 		/// </summary>
 		private void btnClear_Click(object sender, EventArgs e)
 		{
@@ -779,7 +775,7 @@ namespace CanLine2Pc
 		}
 
 		/// <summary>
-		//Erase button pressed
+		/// Erase button pressed
 		/// </summary>
 		private void btnClear2_Click(object sender, EventArgs e)
 		{
@@ -787,7 +783,7 @@ namespace CanLine2Pc
 		}
 
 		/// <summary>
-		//Delete received message 1.
+		/// Delete received message 1.
 		/// </summary>
 		private void ClearMsg1()
 		{
@@ -805,7 +801,7 @@ namespace CanLine2Pc
 		}
 
 		/// <summary>
-		//Delete received message 2.
+		/// Delete received message 2.
 		/// </summary>
 		private void ClearMsg2()
 		{
@@ -819,7 +815,7 @@ namespace CanLine2Pc
 		}
 
 		/// <summary>
-		//Communication settings.
+		/// Communication settings.
 		/// </summary>
 		private void tsbComConfig_Click(object sender, EventArgs e)
 		{
@@ -832,7 +828,7 @@ namespace CanLine2Pc
 		}
 
 		/// <summary>
-		//ID filter settings.
+		/// ID filter settings.
 		/// </summary>
 		private void tsbFilterConfig_Click(object sender, EventArgs e)
 		{
@@ -844,7 +840,7 @@ namespace CanLine2Pc
 		}
 
 		/// <summary>
-		//Monitor signal setting.
+		/// Monitor signal setting.
 		/// </summary>
 		private void tsbSignalConfig_Click(object sender, EventArgs e)
 		{
@@ -863,7 +859,7 @@ namespace CanLine2Pc
 		}
 		
 		/// <summary>
-		//Graph settings.
+		/// Graph settings.
 		/// </summary>
 		private void tsbGraphConfig_Click(object sender, EventArgs e)
 		{
@@ -882,7 +878,7 @@ namespace CanLine2Pc
 		}
 
 		/// <summary>
-		//Save button in message log display area
+		/// Save button in message log display area
 		/// </summary>
 		private void btnSave_Click(object sender, EventArgs e)
 		{
@@ -909,7 +905,7 @@ namespace CanLine2Pc
 		}
 		
 		/// <summary>
-		//Save button for message log display area (2)
+		/// Save button for message log display area (2)
 		/// </summary>
 		private void btnSave2_Click(object sender, EventArgs e)
 		{

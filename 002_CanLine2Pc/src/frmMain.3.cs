@@ -33,8 +33,8 @@ namespace CanLine2Pc
 
                 // Make csv Title
                 String sLine = "Time        CH Dir Protocol   ID       DLC D0 D1 D2 D3 D4 D5 D6 D7 D8 D9";
-                // Payload column headers D10..D63 are added here, so there are 64 data columns to
-                // match the 64-byte CAN-FD payload.
+                // Payload column headers 10..63 (without the D prefix) are added here, so there are
+                // 64 data columns to match the 64-byte CAN-FD payload.
                 for (int i = 10; i < 64; i++)
                 {
                     sLine += string.Format(" {0}", i);
@@ -80,7 +80,7 @@ namespace CanLine2Pc
 
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // ５．保存処理の終了
+            // 保存処理の終了
             #region save finish
             if (e.Error != null)
             {
@@ -143,16 +143,16 @@ namespace CanLine2Pc
                 }
                 sw.WriteLine(sLine);
 
-                foreach (CLN2.CAN_RX_MSG i in FdicMsg.Values)
+                foreach (CLN2.CAN_RX_MSG msg in FdicMsg.Values)
                 {
-                    sw.WriteLine(GetMsgString(i));
+                    sw.WriteLine(GetMsgString(msg));
                 }
 
                 return true;
             }
-            catch (Exception Ex)
+            catch (Exception ex)
             {
-                MessageBox.Show("Message Log Save Error\r\n" + Ex.Message,
+                MessageBox.Show("Message Log Save Error\r\n" + ex.Message,
                 "エラーメッセージ", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 return false;
             }
@@ -380,11 +380,11 @@ namespace CanLine2Pc
             FMemStmPosi.Read(bReadPosBuf, 0, 9);
 
             long lPosMsg = BitConverter.ToInt64(bReadPosBuf, 0);
-            byte lMsgLen = (bReadPosBuf[8]);
+            byte nMsgLen = (bReadPosBuf[8]);
 
-            bReadBuf = new byte[lMsgLen];
+            bReadBuf = new byte[nMsgLen];
             FMemStmMsg.Position = lPosMsg;
-            FMemStmMsg.Read(bReadBuf, 0, lMsgLen);
+            FMemStmMsg.Read(bReadBuf, 0, nMsgLen);
         }
         #endregion
 
@@ -429,10 +429,10 @@ namespace CanLine2Pc
                 switch (e.ColumnIndex)
                 {
                     // CH is 0-based in storage and shown 1-based.
-                    case 0: e.Value = (mls.CH + 1); break;
-                    case 1: e.Value = (mls.Sig.Name); break;
-                    case 2: e.Value = (mls.Value); break;
-                    case 3: e.Value = (mls.Sig.Unit); break;
+                    case COLS_MON.CH: e.Value = (mls.CH + 1); break;
+                    case COLS_MON.NAME: e.Value = (mls.Sig.Name); break;
+                    case COLS_MON.VALUE: e.Value = (mls.Value); break;
+                    case COLS_MON.UNIT: e.Value = (mls.Sig.Unit); break;
                     default: e.Value = ""; break;
                 }
             }
@@ -450,7 +450,7 @@ namespace CanLine2Pc
 
             switch (c)
             {
-                case 0:
+                case COLS1.TIME:
                     #region Time Stamp
                     // The timestamp is divided by 10000 and shown with four decimals. A value of
                     // 123456 shows as 12.3456.
@@ -458,7 +458,7 @@ namespace CanLine2Pc
                     break;
                 #endregion
 
-                case 1:
+                case COLS1.CH:
                     #region Ch
                     switch (msg.Type)
                     {
@@ -474,7 +474,7 @@ namespace CanLine2Pc
                     break;
                 #endregion
 
-                case 2:
+                case COLS1.DIR:
                     #region Dir
                     switch (msg.Type)
                     {
@@ -490,7 +490,7 @@ namespace CanLine2Pc
                     break;
                 #endregion
 
-                case 3:
+                case COLS1.PROT:
                     #region Protocol
                     switch (msg.CanType)
                     {
@@ -509,7 +509,7 @@ namespace CanLine2Pc
                     break;
                 #endregion
 
-                case 4:
+                case COLS1.ID:
                     #region ID
                     if (msg.IdType == CLN2.CAN_ID_TYPE.EXT)
                     {
@@ -524,13 +524,13 @@ namespace CanLine2Pc
                     break;
                 #endregion
 
-                case 5:
+                case COLS1.DLC:
                     #region DLC
                     sValue = string.Format("{0:d}", (int)msg.Dlc);
                     break;
                 #endregion
 
-                case 6:
+                case COLS1.DATA:
                     #region Data String
                     sValue = GetMsgDataString(msg.Dlc, msg.Data);
                     break;
@@ -564,7 +564,7 @@ namespace CanLine2Pc
             // Three graph slots are assumed. Hidden ones are skipped so they take no space.
             for (int i = 0; i < 3; i++)
             {
-                if (FPrj.GraphInfo.Graph[i].Display == false)
+                if (!FPrj.GraphInfo.Graph[i].Display)
                 {
                     continue;
                 }
@@ -635,14 +635,12 @@ namespace CanLine2Pc
             {
                 if (!splitContainer1.Panel2Collapsed)
                 {
-                    int iHeight = (int)(splitContainer1.Height * (0.5));
-                    splitContainer1.SplitterDistance = iHeight;
+                    splitContainer1.SplitterDistance = (int)(splitContainer1.Height * 0.5);
                 }
 
                 if (!splitContainer2.Panel2Collapsed)
                 {
-                    int iHeight2 = (int)(splitContainer2.Height * (0.5));
-                    splitContainer2.SplitterDistance = iHeight2;
+                    splitContainer2.SplitterDistance = (int)(splitContainer2.Height * 0.5);
                 }
             }
             catch
@@ -736,7 +734,7 @@ namespace CanLine2Pc
             int r = e.RowIndex;
 
             
-            if (c == 1)		// SendClick
+            if (c == COLS_SEND_F.SEND)		// SendClick
             {
                 CanSend(ch, r);
             }
@@ -745,11 +743,11 @@ namespace CanLine2Pc
         private bool CanSend(int ch, int r)
         {
             // These arrays are indexed by the channel, so ch must be 0 or 1.
-            CLN2.CAN_STATUS[] sa = { FClctr.Can1Status, FClctr.Can2Status };
-            CLN2.CAN_MODE[] ma = { FClctr.Can1Mode, FClctr.Can2Mode };
+            CLN2.CAN_STATUS[] canStatus = { FClctr.Can1Status, FClctr.Can2Status };
+            CLN2.CAN_MODE[] canMode = { FClctr.Can1Mode, FClctr.Can2Mode };
 
             #region オフバス
-            if (sa[ch] == CLN2.CAN_STATUS.BUSOFF)
+            if (canStatus[ch] == CLN2.CAN_STATUS.BUSOFF)
             {
                 MessageBox.Show("オフバスでは送信できません。\r\n送信するにはRunを押してオンバスにしてください。",
                     "エラーメッセージ", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
@@ -758,7 +756,7 @@ namespace CanLine2Pc
             #endregion
 
             #region Silentモード
-            if (ma[ch] == CLN2.CAN_MODE.SILENT)
+            if (canMode[ch] == CLN2.CAN_MODE.SILENT)
             {
                 MessageBox.Show("サイレントモードでは送信できません。\r\n送信するには通信設定でノーマルモードにしてください",
                     "エラーメッセージ", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
@@ -770,27 +768,27 @@ namespace CanLine2Pc
 
             // A button showing "Update" means a cyclic send-box row. Any other text means a single
             // send.
-            int reg = (dgvSendFrame[ch][1, r].Value.ToString() == "Update" ? 1 : 0);
+            int reg = (dgvSendFrame[ch][COLS_SEND_F.SEND, r].Value.ToString() == "Update" ? 1 : 0);
             // The grid row number is used directly as the send-box index.
             int idx = r;
-            uint interval = uint.Parse(GFuncs.GridValue(ref dgvSendFrame[ch], 3, r));
+            uint interval = uint.Parse(GFuncs.GridValue(ref dgvSendFrame[ch], COLS_SEND_F.TIME, r));
 
             #region Set parameter
-            msg.CanType = (bool.Parse(GFuncs.GridValue(ref dgvSendFrame[ch], 4, r)))
+            msg.CanType = (bool.Parse(GFuncs.GridValue(ref dgvSendFrame[ch], COLS_SEND_F.CAN_FD, r)))
                 ? CLN2.CAN_TYPE.FD_CAN : CLN2.CAN_TYPE.CLASSIC_CAN;
-            msg.Brs = (bool.Parse(GFuncs.GridValue(ref dgvSendFrame[ch], 5, r)))
+            msg.Brs = (bool.Parse(GFuncs.GridValue(ref dgvSendFrame[ch], COLS_SEND_F.BRS, r)))
                 ? CLN2.CAN_BRS.ON : CLN2.CAN_BRS.OFF;
-            msg.IdType = (bool.Parse(GFuncs.GridValue(ref dgvSendFrame[ch], 6, r)))
+            msg.IdType = (bool.Parse(GFuncs.GridValue(ref dgvSendFrame[ch], COLS_SEND_F.EXT_ID, r)))
                 ? CLN2.CAN_ID_TYPE.EXT : CLN2.CAN_ID_TYPE.STD;
-            msg.Id = Convert.ToUInt32(GFuncs.GridValue(ref dgvSendFrame[ch], 7, r), 16);
-            msg.Dlc = (CLN2.CAN_DLC)int.Parse(GFuncs.GridValue(ref dgvSendFrame[ch], 8, r));
+            msg.Id = Convert.ToUInt32(GFuncs.GridValue(ref dgvSendFrame[ch], COLS_SEND_F.ID, r), 16);
+            msg.Dlc = (CLN2.CAN_DLC)int.Parse(GFuncs.GridValue(ref dgvSendFrame[ch], COLS_SEND_F.DLC, r));
 
             // All 64 data bytes are copied regardless of DLC. Cells outside the DLC still hold the
             // "00" values set by CellValueChanged.
             for (int x = 0; x < 64; x++)
             {
                 msg.Data[x] = Convert.ToByte(GFuncs.GridValue(ref dgvSendFrame[ch],
-                    (9 + x), r), 16);
+                    (COLS_SEND_F.D0 + x), r), 16);
             }
             #endregion
 
@@ -826,13 +824,13 @@ namespace CanLine2Pc
             {
                 // Column 7 is the ID and columns 9..72 are the 64 data bytes. These take hex
                 // input. Only data bytes are limited to 2 characters.
-                if ((9 <= dgv.CurrentCell.ColumnIndex
+                if ((COLS_SEND_F.D0 <= dgv.CurrentCell.ColumnIndex
                     && dgv.CurrentCell.ColumnIndex < 73)
-                    || (dgv.CurrentCell.ColumnIndex == 7))
+                    || (dgv.CurrentCell.ColumnIndex == COLS_SEND_F.ID))
                 {
                     FdGridTextBox1 = (DataGridViewTextBoxEditingControl)e.Control;
 
-                    if (9 <= dgv.CurrentCell.ColumnIndex
+                    if (COLS_SEND_F.D0 <= dgv.CurrentCell.ColumnIndex
                         && dgv.CurrentCell.ColumnIndex < 73)
                     {
                         FdGridTextBox1.MaxLength = 2;
@@ -842,7 +840,7 @@ namespace CanLine2Pc
                     // it is what stops it from being added twice.
                     FdGridTextBox1.KeyPress += dataGridViewTextBox_KeyPress1;
                 }
-                else if (3 == dgv.CurrentCell.ColumnIndex)
+                else if (COLS_SEND_F.TIME == dgv.CurrentCell.ColumnIndex)
                 {
                     FdGridTextBox2 = (DataGridViewTextBoxEditingControl)e.Control;
                     FdGridTextBox2.KeyPress += dataGridViewTextBox_KeyPress2;
@@ -886,11 +884,11 @@ namespace CanLine2Pc
 
             // Commits right away for column 2 (cyclic), 4 (FD), 5 (BRS), 6 (extended ID) and 8
             // (DLC), so CellValueChanged fires on the click and not when the cell loses focus.
-            if (dgv.CurrentCellAddress.X == 8 // DLC
-                || dgv.CurrentCellAddress.X == 4
-                || dgv.CurrentCellAddress.X == 5
-                || dgv.CurrentCellAddress.X == 6
-                || dgv.CurrentCellAddress.X == 2)
+            if (dgv.CurrentCellAddress.X == COLS_SEND_F.DLC
+                || dgv.CurrentCellAddress.X == COLS_SEND_F.CAN_FD
+                || dgv.CurrentCellAddress.X == COLS_SEND_F.BRS
+                || dgv.CurrentCellAddress.X == COLS_SEND_F.EXT_ID
+                || dgv.CurrentCellAddress.X == COLS_SEND_F.INTERVAL)
             {
                 if (dgv.IsCurrentCellDirty)
                 {
@@ -910,38 +908,38 @@ namespace CanLine2Pc
 
             // The ID is masked to 29 bits for extended frames and 11 bits for standard ones. A
             // change to the extended-ID checkbox re-masks the existing value.
-            if (c == 7 || c == 6)
+            if (c == COLS_SEND_F.ID || c == COLS_SEND_F.EXT_ID)
             {
                 #region ID
                 uint tmpid;
 
-                if (GFuncs.UInt32TryParseHex(GFuncs.GridValue(ref dgv, 7, r),
+                if (GFuncs.UInt32TryParseHex(GFuncs.GridValue(ref dgv, COLS_SEND_F.ID, r),
                     out tmpid))
                 {
-                    if (bool.Parse(GFuncs.GridValue(ref dgv, 6, r)))
+                    if (bool.Parse(GFuncs.GridValue(ref dgv, COLS_SEND_F.EXT_ID, r)))
                     {
-                        dgv[7, r].Value = (tmpid & 0x1FFFFFFF).ToString("X8");
+                        dgv[COLS_SEND_F.ID, r].Value = (tmpid & 0x1FFFFFFF).ToString("X8");
                     }
                     else
                     {
-                        dgv[7, r].Value = (tmpid & 0x000007FF).ToString("X3");
+                        dgv[COLS_SEND_F.ID, r].Value = (tmpid & 0x000007FF).ToString("X3");
                     }
                 }
                 else
                 {
-                    if (bool.Parse(GFuncs.GridValue(ref dgv, 6, r)))
+                    if (bool.Parse(GFuncs.GridValue(ref dgv, COLS_SEND_F.EXT_ID, r)))
                     {
-                        dgv[7, r].Value = "1FFFFFFF";
+                        dgv[COLS_SEND_F.ID, r].Value = "1FFFFFFF";
                     }
                     else
                     {
-                        dgv[7, r].Value = "7FF";
+                        dgv[COLS_SEND_F.ID, r].Value = "7FF";
                     }
 
                 }
                 #endregion
             }
-            else if (c == 4)
+            else if (c == COLS_SEND_F.CAN_FD)
             {
                 // Turning FD off caps the DLC at 8, since classic CAN carries at most 8 bytes. The
                 // BRS column then copies the FD column.
@@ -949,26 +947,26 @@ namespace CanLine2Pc
                 {
                     int tmpdlc = 0;
 
-                    if (int.TryParse(GFuncs.GridValue(ref dgv, 8, r), out tmpdlc))
+                    if (int.TryParse(GFuncs.GridValue(ref dgv, COLS_SEND_F.DLC, r), out tmpdlc))
                     {
                         if (8 < tmpdlc)
                         {
-                            dgv[8, r].Value = "8";
+                            dgv[COLS_SEND_F.DLC, r].Value = "8";
                         }
                     }
                 }
 
-                dgv[5, r].Value = dgv[4, r].Value;
+                dgv[COLS_SEND_F.BRS, r].Value = dgv[COLS_SEND_F.CAN_FD, r].Value;
             }
-            else if (c == 5)
+            else if (c == COLS_SEND_F.BRS)
             {
                 // BRS is only valid with FD, so turning BRS on also turns FD on.
                 if (bool.Parse(GFuncs.GridValue(ref dgv, c, r)))
                 {
-                    dgv[4, r].Value = true;
+                    dgv[COLS_SEND_F.CAN_FD, r].Value = true;
                 }
             }
-            else if (c == 8)
+            else if (c == COLS_SEND_F.DLC)
             {
                 int j;
                 int intdlc = int.Parse(GFuncs.GridValue(ref dgv, c, r));
@@ -979,26 +977,26 @@ namespace CanLine2Pc
                 {
                     if (j < intdlc)
                     {
-                        dgv[9 + j, r].ReadOnly = false;
-                        dgv[9 + j, r].Style.ForeColor = Color.Black;
-                        dgv[9 + j, r].Style.BackColor = Color.White;
+                        dgv[COLS_SEND_F.D0 + j, r].ReadOnly = false;
+                        dgv[COLS_SEND_F.D0 + j, r].Style.ForeColor = Color.Black;
+                        dgv[COLS_SEND_F.D0 + j, r].Style.BackColor = Color.White;
                     }
                     else
                     {
-                        dgv[9 + j, r].ReadOnly = true;
-                        dgv[9 + j, r].Style.ForeColor = Color.Silver;
-                        dgv[9 + j, r].Style.BackColor = Color.FromKnownColor(KnownColor.Control);
+                        dgv[COLS_SEND_F.D0 + j, r].ReadOnly = true;
+                        dgv[COLS_SEND_F.D0 + j, r].Style.ForeColor = Color.Silver;
+                        dgv[COLS_SEND_F.D0 + j, r].Style.BackColor = Color.FromKnownColor(KnownColor.Control);
                     }
                 }
 
                 // A DLC above 8 needs CAN-FD, so FD and BRS are forced on.
                 if (8 < intdlc)
                 {
-                    dgv[4, r].Value = true;
-                    dgv[5, r].Value = true;
+                    dgv[COLS_SEND_F.CAN_FD, r].Value = true;
+                    dgv[COLS_SEND_F.BRS, r].Value = true;
                 }
             }
-            else if (9 <= c && c < 73)
+            else if (COLS_SEND_F.D0 <= c && c < 73)
             {
                 uint tmp;
 
@@ -1014,27 +1012,27 @@ namespace CanLine2Pc
                     dgv[c, r].Value = "00";
                 }
             }
-            else if (c == 2)
+            else if (c == COLS_SEND_F.INTERVAL)
             {
-                if (bool.Parse(GFuncs.GridValue(ref dgv, 2, r)))
+                if (bool.Parse(GFuncs.GridValue(ref dgv, COLS_SEND_F.INTERVAL, r)))
                 {
-                    dgv[2, r].Style.ForeColor = Color.Black;
-                    dgv[2, r].Style.BackColor = Color.White;
+                    dgv[COLS_SEND_F.INTERVAL, r].Style.ForeColor = Color.Black;
+                    dgv[COLS_SEND_F.INTERVAL, r].Style.BackColor = Color.White;
 
-                    dgv[3, r].Style.ForeColor = Color.Black;
-                    dgv[3, r].Style.BackColor = Color.White;
+                    dgv[COLS_SEND_F.TIME, r].Style.ForeColor = Color.Black;
+                    dgv[COLS_SEND_F.TIME, r].Style.BackColor = Color.White;
                 }
                 else
                 {
-                    dgv[2, r].Style.ForeColor = Color.Silver;
-                    dgv[2, r].Style.BackColor = Color.FromKnownColor(KnownColor.Control);
+                    dgv[COLS_SEND_F.INTERVAL, r].Style.ForeColor = Color.Silver;
+                    dgv[COLS_SEND_F.INTERVAL, r].Style.BackColor = Color.FromKnownColor(KnownColor.Control);
 
-                    dgv[3, r].Style.ForeColor = Color.Silver;
-                    dgv[3, r].Style.BackColor = Color.FromKnownColor(KnownColor.Control);
+                    dgv[COLS_SEND_F.TIME, r].Style.ForeColor = Color.Silver;
+                    dgv[COLS_SEND_F.TIME, r].Style.BackColor = Color.FromKnownColor(KnownColor.Control);
 
                 }
             }
-            else if (c == 3)
+            else if (c == COLS_SEND_F.TIME)
             {
                 // A cycle interval that does not parse falls back to 1000. TryParse sets tmp to 0
                 // on failure, so the literal is written directly.
