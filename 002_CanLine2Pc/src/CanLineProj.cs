@@ -28,7 +28,7 @@ namespace CanLine2Pc
         public CAN_CONFIG[] CanConfig = new CAN_CONFIG[2];
 
         // フィルタ情報
-        public FILTER_INFO[,] FilterInfo = new FILTER_INFO[2, 10];
+        public FILTER_INFO[,] FilterInfo = new FILTER_INFO[2, CAN_ID_FILTER_NUM];
         public class FILTER_INFO
         {
             public bool Enable;
@@ -68,7 +68,7 @@ namespace CanLine2Pc
             public int X_Rate;
             public int X_Tick;
             public int X_Num;
-            public _GRAPH[] Graph = new _GRAPH[3];
+            public _GRAPH[] Graph = new _GRAPH[MAX_GRAPH_NUM];
         }
         public class _GRAPH
         {
@@ -110,7 +110,7 @@ namespace CanLine2Pc
         }
 
         // CAN送信
-        public CAN_SEND[,] CanSend = new CAN_SEND[2, 30];
+        public CAN_SEND[,] CanSend = new CAN_SEND[2, CAN_SEND_BOX_NUM];
         public class CAN_SEND
         {
             public bool CanFD;
@@ -160,12 +160,12 @@ namespace CanLine2Pc
 			    GraphInfo.Graph[i] = new _GRAPH();
 		    }
 		    for( int ch=0; ch<2; ch++) {
-			    for( int f=0; f<10; f++) {
+			    for( int f=0; f<CAN_ID_FILTER_NUM; f++) {
 				    FilterInfo[ch,f] = new FILTER_INFO();
 			    }
 		    }
 		    for( int ch=0; ch<2; ch++) {
-			    for( int box=0; box<30; box++) {
+			    for( int box=0; box<CAN_SEND_BOX_NUM; box++) {
 				    CanSend[ch,box] = new CAN_SEND();
 			    }
 			    CanSendType[ch] = 0;
@@ -200,7 +200,7 @@ namespace CanLine2Pc
 			GraphInfo.X_Rate = 100;
 			GraphInfo.X_Tick = 10;
 			GraphInfo.X_Num = 100;
-			for( int i=0; i<3; i++) {
+			for( int i=0; i<MAX_GRAPH_NUM; i++) {
 				GraphInfo.Graph[i].Display = false;
 				GraphInfo.Graph[i].Y_Min = 0;
 				GraphInfo.Graph[i].Y_Tick = 10;
@@ -220,7 +220,7 @@ namespace CanLine2Pc
 
 			//  フィルタ情報
 			for( int ch=0; ch<2; ch++) {
-				for( int f=0; f<10; f++) {
+				for( int f=0; f<CAN_ID_FILTER_NUM; f++) {
 					FilterInfo[ch,f].Enable = false;
 					FilterInfo[ch,f].ExtID = false;
 					FilterInfo[ch,f].FromID = "";
@@ -229,7 +229,7 @@ namespace CanLine2Pc
 			}
 		    //  送信情報
 		    for( int ch=0; ch<2; ch++) {
-			    for( int box=0; box<30; box++) {
+			    for( int box=0; box<CAN_SEND_BOX_NUM; box++) {
                     CanSend[ch,box].CanFD = false;
 				    CanSend[ch,box].BRS = false;
 				    CanSend[ch,box].ExtID = false;
@@ -255,7 +255,7 @@ namespace CanLine2Pc
             int total = 0;
 
             for (int i = 0; i < MAX_GRAPH_NUM; i++) {
-                if (GraphInfo.Graph[i].Display == true) {
+                if (GraphInfo.Graph[i].Display) {
                     total += 1;
                 }
             }
@@ -311,7 +311,7 @@ namespace CanLine2Pc
 					sw.WriteLine( "X_Rate," + GraphInfo.X_Rate.ToString());
 					sw.WriteLine( "X_Tick," + GraphInfo.X_Tick.ToString());
 					sw.WriteLine( "X_Num," + GraphInfo.X_Num.ToString());
-					for( int g=0; g<3; g++) {
+					for( int g=0; g<MAX_GRAPH_NUM; g++) {
 						sw.WriteLine( string.Format( "[GRAPH{0}]", g+1));
 						sw.WriteLine( "Display," + GraphInfo.Graph[g].Display.ToString());
 						sw.WriteLine( "Y_Min," + GraphInfo.Graph[g].Y_Min.ToString(CultureInfo.InvariantCulture));
@@ -350,7 +350,7 @@ namespace CanLine2Pc
 					//---------------------------------------
 					for( int ch=0; ch<2; ch++) {
 						sw.WriteLine( "[" + strCh[ch] + "_FILTER]");
-						for( int f=0; f<10; f++) {
+						for( int f=0; f<CAN_ID_FILTER_NUM; f++) {
 							string sData = (f+1).ToString() + ",";
 							sData += FilterInfo[ch,f].Enable.ToString() + ",";
 							sData += FilterInfo[ch,f].ExtID.ToString() + ",";
@@ -365,7 +365,7 @@ namespace CanLine2Pc
 					//---------------------------------------
 					for( int ch=0; ch<2; ch++) {
 						sw.WriteLine( "[" + strCh[ch] + "_SEND]");
-						for( int box=0; box<30; box++) {
+						for( int box=0; box<CAN_SEND_BOX_NUM; box++) {
                             string sData = (box + 1).ToString() + ",";
                             sData += CanSend[ch, box].CanFD.ToString() + ",";
 							sData += CanSend[ch,box].BRS.ToString() + ",";
@@ -470,44 +470,44 @@ namespace CanLine2Pc
 						// A line with no comma is treated as a section header; a blank line falls
 						// here too and resets Section to -1.
 						if (sCel.Length == 1) {
-							string sCel1 = sCel[0];
-							if (sCel1 == "[CAN1_SIGNAL]") {
+							string sCel0 = sCel[0];
+							if (sCel0 == "[CAN1_SIGNAL]") {
 								Section = 0;  // 信号1セクション
 								ch = 0;
-							} else if (sCel1 == "[CAN2_SIGNAL]") {
+							} else if (sCel0 == "[CAN2_SIGNAL]") {
 								Section = 0;  // 信号2セクション
 								ch = 1;
-							} else if (sCel1.Contains("[GRAPH") && int.TryParse(sCel1.Substring(6, 1), out g)) {
-								if ((0 < g) && (g <= 3)) {
+							} else if (sCel0.Contains("[GRAPH") && int.TryParse(sCel0.Substring(6, 1), out g)) {
+								if ((0 < g) && (g <= MAX_GRAPH_NUM)) {
 									Section = 1;  // グラフセクション
 									ch = 0;
 									g -= 1;
 								}
-							} else if (sCel1 == "[LOG]") {
+							} else if (sCel0 == "[LOG]") {
 								Section = 2;  // ログセクション
-							} else if (sCel1 == "[MON]") {
+							} else if (sCel0 == "[MON]") {
 								Section = 3;  // モニターセクション
-							} else if (sCel1 == "[CAN1_FILTER]") {
+							} else if (sCel0 == "[CAN1_FILTER]") {
 								Section = 4;  // フィルタ1セクション
 								ch = 0;
-							} else if (sCel1 == "[CAN2_FILTER]") {
+							} else if (sCel0 == "[CAN2_FILTER]") {
 								Section = 4;  // フィルタ2セクション
 								ch = 1;
-							} else if (sCel1 == "[CAN1_SEND]") {
+							} else if (sCel0 == "[CAN1_SEND]") {
 								Section = 5;  // 送信1セクション
 								ch = 0;
-							} else if (sCel1 == "[CAN2_SEND]") {
+							} else if (sCel0 == "[CAN2_SEND]") {
 								Section = 5;  // 送信2セクション
 								ch = 1;
-							} else if (sCel1 == "[CAN1_COM]") {
+							} else if (sCel0 == "[CAN1_COM]") {
 								Section = 6;  // 通信1セクション
 								ch = 0;
-							} else if (sCel1 == "[CAN2_COM]") {
+							} else if (sCel0 == "[CAN2_COM]") {
 								Section = 6;  // 通信2セクション
 								ch = 1;
-							} else if (sCel1 == "[GRAPH_COMMON]") {
+							} else if (sCel0 == "[GRAPH_COMMON]") {
 								Section = 7;  // グラフ
-							} else if (sCel1 == "[CAN_SEND_SIGNAL]") {
+							} else if (sCel0 == "[CAN_SEND_SIGNAL]") {
 								Section = 8;  // 送信シグナル
 							} else {
 								Section = -1;
@@ -680,7 +680,7 @@ namespace CanLine2Pc
 								}
 							} else if (Section == 4) {  // フィルタセクション
 								if (int.TryParse(sCel[0], out no)) {
-									if ((0 < no) && (no <= 10)) {
+									if ((0 < no) && (no <= CAN_ID_FILTER_NUM)) {
 										no -= 1;
 										FilterInfo[ch, no].Enable = GFuncs.ToBoolDef(sCel[1], false);
 										FilterInfo[ch, no].ExtID = GFuncs.ToBoolDef(sCel[2], false);
@@ -708,7 +708,7 @@ namespace CanLine2Pc
 									}
 								} else {
 									if (int.TryParse(sCel[0], out no)) {
-										if( (0 < no) && (no <= 30)) {
+										if( (0 < no) && (no <= CAN_SEND_BOX_NUM)) {
 											no -= 1;
 											CanSend[ch,no].CanFD = GFuncs.ToBoolDef( sCel[1], false);
 											CanSend[ch,no].BRS = GFuncs.ToBoolDef( sCel[2], false);
@@ -825,7 +825,7 @@ namespace CanLine2Pc
 				e1 = LinSat(rawMin, s, o);
 				e2 = LinSat(rawMax, s, o);
 			} else {
-				ulong maxU = (ulong)(sigInfo.BitSize == 64 ? ulong.MaxValue : (1UL << sigInfo.BitSize) - 1UL);
+				ulong maxU = sigInfo.BitSize == 64 ? ulong.MaxValue : (1UL << sigInfo.BitSize) - 1UL;
 				rawMin = 0m;
 				rawMax = (decimal)maxU;
 				e1 = LinSat(rawMin, s, o);
@@ -936,17 +936,17 @@ namespace CanLine2Pc
 		{
 			// BitSize 64 is handled apart because 1UL << 64 masks the shift count to 0 in C# and
 			// would give a zero mask. Example: BitSize 12 gives 0xFFF.
-			ulong mask = (ulong)((sigInfo.BitSize == 64) ? ulong.MaxValue : ((1UL << sigInfo.BitSize) - 1UL));
+			ulong mask = (sigInfo.BitSize == 64) ? ulong.MaxValue : ((1UL << sigInfo.BitSize) - 1UL);
 			// Min / Max
-			decimal a;
+			decimal ovMin;
 			// Min and Max are parsed with the invariant culture, so a comma decimal separator in
 			// them is not accepted; an empty or unparsable limit simply does not clamp.
-			if (decimal.TryParse(sigInfo.Min, NumberStyles.Float, CultureInfo.InvariantCulture, out a)) {
-				if (phys < a) phys = a;
+			if (decimal.TryParse(sigInfo.Min, NumberStyles.Float, CultureInfo.InvariantCulture, out ovMin)) {
+				if (phys < ovMin) phys = ovMin;
 			}
-			decimal b;
-			if (decimal.TryParse(sigInfo.Max, NumberStyles.Float, CultureInfo.InvariantCulture, out b)) {
-				if (phys > b) phys = b;
+			decimal ovMax;
+			if (decimal.TryParse(sigInfo.Max, NumberStyles.Float, CultureInfo.InvariantCulture, out ovMax)) {
+				if (phys > ovMax) phys = ovMax;
 			}
 			decimal s = ToDecimalSaturating(sigInfo.Scale, 1m);
 			decimal o = ToDecimalSaturating(sigInfo.Offset, 0m);
@@ -1003,8 +1003,7 @@ namespace CanLine2Pc
 			ulong u64 = mask << bitIndex;
 			data &= ~u64;
 			data |= (wRaw << bitIndex) & u64;
-			byte[] ba = BitConverter.GetBytes(data);
-			System.Buffer.BlockCopy(ba, 0, work, byteIndex, 8);
+			System.Buffer.BlockCopy(BitConverter.GetBytes(data), 0, work, byteIndex, 8);
 			// High
 			if (64 < (bitIndex + sigInfo.BitSize)) {
 				ulong data2 = BitConverter.ToUInt64(work, byteIndex + 8);
@@ -1013,8 +1012,7 @@ namespace CanLine2Pc
 				u64 = mask >> (64 - bitIndex);
 				data2 &= ~u64;
 				data2 |= (wRaw >> (64 - bitIndex)) & u64;
-				byte[] ba2 = BitConverter.GetBytes(data2);
-				System.Buffer.BlockCopy(ba2, 0, work, byteIndex + 8, 8);
+				System.Buffer.BlockCopy(BitConverter.GetBytes(data2), 0, work, byteIndex + 8, 8);
 			}
 			if (sigInfo.Endian != 1) System.Array.Reverse(work, 0, 64);
 			System.Buffer.BlockCopy(work, 0, frame, 0, 64);

@@ -5,8 +5,6 @@ using System.Drawing;
 using System.IO.Ports;
 using System.Security;
 using System.Windows.Forms;
-using System.Diagnostics.Eventing.Reader;
-using System.Reflection.Emit;
 
 using CanLine2_NET;
 using System.Drawing.Drawing2D;
@@ -27,9 +25,9 @@ namespace CanLine2Pc
         /// <param name="e"></param>
         private void btnIntevalStart1_Click(object sender, EventArgs e)
         {
-            var brn = (Button)sender;
+            var btn = (Button)sender;
             // The button Tag holds the channel as 0 or 1, the index into every per-channel array.
-            var ch = int.Parse(brn.Tag.ToString());                         // チャンネル
+            var ch = int.Parse(btn.Tag.ToString());                         // チャンネル
             var mode = new CLN2.CAN_MODE[] { FClctr.Can1Mode, FClctr.Can2Mode };
 
             // Silent mode is refused before anything is written to the send boxes.
@@ -42,7 +40,7 @@ namespace CanLine2Pc
             }
 
             // Tx 有効設定チェック
-            if (!IsCheck(ref dgvSendFrame[ch], 2))
+            if (!IsCheck(ref dgvSendFrame[ch], COLS_SEND_F.INTERVAL))
             {
                 if (rdoSchedule[ch].Checked)
                 {
@@ -60,8 +58,8 @@ namespace CanLine2Pc
             }
 
             // One flag per send box; the frame grid holds 30 rows per channel, as
-            // LoadGridSendFrame fills them.
-            var intervalFlags = new bool[30];
+            // InitDataGridSendFrame adds them.
+            var intervalFlags = new bool[CLN2.CAN_SEND_BOX_NUM];
 
             // Txデータ送信BOXに設定
             for (int i = 0; i < dgvSendFrame[ch].Rows.Count; i++)
@@ -69,23 +67,23 @@ namespace CanLine2Pc
                 CLN2.CAN_TX_MSG TxMsg = new CLN2.CAN_TX_MSG();
                 // Column 3 holds the time as decimal text; the paste filter admits only unsigned
                 // integers there.
-                uint time = uint.Parse(GFuncs.GridValue(ref dgvSendFrame[ch], 3, i));
+                uint time = uint.Parse(GFuncs.GridValue(ref dgvSendFrame[ch], COLS_SEND_F.TIME, i));
                 // Tx Tx送信データ指定のためにテーブルを作成する
-                TxMsg.CanType = bool.Parse(dgvSendFrame[ch][4, i].Value.ToString()) == true ? CLN2.CAN_TYPE.FD_CAN : CLN2.CAN_TYPE.CLASSIC_CAN;
-                TxMsg.Brs = bool.Parse(dgvSendFrame[ch][5, i].Value.ToString()) == true ? CLN2.CAN_BRS.ON : CLN2.CAN_BRS.OFF;
-                TxMsg.IdType = bool.Parse(dgvSendFrame[ch][6, i].Value.ToString()) == true ? CLN2.CAN_ID_TYPE.EXT : CLN2.CAN_ID_TYPE.STD;
+                TxMsg.CanType = bool.Parse(dgvSendFrame[ch][COLS_SEND_F.CAN_FD, i].Value.ToString()) ? CLN2.CAN_TYPE.FD_CAN : CLN2.CAN_TYPE.CLASSIC_CAN;
+                TxMsg.Brs = bool.Parse(dgvSendFrame[ch][COLS_SEND_F.BRS, i].Value.ToString()) ? CLN2.CAN_BRS.ON : CLN2.CAN_BRS.OFF;
+                TxMsg.IdType = bool.Parse(dgvSendFrame[ch][COLS_SEND_F.EXT_ID, i].Value.ToString()) ? CLN2.CAN_ID_TYPE.EXT : CLN2.CAN_ID_TYPE.STD;
                 // The ID cell holds hex text, as written with X3 or X8 by LoadGridSendFrame.
-                TxMsg.Id = Convert.ToUInt32(GFuncs.GridValue(ref dgvSendFrame[ch], 7, i), 16);
-                TxMsg.Dlc = (CLN2.CAN_DLC)int.Parse(GFuncs.GridValue(ref dgvSendFrame[ch], 8, i));
+                TxMsg.Id = Convert.ToUInt32(GFuncs.GridValue(ref dgvSendFrame[ch], COLS_SEND_F.ID, i), 16);
+                TxMsg.Dlc = (CLN2.CAN_DLC)int.Parse(GFuncs.GridValue(ref dgvSendFrame[ch], COLS_SEND_F.DLC, i));
                 // All 64 data bytes are loaded whatever the DLC; columns 9 to 72 hold bytes 0 to
                 // 63 as hex.
                 for (var di = 0; di < 64; di++)
                 {
-                    TxMsg.Data[di] = Convert.ToByte(GFuncs.GridValue(ref dgvSendFrame[ch], 9 + di, i), 16);
+                    TxMsg.Data[di] = Convert.ToByte(GFuncs.GridValue(ref dgvSendFrame[ch], COLS_SEND_F.D0 + di, i), 16);
                 }
                 // Column 2 is the Enable box; these flags choose which boxes the start call below
                 // uses.
-                intervalFlags[i] = bool.Parse(dgvSendFrame[ch][2, i].Value.ToString());
+                intervalFlags[i] = bool.Parse(dgvSendFrame[ch][COLS_SEND_F.INTERVAL, i].Value.ToString());
                 // Every row is written to its send box before sending starts. A failed write
                 // returns before any start call, so the channel is not started.
                 if (FClctr.CanSetSendBox((CLN2.CAN_CH)ch, i, TxMsg, time) != CLN2.CL_RETURN.OK)
@@ -124,13 +122,13 @@ namespace CanLine2Pc
                 // Only enabled rows get the "Update" label; stopping resets every row to "Send".
                 if (intervalFlags[i])
                 {
-                    dgvSendFrame[ch][1, i].Value = "Update";
+                    dgvSendFrame[ch][COLS_SEND_F.SEND, i].Value = "Update";
                 }
             }
             // The Enable column stays locked while sending, so the flags passed to the start call
             // cannot drift from the grid. The stop handler unlocks it, and the Enter toggle skips
             // read-only columns.
-            dgvSendFrame[ch].Columns[2].ReadOnly = true;
+            dgvSendFrame[ch].Columns[COLS_SEND_F.INTERVAL].ReadOnly = true;
             // Read by UpdateSignal and by the signal grid painter to decide on immediate sends and
             // highlighting.
             IntervalF[ch] = true;
@@ -158,9 +156,9 @@ namespace CanLine2Pc
             {
                 for (int i = 0; i < dgvSendFrame[ch].Rows.Count; i++)
                 {
-                    dgvSendFrame[ch][1, i].Value = "Send";
+                    dgvSendFrame[ch][COLS_SEND_F.SEND, i].Value = "Send";
                 }
-                dgvSendFrame[ch].Columns[2].ReadOnly = false;
+                dgvSendFrame[ch].Columns[COLS_SEND_F.INTERVAL].ReadOnly = false;
                 IntervalF[ch] = false;
             }
         }
@@ -173,31 +171,31 @@ namespace CanLine2Pc
         {
             for (int ch = 0; ch < 2; ch++)
             {
-                for (int i = 0; i < 30; i++)
+                for (int i = 0; i < CLN2.CAN_SEND_BOX_NUM; i++)
                 {
-                    dgvSendFrame[ch][4, i].Value = FPrj.CanSend[ch, i].CanFD;
-                    dgvSendFrame[ch][5, i].Value = FPrj.CanSend[ch, i].BRS;
-                    dgvSendFrame[ch][6, i].Value = FPrj.CanSend[ch, i].ExtID;
+                    dgvSendFrame[ch][COLS_SEND_F.CAN_FD, i].Value = FPrj.CanSend[ch, i].CanFD;
+                    dgvSendFrame[ch][COLS_SEND_F.BRS, i].Value = FPrj.CanSend[ch, i].BRS;
+                    dgvSendFrame[ch][COLS_SEND_F.EXT_ID, i].Value = FPrj.CanSend[ch, i].ExtID;
                     // Extended IDs are shown with 8 hex digits and standard ones with 3; the cell
                     // is always parsed back as hex.
                     if (FPrj.CanSend[ch, i].ExtID)
                     {
                         // 拡張ID
-                        dgvSendFrame[ch][7, i].Value = FPrj.CanSend[ch, i].ID.ToString("X8");
+                        dgvSendFrame[ch][COLS_SEND_F.ID, i].Value = FPrj.CanSend[ch, i].ID.ToString("X8");
                     }
                     else
                     {
                         // 標準ID
-                        dgvSendFrame[ch][7, i].Value = FPrj.CanSend[ch, i].ID.ToString("X3");
+                        dgvSendFrame[ch][COLS_SEND_F.ID, i].Value = FPrj.CanSend[ch, i].ID.ToString("X3");
                     }
-                    dgvSendFrame[ch][8, i].Value = FPrj.CanSend[ch, i].Dlc.ToString();
+                    dgvSendFrame[ch][COLS_SEND_F.DLC, i].Value = FPrj.CanSend[ch, i].Dlc.ToString();
                     for (int j = 0; j < 64; j++)
                     {
-                        dgvSendFrame[ch][9 + j, i].Value = FPrj.CanSend[ch, i].Data[j].ToString("X2");
+                        dgvSendFrame[ch][COLS_SEND_F.D0 + j, i].Value = FPrj.CanSend[ch, i].Data[j].ToString("X2");
                     }
-                    dgvSendFrame[ch][2, i].Value = FPrj.CanSend[ch, i].Interval;
-                    dgvSendFrame[ch][3, i].Value = FPrj.CanSend[ch, i].Time;
-                    dgvSendFrame[ch][1, i].Value = "Send";
+                    dgvSendFrame[ch][COLS_SEND_F.INTERVAL, i].Value = FPrj.CanSend[ch, i].Interval;
+                    dgvSendFrame[ch][COLS_SEND_F.TIME, i].Value = FPrj.CanSend[ch, i].Time;
+                    dgvSendFrame[ch][COLS_SEND_F.SEND, i].Value = "Send";
                 }
 
                 // CanSendType 0 means interval sending, any other value schedule sending.
@@ -222,25 +220,25 @@ namespace CanLine2Pc
         {
             for (int ch = 0; ch < 2; ch++)
             {
-                for (int i = 0; i < 30; i++)
+                for (int i = 0; i < CLN2.CAN_SEND_BOX_NUM; i++)
                 {
                     // Cells that do not parse fall back to defaults: false for flags, ID 0, DLC 8,
                     // data byte 0 and time 1000.
-                    FPrj.CanSend[ch, i].CanFD = GFuncs.ToBoolDef(GFuncs.GridValue(ref dgvSendFrame[ch], 4, i), false);
-                    FPrj.CanSend[ch, i].BRS = GFuncs.ToBoolDef(GFuncs.GridValue(ref dgvSendFrame[ch], 5, i), false);
-                    FPrj.CanSend[ch, i].ExtID = GFuncs.ToBoolDef(GFuncs.GridValue(ref dgvSendFrame[ch], 6, i), false);
-                    FPrj.CanSend[ch, i].ID = GFuncs.HexStrToUInt32Def(GFuncs.GridValue(ref dgvSendFrame[ch], 7, i), 0);
-                    FPrj.CanSend[ch, i].Dlc = GFuncs.ToByteDef(GFuncs.GridValue(ref dgvSendFrame[ch], 8, i), 8);
+                    FPrj.CanSend[ch, i].CanFD = GFuncs.ToBoolDef(GFuncs.GridValue(ref dgvSendFrame[ch], COLS_SEND_F.CAN_FD, i), false);
+                    FPrj.CanSend[ch, i].BRS = GFuncs.ToBoolDef(GFuncs.GridValue(ref dgvSendFrame[ch], COLS_SEND_F.BRS, i), false);
+                    FPrj.CanSend[ch, i].ExtID = GFuncs.ToBoolDef(GFuncs.GridValue(ref dgvSendFrame[ch], COLS_SEND_F.EXT_ID, i), false);
+                    FPrj.CanSend[ch, i].ID = GFuncs.HexStrToUInt32Def(GFuncs.GridValue(ref dgvSendFrame[ch], COLS_SEND_F.ID, i), 0);
+                    FPrj.CanSend[ch, i].Dlc = GFuncs.ToByteDef(GFuncs.GridValue(ref dgvSendFrame[ch], COLS_SEND_F.DLC, i), 8);
                     for (int j = 0; j < 64; j++)
                     {
-                        FPrj.CanSend[ch, i].Data[j] = GFuncs.HexStrToByteDef(GFuncs.GridValue(ref dgvSendFrame[ch], 9 + j, i), 0);
+                        FPrj.CanSend[ch, i].Data[j] = GFuncs.HexStrToByteDef(GFuncs.GridValue(ref dgvSendFrame[ch], COLS_SEND_F.D0 + j, i), 0);
                     }
-                    FPrj.CanSend[ch, i].Time = GFuncs.ToUInt32Def(GFuncs.GridValue(ref dgvSendFrame[ch], 3, i), 1000);
-                    FPrj.CanSend[ch, i].Interval = GFuncs.ToBoolDef(GFuncs.GridValue(ref dgvSendFrame[ch], 2, i), false);
+                    FPrj.CanSend[ch, i].Time = GFuncs.ToUInt32Def(GFuncs.GridValue(ref dgvSendFrame[ch], COLS_SEND_F.TIME, i), 1000);
+                    FPrj.CanSend[ch, i].Interval = GFuncs.ToBoolDef(GFuncs.GridValue(ref dgvSendFrame[ch], COLS_SEND_F.INTERVAL, i), false);
                 }
 
                 // Mirrors LoadGridSendFrame: 0 for interval, 1 for schedule.
-                FPrj.CanSendType[ch] = (rdoInterval[ch].Checked == true ? 0 : 1);           // 送信タイプ
+                FPrj.CanSendType[ch] = (rdoInterval[ch].Checked ? 0 : 1);           // 送信タイプ
 
                 FPrj.CanRepeCount[ch] = GFuncs.ToIntDef(txbRepeCount[ch].Text, 0);          // リピート回数
             }
@@ -282,12 +280,12 @@ namespace CanLine2Pc
             if (rdoSchedule[ch].Checked)
             {
                 pnlStep[ch].Enabled = true;
-                dgvSendFrame[ch].Columns[2].HeaderText = "Schedule\r\nEnable";
+                dgvSendFrame[ch].Columns[COLS_SEND_F.INTERVAL].HeaderText = "Schedule\r\nEnable";
             }
             else
             {
                 pnlStep[ch].Enabled = false;
-                dgvSendFrame[ch].Columns[2].HeaderText = "Interval\r\nEnable";
+                dgvSendFrame[ch].Columns[COLS_SEND_F.INTERVAL].HeaderText = "Interval\r\nEnable";
             }
             FPrj.Edited = true;
         }
@@ -299,7 +297,6 @@ namespace CanLine2Pc
         /// <param name="e"></param>
         private void txbRepeCount1_KeyPress(object sender, KeyPressEventArgs e)
         {
-            var txb = (TextBox)sender;
             if (!GFuncs.IsKeyCharUInt(e))
                 e.Handled = true;
         }
@@ -329,8 +326,8 @@ namespace CanLine2Pc
                 case Keys.Return:       // ENTERキーで切り替え
                     foreach (DataGridViewCell cell in dgv.SelectedCells)
                     {
-                        if (cell.ColumnIndex == 2 || cell.ColumnIndex == 4 ||
-                            cell.ColumnIndex == 5 || cell.ColumnIndex == 6)
+                        if (cell.ColumnIndex == COLS_SEND_F.INTERVAL || cell.ColumnIndex == COLS_SEND_F.CAN_FD ||
+                            cell.ColumnIndex == COLS_SEND_F.BRS || cell.ColumnIndex == COLS_SEND_F.EXT_ID)
                         {
                             if (!dgv.Columns[cell.ColumnIndex].ReadOnly)
                             {
@@ -350,10 +347,10 @@ namespace CanLine2Pc
                         // 72), as an unsigned decimal for the time column, and refused in any
                         // other column.
                         GFuncs.PasteText(dgv, Clipboard.GetText(), (c, value) => {
-                            var colId = 7;
-                            var colData0 = 9;
-                            var colData63 = 72;
-                            var colTime = 3;
+                            var colId = COLS_SEND_F.ID;
+                            var colData0 = COLS_SEND_F.D0;
+                            var colData63 = COLS_SEND_F.D0 + 63;
+                            var colTime = COLS_SEND_F.TIME;
                             if ((c == colId) ||
                                 (colData0 <= c && c <= colData63)) {
                                 uint i;
@@ -421,7 +418,7 @@ namespace CanLine2Pc
             GFuncs.SuspendRedraw(dgvSendSignal);
             try
             {
-                int i, j, k;
+                int i, j, valueIdx;
                 var displayIndex = dgvSendSignal.FirstDisplayedScrollingRowIndex;   // スクロールポジションを退避
                 var currentRowIdx = dgvSendSignal.CurrentCell != null ? dgvSendSignal.CurrentCell.RowIndex : 0;
                 // Rows are rebuilt from the frame grid's current IDs, so frame edits made since
@@ -432,13 +429,13 @@ namespace CanLine2Pc
                     for (var x = 0; x < dgvSendFrame[ch].Rows.Count; x++)
                     {
                         // Frame rows with an empty ID list no signals.
-                        if (GFuncs.GridValue(ref dgvSendFrame[ch], 7, x) != "")
+                        if (GFuncs.GridValue(ref dgvSendFrame[ch], COLS_SEND_F.ID, x) != "")
                         {
                             // 送信フレームのIDとIDタイプに一致する信号を一覧に追加する
-                            uint CanId = Convert.ToUInt32(GFuncs.GridValue(ref dgvSendFrame[ch], 7, x), 16);    // ID
+                            uint CanId = Convert.ToUInt32(GFuncs.GridValue(ref dgvSendFrame[ch], COLS_SEND_F.ID, x), 16);    // ID
                             // 1 means extended and 0 standard, matching how SIGNAL_INFO.IdType is
                             // compared below.
-                            byte idType = bool.Parse(GFuncs.GridValue(ref dgvSendFrame[ch], 6, x)) == true ? (byte)1 : (byte)0;          // IDタイプ
+                            byte idType = bool.Parse(GFuncs.GridValue(ref dgvSendFrame[ch], COLS_SEND_F.EXT_ID, x)) ? (byte)1 : (byte)0;          // IDタイプ
 
                             for (i = 0; i < FPrj.Signals[ch].Count; i++)
                             {
@@ -448,58 +445,58 @@ namespace CanLine2Pc
                                     j = dgvSendSignal.Rows.Add();
                                     // Channel and frame row are shown 1-based; SaveGridSendSignal
                                     // and UpdateSignal subtract 1.
-                                    dgvSendSignal[0, j].Value = (ch + 1).ToString();
-                                    dgvSendSignal[1, j].Value = (x + 1).ToString();
+                                    dgvSendSignal[COLS_SEND_S.CH, j].Value = (ch + 1).ToString();
+                                    dgvSendSignal[COLS_SEND_S.NUMBER, j].Value = (x + 1).ToString();
                                     if (s.IdType == 0)
                                     {
-                                        dgvSendSignal[2, j].Value = s.ID.ToString("X3");
+                                        dgvSendSignal[COLS_SEND_S.ID, j].Value = s.ID.ToString("X3");
                                     }
                                     else
                                     {
-                                        dgvSendSignal[2, j].Value = s.ID.ToString("X8");
+                                        dgvSendSignal[COLS_SEND_S.ID, j].Value = s.ID.ToString("X8");
                                     }
-                                    dgvSendSignal[3, j].Value = s.Name;
+                                    dgvSendSignal[COLS_SEND_S.NAME, j].Value = s.Name;
                                     // Saved values are matched by channel, box number and signal
                                     // name. Renaming a signal or moving its frame to another row
                                     // loses its stored value.
-                                    k = FPrj.CanSignalValues.FindIndex(m =>
+                                    valueIdx = FPrj.CanSignalValues.FindIndex(m =>
                                         m.Ch == ch && m.BoxNo == x && m.SignalName == s.Name);
 
                                     // 値域取得
                                     decimal minValue = 0;
                                     decimal maxValue = 0;
                                     FPrj.GetValueRange(s, ref minValue, ref maxValue);
-                                    dgvSendSignal[10, j].Value = minValue;
-                                    dgvSendSignal[11, j].Value = maxValue;
+                                    dgvSendSignal[COLS_SEND_S.MIN, j].Value = minValue;
+                                    dgvSendSignal[COLS_SEND_S.MAX, j].Value = maxValue;
 
                                     // A stored value that is not a decimal shows as "0"; a signal
                                     // with no stored entry starts at value 0 and step 1.
-                                    if (0 <= k)
+                                    if (0 <= valueIdx)
                                     {
                                         // decimal型に変換できるか
                                         decimal d;
-                                        if (decimal.TryParse(FPrj.CanSignalValues[k].Value, out d))
+                                        if (decimal.TryParse(FPrj.CanSignalValues[valueIdx].Value, out d))
                                         {
-                                            dgvSendSignal[4, j].Value = FPrj.CanSignalValues[k].Value;
+                                            dgvSendSignal[COLS_SEND_S.VALUE, j].Value = FPrj.CanSignalValues[valueIdx].Value;
                                         }
                                         else
                                         {
-                                            dgvSendSignal[4, j].Value = "0";
+                                            dgvSendSignal[COLS_SEND_S.VALUE, j].Value = "0";
                                         }
-                                        dgvSendSignal[9, j].Value = FPrj.CanSignalValues[k].Step;
+                                        dgvSendSignal[COLS_SEND_S.STEP, j].Value = FPrj.CanSignalValues[valueIdx].Step;
                                     }
                                     else
                                     {
-                                        dgvSendSignal[4, j].Value = "0";
-                                        dgvSendSignal[9, j].Value = "1";
+                                        dgvSendSignal[COLS_SEND_S.VALUE, j].Value = "0";
+                                        dgvSendSignal[COLS_SEND_S.STEP, j].Value = "1";
                                     }
-                                    dgvSendSignal[6, j].Value = "Update";
-                                    dgvSendSignal[5, j].Value = s.Unit;
-                                    dgvSendSignal[7, j].Value = "Down";
-                                    dgvSendSignal[8, j].Value = "Up";
+                                    dgvSendSignal[COLS_SEND_S.UPDATE, j].Value = "Update";
+                                    dgvSendSignal[COLS_SEND_S.UNIT, j].Value = s.Unit;
+                                    dgvSendSignal[COLS_SEND_S.DOWN, j].Value = "Down";
+                                    dgvSendSignal[COLS_SEND_S.UP, j].Value = "Up";
                                     // Index of the signal in FPrj.Signals[ch], used by
                                     // UpdateSignal and the details button.
-                                    dgvSendSignal[12, j].Value = i;
+                                    dgvSendSignal[COLS_SEND_S.INDEX, j].Value = i;
                                 }
                             }
                         }
@@ -513,7 +510,7 @@ namespace CanLine2Pc
                 }
                 if (0 <= currentRowIdx && currentRowIdx < dgvSendSignal.Rows.Count)
                 {
-                    dgvSendSignal.CurrentCell = dgvSendSignal[4, currentRowIdx];
+                    dgvSendSignal.CurrentCell = dgvSendSignal[COLS_SEND_S.VALUE, currentRowIdx];
                 }
             }
             finally
@@ -535,11 +532,11 @@ namespace CanLine2Pc
             for (int i = 0; i < dgvSendSignal.Rows.Count; i++)
             {
                 CanLineProj.CAN_SIGNAL_VALUE s = new CanLineProj.CAN_SIGNAL_VALUE();
-                s.Ch = int.Parse(dgvSendSignal[0, i].Value.ToString()) - 1;
-                s.BoxNo = int.Parse(dgvSendSignal[1, i].Value.ToString()) - 1;
-                s.SignalName = dgvSendSignal[3, i].Value.ToString();
-                s.Value = GFuncs.GridValue(ref dgvSendSignal, 4, i);
-                s.Step = GFuncs.GridValue(ref dgvSendSignal, 9, i);
+                s.Ch = int.Parse(dgvSendSignal[COLS_SEND_S.CH, i].Value.ToString()) - 1;
+                s.BoxNo = int.Parse(dgvSendSignal[COLS_SEND_S.NUMBER, i].Value.ToString()) - 1;
+                s.SignalName = dgvSendSignal[COLS_SEND_S.NAME, i].Value.ToString();
+                s.Value = GFuncs.GridValue(ref dgvSendSignal, COLS_SEND_S.VALUE, i);
+                s.Step = GFuncs.GridValue(ref dgvSendSignal, COLS_SEND_S.STEP, i);
                 FPrj.CanSignalValues.Add(s);
             }
         }
@@ -554,7 +551,7 @@ namespace CanLine2Pc
             var dgv = (DataGridView)sender;
             if (e.Control is DataGridViewTextBoxEditingControl)
             {
-                if (4 == dgv.CurrentCell.ColumnIndex || 9 == dgv.CurrentCell.ColumnIndex)
+                if (COLS_SEND_S.VALUE == dgv.CurrentCell.ColumnIndex || COLS_SEND_S.STEP == dgv.CurrentCell.ColumnIndex)
                 {
                     // The grid reuses one text box editing control across cells. The numeric
                     // filter is attached only for the value and step columns and removed in
@@ -615,17 +612,17 @@ namespace CanLine2Pc
             }
             // Only a value that parses, with a minimum and maximum that also parse, is rewritten.
             // Other text stays as typed.
-            if (e.ColumnIndex == 4)
+            if (c == COLS_SEND_S.VALUE)
             {
                 decimal d;
                 if (decimal.TryParse(GFuncs.GridValue(ref dgv, c, r), out d))
                 {
                     // 値域チェック
                     decimal minValue;
-                    if (decimal.TryParse(GFuncs.GridValue(ref dgv, 10, r), out minValue))
+                    if (decimal.TryParse(GFuncs.GridValue(ref dgv, COLS_SEND_S.MIN, r), out minValue))
                     {
                         decimal maxValue;
-                        if (decimal.TryParse(GFuncs.GridValue(ref dgv, 11, r), out maxValue))
+                        if (decimal.TryParse(GFuncs.GridValue(ref dgv, COLS_SEND_S.MAX, r), out maxValue))
                         {
                             // Values outside the signal's range are clamped to it; for example,
                             // with a range of 0 to 100 a typed 120 becomes 100.
@@ -677,28 +674,28 @@ namespace CanLine2Pc
             var c = e.ColumnIndex;
             var r = e.RowIndex;
             // Column 6 is the Update button, 7 is Down and 8 is Up.
-            if (c == 6)     // Update
+            if (c == COLS_SEND_S.UPDATE)     // Update
             {
                 UpdateSignal(dgv, r);
             }
-            else if ((c == 7) || (c == 8))
+            else if ((c == COLS_SEND_S.DOWN) || (c == COLS_SEND_S.UP))
             {
                 decimal d;
                 // If the value, step, minimum or maximum does not parse, the click does nothing.
-                if (decimal.TryParse(GFuncs.GridValue(ref dgv, 4, r), out d))
+                if (decimal.TryParse(GFuncs.GridValue(ref dgv, COLS_SEND_S.VALUE, r), out d))
                 {
                     decimal step;
-                    if (decimal.TryParse(GFuncs.GridValue(ref dgv, 9, r), out step))
+                    if (decimal.TryParse(GFuncs.GridValue(ref dgv, COLS_SEND_S.STEP, r), out step))
                     {
                         decimal minValue;
-                        if (decimal.TryParse(GFuncs.GridValue(ref dgv, 10, r), out minValue))
+                        if (decimal.TryParse(GFuncs.GridValue(ref dgv, COLS_SEND_S.MIN, r), out minValue))
                         {
                             decimal maxValue;
-                            if (decimal.TryParse(GFuncs.GridValue(ref dgv, 11, r), out maxValue))
+                            if (decimal.TryParse(GFuncs.GridValue(ref dgv, COLS_SEND_S.MAX, r), out maxValue))
                             {
                                 // The step is applied, then the result is clamped to the range.
                                 // With value 9.5, step 1 and maximum 10, Up gives 10.
-                                if (c == 7) // Down
+                                if (c == COLS_SEND_S.DOWN) // Down
                                 {
                                     d -= step;
                                 }
@@ -708,7 +705,7 @@ namespace CanLine2Pc
                                 }
                                 if (minValue > d) d = minValue;             // 下限値以下に修正
                                 if (maxValue < d) d = maxValue;             // 上限値を超えた場合に修正
-                                dgv[4, r].Value = d;
+                                dgv[COLS_SEND_S.VALUE, r].Value = d;
                                 UpdateSignal(dgv, r);
                                 FPrj.Edited = true;
                             }
@@ -727,14 +724,13 @@ namespace CanLine2Pc
         private bool UpdateSignal(DataGridView dgv, int r)
         {
             // 値を更新
-            var ch = int.Parse(dgv[0, r].Value.ToString()) - 1;
+            var ch = int.Parse(dgv[COLS_SEND_S.CH, r].Value.ToString()) - 1;
             // Columns 0 and 1 show the channel and the frame row 1-based, hence the subtraction.
-            var index = int.Parse(dgv[1, r].Value.ToString()) - 1;
-            var name = dgv[3, r].Value.ToString();
+            var index = int.Parse(dgv[COLS_SEND_S.NUMBER, r].Value.ToString()) - 1;
 
             // 値
             decimal d;
-            if (decimal.TryParse(GFuncs.GridValue(ref dgv, 4, r), out d))
+            if (decimal.TryParse(GFuncs.GridValue(ref dgv, COLS_SEND_S.VALUE, r), out d))
             {
                 // The signal is encoded into a copy of the frame's 64 data bytes and written back
                 // as hex, so editing a signal changes that frame row's data in the frame grid.
@@ -742,15 +738,15 @@ namespace CanLine2Pc
 
                 // Column 12 holds the signal's index in FPrj.Signals for this channel, set by
                 // LoadGridSendSignal.
-                var j = int.Parse(dgv[12, r].Value.ToString());                     // 信号配置のローカルインデックス
+                var signalIdx = int.Parse(dgv[COLS_SEND_S.INDEX, r].Value.ToString());                     // 信号配置のローカルインデックス
                 for (var i = 0; i < 64; i++)                                        // 送信データテーブルより値を取り出していく
                 {
-                    Data[i] = Convert.ToByte(GFuncs.GridValue(ref dgvSendFrame[ch], 9 + i, index), 16);
+                    Data[i] = Convert.ToByte(GFuncs.GridValue(ref dgvSendFrame[ch], COLS_SEND_F.D0 + i, index), 16);
                 }
-                FPrj.SetPhyValue(Data, FPrj.Signals[ch][j], d);                    // 信号値設定
+                FPrj.SetPhyValue(Data, FPrj.Signals[ch][signalIdx], d);                    // 信号値設定
                 for (var i = 0; i < 64; i++)                                        // 送信データテーブルに値を格納
                 {
-                    dgvSendFrame[ch][9 + i, index].Value = Data[i].ToString("X2");
+                    dgvSendFrame[ch][COLS_SEND_F.D0 + i, index].Value = Data[i].ToString("X2");
                 }
             }
 
@@ -761,9 +757,9 @@ namespace CanLine2Pc
             // start.
             if (status == CLN2.CAN_STATUS.BUSON)
             {
-                if (IntervalF[ch] == true)
+                if (IntervalF[ch])
                 {
-                    if (bool.Parse(dgvSendFrame[ch][2, index].Value.ToString()) == true)
+                    if (bool.Parse(dgvSendFrame[ch][COLS_SEND_F.INTERVAL, index].Value.ToString()))
                     {
                         return CanSend(ch, index);
                     }
@@ -789,16 +785,16 @@ namespace CanLine2Pc
                 return;
 
             // 設定値列が更新対象かを判定
-            if (c == 4 || c == 9)
+            if (c == COLS_SEND_S.VALUE || c == COLS_SEND_S.STEP)
             {
-                var ch = int.Parse(dgv[0, r].Value.ToString()) - 1;
-                var index = int.Parse(dgv[1, r].Value.ToString()) - 1;
+                var ch = int.Parse(dgv[COLS_SEND_S.CH, r].Value.ToString()) - 1;
+                var index = int.Parse(dgv[COLS_SEND_S.NUMBER, r].Value.ToString()) - 1;
                 CLN2.CAN_STATUS canstat = ch == 0 ? FClctr.Can1Status : FClctr.Can2Status;
                 if (canstat == CLN2.CAN_STATUS.BUSON)
                 {
-                    if (IntervalF[ch] == true)
+                    if (IntervalF[ch])
                     {
-                        dgv[c, r].Style.BackColor = bool.Parse(dgvSendFrame[ch][2, index].Value.ToString()) == true
+                        dgv[c, r].Style.BackColor = bool.Parse(dgvSendFrame[ch][COLS_SEND_F.INTERVAL, index].Value.ToString())
                                                         ? Color.Yellow : Color.White;
                     }
                     else
@@ -813,7 +809,7 @@ namespace CanLine2Pc
             }
 
             // 値と送信行の設定を色付きで連結表示
-            if (c == 1 || c == 2 || c == 0)             // 行番号 or ID or Ch
+            if (c == COLS_SEND_S.NUMBER || c == COLS_SEND_S.ID || c == COLS_SEND_S.CH)             // 行番号 or ID or Ch
             {
                 // Columns 0, 1 and 2 are drawn as one merged block over the run of neighbouring
                 // rows that share the channel (column 0), or the channel plus the frame row number
@@ -821,20 +817,20 @@ namespace CanLine2Pc
                 // order, so equal keys are always contiguous.
                 var looUp = r;
                 var lowDn = r;
-                if (c == 1 || c == 2)                   // 行番号 or ID
+                if (c == COLS_SEND_S.NUMBER || c == COLS_SEND_S.ID)                   // 行番号 or ID
                 {
-                    var num = dgv[1, r].Value.ToString();
-                    var id = dgv[0, r].Value.ToString();
+                    var num = dgv[COLS_SEND_S.NUMBER, r].Value.ToString();
+                    var ch = dgv[COLS_SEND_S.CH, r].Value.ToString();
                     while (looUp > 0)                   // 行番号、ID比較して差異が出るまで遡る
                     {
-                        var p = dgv[1, looUp - 1].Value.ToString();
+                        var p = dgv[COLS_SEND_S.NUMBER, looUp - 1].Value.ToString();
                         if (p != num)
                         {
                             break;
                         }
 
-                        var m = dgv[0, looUp - 1].Value.ToString();
-                        if (m != id)
+                        var m = dgv[COLS_SEND_S.CH, looUp - 1].Value.ToString();
+                        if (m != ch)
                         {
                             break;
                         }
@@ -845,14 +841,14 @@ namespace CanLine2Pc
                     var max = dgv.Rows.Count - 1;       // 1行追加分
                     while (lowDn < max)                 // 行番号、ID比較して差異が出るまで進める
                     {
-                        var p = dgv[1, lowDn + 1].Value.ToString();
+                        var p = dgv[COLS_SEND_S.NUMBER, lowDn + 1].Value.ToString();
                         if (p != num)
                         {
                             break;
                         }
 
-                        var m = dgv[0, lowDn + 1].Value.ToString();
-                        if (m != id)
+                        var m = dgv[COLS_SEND_S.CH, lowDn + 1].Value.ToString();
+                        if (m != ch)
                         {
                             break;
                         }
@@ -861,10 +857,10 @@ namespace CanLine2Pc
                 }
                 else                                    // Ch
                 {
-                    var Ch = dgv[0, r].Value.ToString();
+                    var Ch = dgv[COLS_SEND_S.CH, r].Value.ToString();
                     while (looUp > 0)                   // Ch比較して差異が出るまで遡る
                     {
-                        var m = dgv[0, looUp - 1].Value.ToString();
+                        var m = dgv[COLS_SEND_S.CH, looUp - 1].Value.ToString();
                         if (m != Ch)
                         {
                             break;
@@ -875,7 +871,7 @@ namespace CanLine2Pc
                     var max = dgv.Rows.Count - 1;       // 1行追加分
                     while (lowDn < max)                 // Ch比較して差異が出るまで進める
                     {
-                        var m = dgv[0, lowDn + 1].Value.ToString();
+                        var m = dgv[COLS_SEND_S.CH, lowDn + 1].Value.ToString();
                         if (m != Ch)
                         {
                             break;
@@ -937,9 +933,9 @@ namespace CanLine2Pc
                 return;
 
             var r = dgvSendSignal.CurrentCell.RowIndex;                                         // 送信信号設定での行
-            var signalIdx = int.Parse(dgvSendSignal[12, r].Value.ToString());                   // 信号情報のインデックス値（信号No）
-            var ch = int.Parse(dgvSendSignal[0, r].Value.ToString()) - 1;                       // CH
-            var IDAr = FPrj.Signals[ch][signalIdx];                                             // 信号情報
+            var signalIdx = int.Parse(dgvSendSignal[COLS_SEND_S.INDEX, r].Value.ToString());                   // 信号情報のインデックス値（信号No）
+            var ch = int.Parse(dgvSendSignal[COLS_SEND_S.CH, r].Value.ToString()) - 1;                       // CH
+            var sig = FPrj.Signals[ch][signalIdx];                                             // 信号情報
 
             // One details window is shared. It is created on first use, and later clicks only
             // refill its fields.
@@ -952,19 +948,19 @@ namespace CanLine2Pc
                 FfrmEditSignal.ReadOnly = true;
                 FfrmEditSignal.StartPosition = FormStartPosition.Manual;
             }
-            FfrmEditSignal.SigName = IDAr.Name;
-            FfrmEditSignal.IdType = IDAr.IdType;
-            FfrmEditSignal.ID = IDAr.ID;
-            FfrmEditSignal.StartBit = IDAr.StartBit;
-            FfrmEditSignal.BitSize = IDAr.BitSize;
-            FfrmEditSignal.Signed = IDAr.Signed;
-            FfrmEditSignal.Endian = IDAr.Endian;
-            FfrmEditSignal.BitScale = IDAr.Scale;
-            FfrmEditSignal.Offset = IDAr.Offset;
-            FfrmEditSignal.Unit = IDAr.Unit;
-            FfrmEditSignal.Min = IDAr.Min;
-            FfrmEditSignal.Max = IDAr.Max;
-            FfrmEditSignal.Comment = IDAr.Comment;
+            FfrmEditSignal.SigName = sig.Name;
+            FfrmEditSignal.IdType = sig.IdType;
+            FfrmEditSignal.ID = sig.ID;
+            FfrmEditSignal.StartBit = sig.StartBit;
+            FfrmEditSignal.BitSize = sig.BitSize;
+            FfrmEditSignal.Signed = sig.Signed;
+            FfrmEditSignal.Endian = sig.Endian;
+            FfrmEditSignal.BitScale = sig.Scale;
+            FfrmEditSignal.Offset = sig.Offset;
+            FfrmEditSignal.Unit = sig.Unit;
+            FfrmEditSignal.Min = sig.Min;
+            FfrmEditSignal.Max = sig.Max;
+            FfrmEditSignal.Comment = sig.Comment;
             if (created)
             {
                 // 親フォームの実効エリアの中央に配置
@@ -1032,8 +1028,8 @@ namespace CanLine2Pc
                 // Pasted text is accepted only as decimals, and only in the value and step
                 // columns.
                 GFuncs.PasteText(dgv, Clipboard.GetText(), (c, value) => {
-                    var colSignalValue = 4;
-                    var colSignalStep = 9;
+                    var colSignalValue = COLS_SEND_S.VALUE;
+                    var colSignalStep = COLS_SEND_S.STEP;
                     if (c == colSignalValue || c == colSignalStep) {
                         decimal d;
                         return decimal.TryParse(value, out d);
