@@ -29,10 +29,10 @@ namespace CanLine2Pc
         CanLineProj FPrj = null;
 
         //---- コントロール配列
-        private DataGridView[] dGrid_S = new DataGridView[2];
-        private TextBox[] txbSerch = new TextBox[2];
-        private Button[] btnFindDown = new Button[2];
-        private Button[] btnFindUpp = new Button[2];
+        private DataGridView[] dGrid_S = new DataGridView[MAX_SIG_CH_NUM];
+        private TextBox[] txbSerch = new TextBox[MAX_SIG_CH_NUM];
+        private Button[] btnFindDown = new Button[MAX_SIG_CH_NUM];
+        private Button[] btnFindUpp = new Button[MAX_SIG_CH_NUM];
         private DataGridView[] dGrid_G = new DataGridView[3];
         private TextBox[] txbY_Min = new TextBox[3];
         private TextBox[] txbY_Max = new TextBox[3];
@@ -88,7 +88,7 @@ namespace CanLine2Pc
             btnFindDown[0] = btnFindDown1; btnFindDown[1] = btnFindDown2;
             txbSerch[0] = txbSerch1; txbSerch[1] = txbSerch2;
             btnFindUpp[0] = btnFindUpp1; btnFindUpp[1] = btnFindUpp2;
-            for (int i = 0; i < 2; i++)
+            for (int i = 0; i < MAX_SIG_CH_NUM; i++)
             {
                 dGrid_S[i].Tag = i;
                 txbSerch[i].Tag = i;
@@ -153,14 +153,14 @@ namespace CanLine2Pc
                 InitDataGrid_S();
 
                 //------
-                for (int i = 0; i < 2; i++)
+                for (int i = 0; i < MAX_SIG_CH_NUM; i++)
                 {
                     // List i of FPrj.Signals fills grid i, so the list index is also the channel
                     // index into ChName.
                     foreach (CanLineProj.SIGNAL_INFO si in FPrj.Signals[i])
                     {
                         int r = dGrid_S[i].Rows.Add();
-                        // Row numbers are stored as text, and SortCompare parses them back for
+                        // Row numbers are stored as text; dGrid_S1's SortCompare parses them back for
                         // numeric sorting.
                         dGrid_S[i][COLS3.NUMBER, r].Value = (r + 1).ToString();
                         dGrid_S[i][COLS3.NAME, r].Value = si.Name;
@@ -168,7 +168,7 @@ namespace CanLine2Pc
                         // shows at least 3. For example, 0x1A5 shows as 000001A5 or 1A5. Three
                         // digits hold an 11-bit standard CAN ID and eight hold a 29-bit extended
                         // one; a wider value still shows in full.
-                        if (si.IdType == 1)
+                        if (si.IdType == (int)IdType.ID_EXT)
                         {
                             dGrid_S[i][COLS3.ID, r].Value = si.ID.ToString("X8");
                         }
@@ -372,7 +372,7 @@ namespace CanLine2Pc
         //-------------
         private void InitDataGrid_S()
         {
-            for (int k = 0; k < 2; k++)
+            for (int k = 0; k < MAX_SIG_CH_NUM; k++)
             {
                 //---- ｺﾝﾄﾛｰﾙのﾀﾞﾌﾞﾙﾊﾞｯﾌｧを有効化する
                 Type dgvType = typeof(DataGridView);
@@ -406,9 +406,9 @@ namespace CanLine2Pc
                 //---- No.列
                 dGrid_S[k].Columns[COLS3.NUMBER].ReadOnly = true;
                 dGrid_S[k].Columns[COLS3.NUMBER].DefaultCellStyle.BackColor = SystemColors.Control;
-                // No., name and ID are the only sortable columns in the signal lists, and No.
-                // relies on SortCompare for numeric order. Search and Add both work on row
-                // positions as currently shown.
+                // No., name and ID are the only sortable columns in the signal lists. In dGrid_S1,
+                // No. relies on SortCompare for numeric order (dGrid_S2 has no SortCompare handler).
+                // Search and Add both work on row positions as currently shown.
                 dGrid_S[k].Columns[COLS3.NUMBER].SortMode = DataGridViewColumnSortMode.Automatic;
 
                 //---- 信号名列
@@ -454,7 +454,7 @@ namespace CanLine2Pc
         {
             /// <summary>
             /// These are the column indexes for the two signal lists, in designer order: No, Signal
-            /// Name, ID, Unit, Comment. btnLog_Click reads the name with the literal 1.
+            /// Name, ID, Unit, Comment.
             /// </summary>
             public const int NUMBER = 0;
             public const int NAME = 1;
@@ -560,10 +560,10 @@ namespace CanLine2Pc
                 FPrj.LogInfo.Signal.Clear();
                 for (int j = 0; j < dGrid_L.Rows.Count; j++)
                 {
-                    CanLineProj.LOG_SIGNAL ms = new CanLineProj.LOG_SIGNAL();
-                    ms.CH = GetChNameIdx(GFuncs.GridValue(ref dGrid_L, COLS2.CH, j));
-                    ms.Name = GFuncs.GridValue(ref dGrid_L, COLS2.NAME, j);
-                    FPrj.LogInfo.Signal.Add(ms);
+                    CanLineProj.LOG_SIGNAL ls = new CanLineProj.LOG_SIGNAL();
+                    ls.CH = GetChNameIdx(GFuncs.GridValue(ref dGrid_L, COLS2.CH, j));
+                    ls.Name = GFuncs.GridValue(ref dGrid_L, COLS2.NAME, j);
+                    FPrj.LogInfo.Signal.Add(ls);
                 }
 
                 //---- モニター
@@ -571,10 +571,10 @@ namespace CanLine2Pc
                 FPrj.MonInfo.Signal.Clear();
                 for (int j = 0; j < dGrid_M.Rows.Count; j++)
                 {
-                    CanLineProj.LOG_SIGNAL ms = new CanLineProj.LOG_SIGNAL();
-                    ms.CH = GetChNameIdx(dGrid_M[COLS2.CH, j].Value.ToString());
-                    ms.Name = dGrid_M[COLS2.NAME, j].Value.ToString();
-                    FPrj.MonInfo.Signal.Add(ms);
+                    CanLineProj.LOG_SIGNAL ls = new CanLineProj.LOG_SIGNAL();
+                    ls.CH = GetChNameIdx(dGrid_M[COLS2.CH, j].Value.ToString());
+                    ls.Name = dGrid_M[COLS2.NAME, j].Value.ToString();
+                    FPrj.MonInfo.Signal.Add(ls);
                 }
 
                 // Edited marks the project as changed, and setting DialogResult closes the modal
@@ -639,15 +639,14 @@ namespace CanLine2Pc
                 }
                 // SelectedRows is not in display order, so the indexes are sorted ascending and
                 // signals are added top to bottom.
-                lstSelRow.Sort((a, b) => (int)a - (int)b);
+                lstSelRow.Sort((a, b) => a - b);
 
                 // A row is added only if the same name is not already listed under the same
                 // channel. The same name from the other channel gets its own row, and names
                 // already listed are skipped without a message.
-                foreach (int c in lstSelRow)
+                foreach (int nRow in lstSelRow)
                 {
-                    // Column 1 of the signal list is COLS3.NAME.
-                    string sSelName = GFuncs.GridValue(ref dGrid_S[nNo], 1, c);
+                    string sSelName = GFuncs.GridValue(ref dGrid_S[nNo], COLS3.NAME, nRow);
 
                     //---- 同一名称がまだ登録されていないかチェック
                     if (-1 == SerchName(ref dgrid, sSelName, ChName[nNo]))
@@ -667,11 +666,11 @@ namespace CanLine2Pc
                 {
                     lstSelRow.Add(dr.Index);
                 }
-                lstSelRow.Sort((a, b) => (int)a - (int)b);
+                lstSelRow.Sort((a, b) => a - b);
 
-                foreach (int c in lstSelRow)
+                foreach (int nRow in lstSelRow)
                 {
-                    string sSelName = GFuncs.GridValue(ref dGrid_S[nNo], 1, c);
+                    string sSelName = GFuncs.GridValue(ref dGrid_S[nNo], COLS3.NAME, nRow);
 
                     //---- 同一名称がまだ登録されていないかチェック
                     if (-1 == SerchName(ref dGrid_G[nDataGrid], sSelName, ChName[nNo]))
@@ -726,7 +725,7 @@ namespace CanLine2Pc
             // Rows are removed from the highest index down, so earlier removals do not shift rows
             // still waiting. With rows 1 and 3 selected, ascending order would remove row 1 and
             // then the row that was 4.
-            lst.Sort((a, b) => (int)b - (int)a);
+            lst.Sort((a, b) => b - a);
             foreach (int nRow in lst)
             {
                 dGrid_G[nNo].Rows.RemoveAt(nRow);
@@ -781,7 +780,7 @@ namespace CanLine2Pc
 
                 // The current cell follows the moved row, so pressing the button again keeps
                 // moving the same signal.
-                dGrid_G[nNo].CurrentCell = dGrid_G[nNo][0, nRow - 1];
+                dGrid_G[nNo].CurrentCell = dGrid_G[nNo][COLS1.NUMBER, nRow - 1];
             }
             finally
             {
@@ -825,7 +824,7 @@ namespace CanLine2Pc
                     dGrid_G[nNo].Rows[nRow].Cells[i].Style.BackColor = cSvColor[i];
                 }
 
-                dGrid_G[nNo].CurrentCell = dGrid_G[nNo][0, nRow + 1];
+                dGrid_G[nNo].CurrentCell = dGrid_G[nNo][COLS1.NUMBER, nRow + 1];
             }
             finally
             {
@@ -850,7 +849,7 @@ namespace CanLine2Pc
                     lst.Add(gc.RowIndex);
                 }
             }
-            lst.Sort((a, b) => (int)b - (int)a);
+            lst.Sort((a, b) => b - a);
             foreach (int nRow in lst)
             {
                 dGrid_LM[nNo].Rows.RemoveAt(nRow);
@@ -895,7 +894,7 @@ namespace CanLine2Pc
                     dGrid_LM[nNo].Rows[nRow].Cells[i].Value = sSvTxt[i];
                 }
 
-                dGrid_LM[nNo].CurrentCell = dGrid_LM[nNo][0, nRow - 1];
+                dGrid_LM[nNo].CurrentCell = dGrid_LM[nNo][COLS2.NUMBER, nRow - 1];
             }
             finally
             {
@@ -933,7 +932,7 @@ namespace CanLine2Pc
                     dGrid_LM[nNo].Rows[nRow].Cells[i].Value = sSvTxt[i];
                 }
 
-                dGrid_LM[nNo].CurrentCell = dGrid_LM[nNo][0, nRow + 1];
+                dGrid_LM[nNo].CurrentCell = dGrid_LM[nNo][COLS2.NUMBER, nRow + 1];
             }
             finally
             {
@@ -1042,7 +1041,6 @@ namespace CanLine2Pc
         //-------------
         private void txbLogRate_KeyPress(object sender, KeyPressEventArgs e)
         {
-            TextBox txt = (TextBox)sender;
             // This handler is shared by the log rate, X rate, X point and X tick boxes. Setting
             // Handled drops the key so it never reaches the box. Pasted text bypasses KeyPress,
             // which is why Validating parses the text again.
@@ -1051,14 +1049,12 @@ namespace CanLine2Pc
         //-------------
         private void txbY_Min1_KeyPress(object sender, KeyPressEventArgs e)
         {
-            TextBox txt = (TextBox)sender;
             // This handler is shared by the Y minimum and maximum boxes of all three graphs.
             if (!GFuncs.IsKeyCharFloat(e)) e.Handled = true;
         }
         //-------------
         private void txbY_Tick1_KeyPress(object sender, KeyPressEventArgs e)
         {
-            TextBox txt = (TextBox)sender;
             // The three Y tick boxes use this handler.
             if (!GFuncs.IsKeyCharUFloat(e)) e.Handled = true;
         }

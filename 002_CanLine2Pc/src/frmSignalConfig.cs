@@ -278,20 +278,20 @@ namespace CanLine2Pc {
             if (dGrid[icn].CurrentCell == null)
                 return;
             //
-            List<int> l = new List<int>();
+            List<int> lstIdx = new List<int>();
             //
             if (DialogResult.Yes == MessageBox.Show("選択行を削除しますか？", "確認メッセージ", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2)) {
                 // Removes every row that has any selected cell, not just the current row.
                 foreach (DataGridViewCell cell in dGrid[icn].SelectedCells) {
                     // Several selected cells can share one row, so each row index is kept only
                     // once.
-                    if (0 > l.IndexOf(cell.RowIndex))
-                        l.Add(cell.RowIndex);
+                    if (0 > lstIdx.IndexOf(cell.RowIndex))
+                        lstIdx.Add(cell.RowIndex);
                 }
                 // Rows are removed from the highest index down, so each removal leaves the lower
                 // indices still to be removed pointing at the same rows.
-                l.Sort(delegate (int a, int b) { return (b - a); });    //降順
-                foreach (int iRow in l) {
+                lstIdx.Sort(delegate (int a, int b) { return (b - a); });    //降順
+                foreach (int iRow in lstIdx) {
                     dGrid[icn].Rows.RemoveAt(iRow);
                 }
             }
@@ -346,7 +346,7 @@ namespace CanLine2Pc {
                                 int r = dGrid[no].Rows.Add(); //行を追加
                                 // Field 0 of the file is ignored; the row number is always
                                 // regenerated.
-                                dGrid[no][0, r].Value = (r + 1).ToString();
+                                dGrid[no][COLS.NUMBER, r].Value = (r + 1).ToString();
                                 //
                                 for (int i = 1; i < dGrid[no].ColumnCount; i++) {
                                     string s = cols[i].Trim();
@@ -575,7 +575,6 @@ namespace CanLine2Pc {
         /// <param name="sender">[ i] TextBox</param>
         /// <param name="e">[ i] キーイベント</param>
         private void dataGridViewTextBox_KeyPress1(object sender, KeyPressEventArgs e) {
-            TextBox tb = (TextBox)sender;
             // Only hex digits get through, with a–f changed to upper case; any other key is
             // dropped.
             if (GFuncs.IsKeyCharUInt(e) || 'A' <= e.KeyChar && e.KeyChar <= 'F') {
@@ -710,7 +709,7 @@ namespace CanLine2Pc {
         }
 
         /// <summary>グリッドの入力値変更イベント </summary>
-        /// <remarks>en.CellValueChangedの前に実行される</remarks>
+        /// <remarks>CellValueChangedの前に実行される</remarks>
         private void dGrid1_CurrentCellDirtyStateChanged(object sender, EventArgs e) {
             DataGridView dgv = (DataGridView)sender;
             //選択セルの列が、”ID種別”か”エンディアン”の時のみ実行
